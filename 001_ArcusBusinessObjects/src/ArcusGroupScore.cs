@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using Jalvorio.Oblenex;
+using Jalvorio.Oblenex.Common.Interfaces;
+using Jalvorio.Oblenex.Common.Types;
+using Jalvorio.Oblenex.Module;
+
+namespace Arcus.BusinessObjects
+{
+    /// <summary>
+    /// The table name here must match the one built in BuildDbUpdate1, or the entity will read and
+    /// write a table the update never creates.
+    /// </summary>
+    [System.Runtime.InteropServices.Guid("5D9D3611-BA91-4ED1-9875-02C5A4D9D31C")]
+    [UsingDbTable("arcusgroupscores")]
+    public class ArcusGroupScore : DataEntityEx
+    {
+        #region Fields
+        [DatabaseField(AvilysDbType.DbInt, true)]
+        public int Id;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int ContestId;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int ArcherId1;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int ArcherId2;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int Round;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int Score1;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int Score2;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int Division;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int Category;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int Sex;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int ShootOff1;
+        [DatabaseField(AvilysDbType.DbInt)]
+        public int ShootOff2;
+        [DatabaseField(AvilysDbType.DbBool)]
+        public bool Winner;
+        #endregion
+        /// <summary>
+        /// Clear runs first so every field holds a value before the command ids and types are set.
+        /// </summary>
+        public ArcusGroupScore(IAvilysDataMgr Mgr) : base(Mgr)
+        {
+            //init all the fields so they can not be null
+            Clear();
+            //assing sql statement id's to the commands
+            selectSql.CommandText = "0982D0D6-22D1-4D0B-93CE-20401C25C14D";
+            // Only the select id is ever written by this class's update; these three ids get no
+            // command rows from BuildDbUpdate1, so the store must already hold them before insert,
+            // update or delete can run.
+            insertSql.CommandText = "C0FCB17E-5FB5-4BEB-9115-18FF0CE4C9FC";
+            updateSql.CommandText = "8AAC84B0-79B9-4ED5-ACF6-E2060326381B";
+            deleteSql.CommandText = "13A2150B-7817-4EBA-AF86-69ED7CCB513C";
+            //assign command type of each command
+            selectSql.CommandType = DataCommandType.Table;
+            // Misc marks these ids as stored command lookups, while the select reads the table
+            // directly.
+            insertSql.CommandType = DataCommandType.Misc;
+            updateSql.CommandType = DataCommandType.Misc;
+            deleteSql.CommandType = DataCommandType.Misc;
+        }
+
+
+
+
+
+
+        [RequiredBusinessObjectList]
+        public static List<Type> UsedBusinessObjectList { get { var list = new List<Type>(); return list; } }
+
+        /// <summary>
+        /// Each revision's update goes in this list; a later schema change adds a BuildDbUpdate2
+        /// with a higher revision number rather than editing revision 1.
+        /// </summary>
+        public static List<IAvilysDbUpdate> GetDbUpdate()
+        {
+            List<IAvilysDbUpdate> list = new List<IAvilysDbUpdate>();
+            list.Add(BuildDbUpdate1());
+            return list;
+        }
+
+
+        public static IAvilysDbUpdate BuildDbUpdate1()
+        {
+            AvilysDbUpdate ldbu = new AvilysDbUpdate();
+
+            #region Define BusinessObject
+            var arcusGroupScoresDbTable = new RequiredDbTable("arcusgroupscores");
+            // The third flag marks the key; ID is the only key column, and the fourth flag is set
+            // on the id and both archer references.
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.DbInt, true, true));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID", AvilysDbType.DbInt, false, true));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID1", AvilysDbType.DbInt, false, true));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID2", AvilysDbType.DbInt, false, true));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ROUND", AvilysDbType.DbInt, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SCORE1", AvilysDbType.DbInt, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SCORE2", AvilysDbType.DbInt, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("DIVISION", AvilysDbType.DbInt, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.DbInt, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SEX", AvilysDbType.DbInt, false, false));
+            // Shoot-off columns default to 0 so rows from matches without a shoot-off still hold a
+            // number.
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF1", AvilysDbType.DbInt, false, false, "0"));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF2", AvilysDbType.DbInt, false, false, "0"));
+            // WINNER defaults to a null character, the same default text form the update passes
+            // for a boolean column.
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("WINNER", AvilysDbType.DbBool, false, false, "\0"));
+            ldbu.RequiredDbTableList.Add(arcusGroupScoresDbTable);
+            #endregion
+            // Revision 1 means this runs once when the table is first brought up to this schema.
+            ldbu.ExecuteAtRevisionNo = 1;
+            return ldbu;
+        }
+    }
+}

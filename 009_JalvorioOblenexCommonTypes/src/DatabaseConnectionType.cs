@@ -1,0 +1,13 @@
+namespace Jalvorio.Oblenex.Common.Types
+{
+    /// <summary>
+    /// Implicit values starting at 0; keep the order.
+    /// </summary>
+    public enum DatabaseConnectionType
+    {
+        Direct,
+        DirectWithSsl,
+        UseWebService,
+        UseWebServiceWithSsl
+    }
+}

@@ -1,0 +1,12 @@
+namespace Jalvorio.Oblenex.Common.Types
+{
+    /// <summary>
+    /// Implicit values starting at 0; keep the order.
+    /// </summary>
+    public enum DuplicateDbFieldAction
+    {
+        AlterIfDifferent,
+        ThrowException,
+        Ignore
+    }
+}

@@ -1,0 +1,67 @@
+using System.Web;
+using Jalvorio.Oblenex.Client.Boot;
+using Jalvorio.Oblenex.Client.Common.Tools;
+using Jalvorio.Oblenex.Client.Module.Settings;
+using Jalvorio.Oblenex.Client.Server;
+using Jalvorio.Oblenex.Client.Types;
+using Jalvorio.Oblenex.Common;
+using Jalvorio.Oblenex.Common.Boot;
+using Jalvorio.Oblenex.Common.DataContainers.ModuleSettings;
+using Jalvorio.Oblenex.Common.Dbquery;
+using Jalvorio.Oblenex.Common.Interfaces;
+using Jalvorio.Oblenex.Common.InterfacesInternal;
+using Jalvorio.Oblenex.Common.Settings;
+using Jalvorio.Oblenex.Common.Tools;
+using Jalvorio.Oblenex.Common.Types;
+using Jalvorio.Oblenex.IkLib;
+using Jalvorio.Oblenex.Module;
+using Jalvorio.Oblenex.Module.Server;
+using Jalvorio.Oblenex.MultiLanguage.Types;
+
+
+namespace Jalvorio.Oblenex.Common
+{
+    /// <summary>
+    /// Module that carries the core database updates in the same way as any other module.
+    /// </summary>
+    internal class AvilysVirtualModule : AvilysModuleBase, IAvilysModuleBase
+    {
+        public AvilysVirtualModule()
+        {
+            // Steps are added in rising revision order. A new step needs its own builder method
+            // and a line added here, or it never runs.
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate1());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate25());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate27());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate28());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate32());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate35());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate42());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate43());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate44());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate118());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate120());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate128());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate137());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate157());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate161());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate173());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate177());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate182());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate190());
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate191());
+            // Revision 200 is the latest step registered here.
+            moduleInfo.DbUpdate.Add(AvilysVersionDbUpdate.BuildDbUpdate200());
+        }
+
+
+        #region IAvilysModuleBase Members
+        protected override void InitModuleParams()
+        {
+            // This fixed GUID is the module's identity, so changing it would make the module look
+            // like a different one.
+            _guidStr = "A452F678-A325-442A-B936-A6A618B26FE2";
+        }
+        #endregion
+    }
+}
