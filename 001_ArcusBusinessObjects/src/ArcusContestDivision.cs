@@ -2,7 +2,6 @@ using System;
 using Jalvorio.Oblenex.Common;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.Oblenex.Common.Exceptions;
 using Jalvorio.Oblenex;
 using System.Collections.Generic;
 using Jalvorio.Oblenex.Module;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Module;
-using Jalvorio.Oblenex.Module.Forms;
 using Jalvorio.Oblenex.Common.Types;
 using Jalvorio.Oblenex.MessageBox;
 using Arcus.BusinessObjects;

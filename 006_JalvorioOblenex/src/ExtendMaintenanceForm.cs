@@ -7,7 +7,6 @@ using Jalvorio.Oblenex.KeyMaker;
 using Jalvorio.Oblenex.Common.Types;
 using DevComponents.DotNetBar.SuperGrid;
 using Jalvorio.Oblenex.Common;
-using Jalvorio.Oblenex.KmLib;
 using Jalvorio.Oblenex.MessageBox;
 
 namespace Jalvorio.Oblenex

@@ -145,8 +145,8 @@ namespace Jalvorio.Oblenex
                     // delivery status is not examined.
                     try
                     {
-                        Jalvorio.Oblenex.Messenger.AvilysMessageMgr msgMgr =
-                            new Jalvorio.Oblenex.Messenger.AvilysMessageMgr(avilysManager.AvilysDataManager);
+                        Jalvorio.Oblenex.Messenger.OblenexMessageMgr msgMgr =
+                            new Jalvorio.Oblenex.Messenger.OblenexMessageMgr(avilysManager.AvilysDataManager);
                         MessageDeliveryStatus msgDelStatus = msgMgr.SendNow(0,
                                                                                MessageDeliveryMethod.Mail,
                                                                                MailView.Transactional,

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 
-using Jalvorio.Libs.Common.CommHelper;
 using Jalvorio.Security;
 
 namespace Jalvorio.Oblenex.Common.Types

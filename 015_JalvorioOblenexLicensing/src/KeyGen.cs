@@ -1,7 +1,6 @@
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.CommHelper;
 
 namespace Jalvorio.Oblenex.Licensing {
     /// <summary>

@@ -22,7 +22,7 @@ namespace Jalvorio.Oblenex.Licensing
 		string licensedTo;
 		DbInfo databaseInfo;
 		SecurityLevel securityLevel;
-		OblenexLoginInfo loginInfo;
+		AvilysLoginInfo loginInfo;
 		string filePath;
 
 		bool registrationEnabled;
@@ -46,7 +46,7 @@ namespace Jalvorio.Oblenex.Licensing
 			licensedTo = "";
 			databaseInfo = new DbInfo();
 			securityLevel = SecurityLevel.High;
-			loginInfo = new OblenexLoginInfo();
+			loginInfo = new AvilysLoginInfo();
 			filePath = "";
 			registrationEnabled = false;
 		}
@@ -86,7 +86,7 @@ namespace Jalvorio.Oblenex.Licensing
 		{
 			// A login file that fails to load or carries another Key is ignored, so settings saved
 			// for one license are not applied to another.
-			OblenexLoginInfo lifile = OblenexLoginInfo.Load(filePath, lifPath);
+			AvilysLoginInfo lifile = AvilysLoginInfo.Load(filePath, lifPath);
 
 			// If we know the login id matches the one for this file, then go ahead and start using it.
 			if (lifile != null && lifile.Key == this.Key)
@@ -188,7 +188,7 @@ namespace Jalvorio.Oblenex.Licensing
 		/// the user works with as well as the preferences of the software (like desired currency symbol, language...)
 		/// </summary>
 		[XmlIgnore]
-		public OblenexLoginInfo LoginInfo
+		public AvilysLoginInfo LoginInfo
 		{
 			get { return this.loginInfo; }
 			set { this.loginInfo = value; }

@@ -1,7 +1,5 @@
 using System.Xml.Serialization;
 using System.ServiceModel;
-using Jalvorio.Oblenex.Net.WSHeader;
-using Jalvorio.Oblenex.Net.WSCommHelper;
 using System.CodeDom.Compiler;
 
 

@@ -7,16 +7,12 @@ using System.Reflection;
 using System.Web.UI;
 using System.Windows.Forms;
 
-using Jalvorio.Oblenex.AppBase;
-using Jalvorio.Oblenex.AppBase.Management;
 using Jalvorio.Oblenex.Common;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Common.Settings;
 using Jalvorio.Oblenex.Common.Types;
 using Jalvorio.Oblenex.Data;
-using Jalvorio.Oblenex.Exceptions;
 using Jalvorio.Oblenex.Licensing;
-using Jalvorio.Oblenex.MultiLanguage;
 using Jalvorio.Oblenex.Privileges;
 
 
@@ -32,7 +28,7 @@ namespace Jalvorio.Oblenex.Common
 		private IAvilysDataMgr avilysMasterDataManager;
 		private KeyInfo keyInfo;
 		private KeyInfoList keyInfoList;
-		private AvilysMultiLanguage multiLang;
+		private OblenexMultiLanguage multiLang;
 		private User user;
 		private AvilysModuleHost avilysModuleHost;
 		private IAvilysUserPrivilegeMgr privilegeManager;
@@ -124,9 +120,9 @@ namespace Jalvorio.Oblenex.Common
 			avilysModuleHost.AfterExecuteDataCommand += new AfterExecuteDataCommandEventHandler(avilysModuleHost_AfterExecuteDataCommand);
 
 			if (moduleType != null)
-				multiLang = new AvilysMultiLanguage(this.languageFolder, lastLang, avilysModuleHost.Modules);
+				multiLang = new OblenexMultiLanguage(this.languageFolder, lastLang, avilysModuleHost.Modules);
 			else
-				multiLang = new AvilysMultiLanguage(this.languageFolder, "English", avilysModuleHost.Modules);
+				multiLang = new OblenexMultiLanguage(this.languageFolder, "English", avilysModuleHost.Modules);
 			multiLang.LanguageChanged += new LanguageChangedEventHandler(multiLang_LanguageChanged);
 
 			CreateUser(null);
@@ -997,7 +993,7 @@ namespace Jalvorio.Oblenex.Common
 			}
 		}
 
-		public AvilysMultiLanguage MultiLanguage
+		public OblenexMultiLanguage MultiLanguage
 		{
 			get
 			{

@@ -55,21 +55,21 @@ namespace Jalvorio.Oblenex.Common
                 try
                 {
                     b = AvilysGlobal.StringToByteArray(ApplicationName);
-                    ApplicationName = AvilysWSCommHelper.Decrypt(b, ref time);
+                    ApplicationName = OblenexWSCommHelper.Decrypt(b, ref time);
                     b = AvilysGlobal.StringToByteArray(UserName);
-                    UserName = AvilysWSCommHelper.Decrypt(b, ref time);
+                    UserName = OblenexWSCommHelper.Decrypt(b, ref time);
                     b = AvilysGlobal.StringToByteArray(UserKey);
-                    UserKey = AvilysWSCommHelper.Decrypt(b, ref time);
+                    UserKey = OblenexWSCommHelper.Decrypt(b, ref time);
                     b = AvilysGlobal.StringToByteArray(DaysLeft);
-                    DaysLeft = AvilysWSCommHelper.Decrypt(b, ref time);
+                    DaysLeft = OblenexWSCommHelper.Decrypt(b, ref time);
                     b = AvilysGlobal.StringToByteArray(UsesLeft);
-                    UsesLeft = AvilysWSCommHelper.Decrypt(b, ref time);
+                    UsesLeft = OblenexWSCommHelper.Decrypt(b, ref time);
                     b = AvilysGlobal.StringToByteArray(FingerPrint);
-                    FingerPrint = AvilysWSCommHelper.Decrypt(b, ref time);
+                    FingerPrint = OblenexWSCommHelper.Decrypt(b, ref time);
                     b = AvilysGlobal.StringToByteArray(EnhFingerPrint);
-                    EnhFingerPrint = AvilysWSCommHelper.Decrypt(b, ref time);
+                    EnhFingerPrint = OblenexWSCommHelper.Decrypt(b, ref time);
                     b = AvilysGlobal.StringToByteArray(LauncherAssembly);
-                    LauncherAssembly = AvilysWSCommHelper.Decrypt(b, ref time);
+                    LauncherAssembly = OblenexWSCommHelper.Decrypt(b, ref time);
                 }
                 catch
                 {

@@ -8,7 +8,7 @@ namespace Jalvorio.Oblenex.Common
     /// Factory for the schema upgrade steps. Each method returns one step holding the columns it
     /// needs and the MySQL and SQL Server scripts for the revision it runs at.
     /// </summary>
-    static class AvilysVersionDbUpdate
+    static partial class AvilysVersionDbUpdate
     {
         /// <summary>
         /// Revision 25 replaces the service, message queue and message archive commands and removes

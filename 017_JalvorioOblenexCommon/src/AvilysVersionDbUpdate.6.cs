@@ -5,13 +5,12 @@ using Jalvorio.Oblenex.Module;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Common.Types;
 using Jalvorio.Oblenex.Common;
-using Jalvorio.Oblenex.IkLib.Db;
 
 #endregion
 
 namespace Jalvorio.Oblenex.Common
 {
-    internal static class AvilysVersionDbUpdate
+    internal static partial class AvilysVersionDbUpdate
     {
         #region Version 120
 

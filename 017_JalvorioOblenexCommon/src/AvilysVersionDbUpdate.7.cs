@@ -1,7 +1,6 @@
 using System;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.Oblenex.IkLib;
 using Jalvorio.Oblenex.Module;
 
 namespace Jalvorio.Oblenex.Common

@@ -9,7 +9,7 @@ namespace Jalvorio.Oblenex.Common
     /// a database; the returned IAvilysDbUpdate carries the lists and scripts for whatever applies
     /// them.
     /// </summary>
-    internal static class AvilysVersionDbUpdate
+    internal static partial class AvilysVersionDbUpdate
     {
         /// <summary>
         /// The order of additions to each list is the order the consumer sees them in. Keep

@@ -1,22 +1,9 @@
 using System.Web;
-using Jalvorio.Oblenex.Client.Boot;
-using Jalvorio.Oblenex.Client.Common.Tools;
-using Jalvorio.Oblenex.Client.Module.Settings;
-using Jalvorio.Oblenex.Client.Server;
-using Jalvorio.Oblenex.Client.Types;
 using Jalvorio.Oblenex.Common;
-using Jalvorio.Oblenex.Common.Boot;
-using Jalvorio.Oblenex.Common.DataContainers.ModuleSettings;
-using Jalvorio.Oblenex.Common.Dbquery;
 using Jalvorio.Oblenex.Common.Interfaces;
-using Jalvorio.Oblenex.Common.InterfacesInternal;
 using Jalvorio.Oblenex.Common.Settings;
-using Jalvorio.Oblenex.Common.Tools;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.Oblenex.IkLib;
 using Jalvorio.Oblenex.Module;
-using Jalvorio.Oblenex.Module.Server;
-using Jalvorio.Oblenex.MultiLanguage.Types;
 
 
 namespace Jalvorio.Oblenex.Common

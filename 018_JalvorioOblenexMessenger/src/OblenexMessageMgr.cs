@@ -5,20 +5,19 @@ using Jalvorio.Oblenex.Common.Settings;
 using Jalvorio.Oblenex.Common.Interfaces;
 using System;
 using System.Linq;
-using Jalvorio.Oblenex.ModuleInfo;
 using System.Data;
 
 namespace Jalvorio.Oblenex.Messenger
 {
     public class OblenexMessageMgr
     {
-        IOblenexDataMgr dataManager;
-        List<OblenexGeneralSettings> partnerSettingsList;
+        IAvilysDataMgr dataManager;
+        List<AvilysGeneralSettings> partnerSettingsList;
 
-        public OblenexMessageMgr(IOblenexDataMgr dataManager)
+        public OblenexMessageMgr(IAvilysDataMgr dataManager)
         {
             this.dataManager = dataManager;
-            this.partnerSettingsList = new List<OblenexGeneralSettings>();
+            this.partnerSettingsList = new List<AvilysGeneralSettings>();
 
         }
 
@@ -144,12 +143,12 @@ namespace Jalvorio.Oblenex.Messenger
         {
             List<OblenexMessage> messageList = new List<OblenexMessage>();
 
-            List<OblenexDbParam> paramList = new List<OblenexDbParam>();
+            List<AvilysDbParam> paramList = new List<AvilysDbParam>();
             // A partner id of -1 selects expired messages for all partners with a different query,
             // and the PartnerId parameter is left out.
             if (partnerId != -1)
-                paramList.Add(new OblenexDbParam("PartnerId", OblenexDbType.Int, partnerId));
-            paramList.Add(new OblenexDbParam("UTC_NotAfter", OblenexDbType.DateTime, notAfter));
+                paramList.Add(new AvilysDbParam("PartnerId", AvilysDbType.Int, partnerId));
+            paramList.Add(new AvilysDbParam("UTC_NotAfter", AvilysDbType.DateTime, notAfter));
 
             DataSet result;
             if (partnerId == -1)
@@ -203,7 +202,7 @@ namespace Jalvorio.Oblenex.Messenger
 
             foreach (int partnerId in idsList)
             {
-                OblenexGeneralSettings partnerSettings = new OblenexGeneralSettings();
+                AvilysGeneralSettings partnerSettings = new AvilysGeneralSettings();
                 partnerSettings.PartnerId = partnerId;
                 partnerSettings.LoadValues(this.dataManager);
 
@@ -217,10 +216,10 @@ namespace Jalvorio.Oblenex.Messenger
 
             List<OblenexMessage> messageList = new List<OblenexMessage>();
 
-            List<OblenexDbParam> paramList = new List<OblenexDbParam>();
-            paramList.Add(new OblenexDbParam("DeliveryStatus", OblenexDbType.Int, deliveryStatus));
-            paramList.Add(new OblenexDbParam("UTC_NotBefore", OblenexDbType.DateTime, DateTime.Now));
-            paramList.Add(new OblenexDbParam("UTC_NotAfter", OblenexDbType.DateTime, DateTime.Now));
+            List<AvilysDbParam> paramList = new List<AvilysDbParam>();
+            paramList.Add(new AvilysDbParam("DeliveryStatus", AvilysDbType.Int, deliveryStatus));
+            paramList.Add(new AvilysDbParam("UTC_NotBefore", AvilysDbType.DateTime, DateTime.Now));
+            paramList.Add(new AvilysDbParam("UTC_NotAfter", AvilysDbType.DateTime, DateTime.Now));
 
             DataSet result = this.dataManager.Execute("D8EB426D-234F-4377-B548-0E1E55B0D319", DataCommandType.Select, paramList);
 
@@ -299,9 +298,9 @@ namespace Jalvorio.Oblenex.Messenger
             this.GetPartnerSettings();
 
             OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Inbox);
-            List<OblenexDbParam> paramList = new List<OblenexDbParam>();
+            List<AvilysDbParam> paramList = new List<AvilysDbParam>();
 
-            paramList.Add(new OblenexDbParam("Id", OblenexDbType.Int, id ));
+            paramList.Add(new AvilysDbParam("Id", AvilysDbType.Int, id ));
             message.Load(paramList);
             message.PartnerSettings = this.partnerSettingsList.Find(pl => pl.PartnerId == message.PartnerId);
 

@@ -12,9 +12,7 @@ using Jalvorio.Oblenex.Common.Types;
 using Jalvorio.Oblenex.Common.Settings;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.MessageBox;
-using Jalvorio.Oblenex.Data.Entities;
 using System.Reflection;
-using Jalvorio.Oblenex.ModuleInfo;
 
 namespace Jalvorio.Oblenex.Module
 {
@@ -269,7 +267,7 @@ namespace Jalvorio.Oblenex.Module
         /// Constructor. Initializes the form with a reference to the module it came from.
         /// </summary>
         /// <param name="module">A reference to the module this form came from.</param>
-        public ModuleBaseDataX2Form(OblenexModuleBase module)
+        public ModuleBaseDataX2Form(AvilysModuleBase module)
             : base(module)
         {
             InitializeComponent();
@@ -1294,7 +1292,7 @@ namespace Jalvorio.Oblenex.Module
             }
             catch (Exception ex)
             {
-                OblenexGlobal.WriteLog(ex.ToString(), "ModuleBaseX2Exception");
+                AvilysGlobal.WriteLog(ex.ToString(), "ModuleBaseX2Exception");
             }
 
             return found;
@@ -1619,7 +1617,7 @@ namespace Jalvorio.Oblenex.Module
                         catch (Exception ex)
                         {
                             if (exportdata.Columns.Count > i)
-                                OblenexGlobal.WriteLog(ex.ToString(), "ModuleBaseX2Exception");
+                                AvilysGlobal.WriteLog(ex.ToString(), "ModuleBaseX2Exception");
                         }
                     }
                 }
@@ -1681,8 +1679,8 @@ namespace Jalvorio.Oblenex.Module
                     {
                         string deletecmd = @"delete from " + this.ImportTableName +
                                               " where PARTNERID = :PARTNERID";
-                        List<OblenexDbParam> parambag = new List<OblenexDbParam>();
-                        OblenexDbParam param1 = new OblenexDbParam("PARTNERID", OblenexDbType.Double, this.module.ModuleExecParam.UserParams.User.PartnerId_Value);
+                        List<AvilysDbParam> parambag = new List<AvilysDbParam>();
+                        AvilysDbParam param1 = new AvilysDbParam("PARTNERID", AvilysDbType.Double, this.module.ModuleExecParam.UserParams.User.PartnerId_Value);
                         parambag.Add(param1);
                         this.dsMain = this.dataManager.Execute(deletecmd, DataCommandType.SQL, parambag);
                         param1 = null;
@@ -1696,7 +1694,7 @@ namespace Jalvorio.Oblenex.Module
                         {
                             if
                             (
-                                MessageBoxOblenex.Show(Msg_CannotDeleteBeforeImport, Msg_Error,
+                                MessageBoxAvilys.Show(Msg_CannotDeleteBeforeImport, Msg_Error,
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Error) != System.Windows.Forms.DialogResult.Yes
                             )
                             {
@@ -1718,7 +1716,7 @@ namespace Jalvorio.Oblenex.Module
                         }
                         else
                         {
-                            this.module.LogUserAction(OblenexModuleActionLogType.Delete, this.ImportTableName);
+                            this.module.LogUserAction(AvilysModuleActionLogType.Delete, this.ImportTableName);
                         }
                     }
 
@@ -1808,9 +1806,9 @@ namespace Jalvorio.Oblenex.Module
                 }
                 sb.Append(":PARTNERID);");
 
-                List<OblenexDbParam> parambag = new List<OblenexDbParam>();
-                OblenexDbParam param = null;
-                OblenexDbParam paramPartnerID = new OblenexDbParam("PARTNERID", OblenexDbType.Double, this.module.ModuleExecParam.UserParams.User.PartnerId_Value);
+                List<AvilysDbParam> parambag = new List<AvilysDbParam>();
+                AvilysDbParam param = null;
+                AvilysDbParam paramPartnerID = new AvilysDbParam("PARTNERID", AvilysDbType.Double, this.module.ModuleExecParam.UserParams.User.PartnerId_Value);
                 parambag.Add(paramPartnerID);
 
                 // The parameter type is chosen by name: names containing ISACTIVE become binary,
@@ -1821,12 +1819,12 @@ namespace Jalvorio.Oblenex.Module
                     string fieldname = importdata.Columns[i].ColumnName;
 
                     if (fieldname.Contains("ISACTIVE"))
-                        param = new OblenexDbParam(importdata.Columns[i].ColumnName, OblenexDbType.Binary, null);
+                        param = new AvilysDbParam(importdata.Columns[i].ColumnName, AvilysDbType.Binary, null);
                     else
                         if (fieldname.Contains("DATE") || fieldname.StartsWith("UTC_"))
-                            param = new OblenexDbParam(importdata.Columns[i].ColumnName, OblenexDbType.DateTime, null);
+                            param = new AvilysDbParam(importdata.Columns[i].ColumnName, AvilysDbType.DateTime, null);
                         else
-                            param = new OblenexDbParam(importdata.Columns[i].ColumnName, OblenexDbType.DB_Field, null);
+                            param = new AvilysDbParam(importdata.Columns[i].ColumnName, AvilysDbType.DB_Field, null);
 
                     parambag.Add(param);
                 }
@@ -1895,7 +1893,7 @@ namespace Jalvorio.Oblenex.Module
                         tbErrors.AppendText(this.dataManager.ErrMsg + '\n');
                     else
                     {
-                        this.module.LogUserAction(OblenexModuleActionLogType.Import, valuelistused);
+                        this.module.LogUserAction(AvilysModuleActionLogType.Import, valuelistused);
                     }
 
                     progressBar.Value += 1;

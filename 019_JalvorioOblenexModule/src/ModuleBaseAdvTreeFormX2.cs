@@ -5,10 +5,8 @@ using Jalvorio.Oblenex.Common;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Common.Settings;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.Oblenex.Data.Entities;
 using Jalvorio.Oblenex.Module;
 using FastReport.Utils;
-using Jalvorio.Oblenex.ModuleInfo;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
 

@@ -58,7 +58,7 @@ namespace Jalvorio.Oblenex.Module
             InitializeComponent();
         }
 
-        public ModuleBaseX2Form(OblenexModuleBase module) : base(module)
+        public ModuleBaseX2Form(AvilysModuleBase module) : base(module)
         {
             // Subscribed before InitializeComponent so that the panel added there is already
             // caught by ModuleBaseX2Form_ControlAdded.

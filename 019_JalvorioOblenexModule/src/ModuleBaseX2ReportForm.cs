@@ -166,7 +166,7 @@ namespace Jalvorio.Oblenex.Module
             InitializeComponent();
         }
 
-        public ModuleBaseX2ReportForm(OblenexModuleBase module) : base(module)
+        public ModuleBaseX2ReportForm(AvilysModuleBase module) : base(module)
         {
             // Images must be loaded before the buttons below are given images by index.
             LoadImages();
@@ -180,7 +180,7 @@ namespace Jalvorio.Oblenex.Module
             else
             {
                 // load terms if they exist
-                string termPathName = Path.Combine(OblenexGlobal.ModuleFolder, "Jalvorio.Oblenex.ModuleBaseX2.dll." + module.ModuleExecParam.UiParams.Translator.SelectedLanguage + ".frl");
+                string termPathName = Path.Combine(AvilysGlobal.ModuleFolder, "Jalvorio.Oblenex.ModuleBaseX2.dll." + module.ModuleExecParam.UiParams.Translator.SelectedLanguage + ".frl");
                 if (File.Exists(termPathName))
                 {
                     FastReport.Utils.Res.LoadLocale(termPathName);
@@ -277,15 +277,15 @@ namespace Jalvorio.Oblenex.Module
                 // module is set.
                 if (!String.IsNullOrWhiteSpace(ReportTypeName))
                 {
-                    List<OblenexDbParam> parms = new List<OblenexDbParam>();
-                    OblenexDbParam p1 = new OblenexDbParam("ReportTypeName", OblenexDbType.Nvarchar, ReportTypeName);
-                    OblenexDbParam p2 = new OblenexDbParam("PartnerId", OblenexDbType.Nvarchar, module.ModuleExecParam.UserParams.User.PartnerId_Value);
+                    List<AvilysDbParam> parms = new List<AvilysDbParam>();
+                    AvilysDbParam p1 = new AvilysDbParam("ReportTypeName", AvilysDbType.Nvarchar, ReportTypeName);
+                    AvilysDbParam p2 = new AvilysDbParam("PartnerId", AvilysDbType.Nvarchar, module.ModuleExecParam.UserParams.User.PartnerId_Value);
                     parms.Add(p1); parms.Add(p2);
                     System.Data.DataSet ds = dataManager.Execute("894EC3F4-68AC-416E-A94D-13481FD519E0", DataCommandType.Scalar, parms);
                     // A failed lookup is reported, but the code still goes on to check the data
                     // set and may apply a returned template.
-                    if (dataManager.ResultCode != OblenexDataResultCode.OK)
-                        MessageBoxOblenex.Show(String.Format(Msg_ErrorWhileGettingDefault, dataManager.ErrMsg), Msg_Error, MessageBoxButtons.OK);
+                    if (dataManager.ResultCode != AvilysDataResultCode.OK)
+                        MessageBoxAvilys.Show(String.Format(Msg_ErrorWhileGettingDefault, dataManager.ErrMsg), Msg_Error, MessageBoxButtons.OK);
                     if (ds != null)
                         if (ds.Tables.Count > 0)
                             if (ds.Tables[0].Rows.Count > 0)
@@ -423,7 +423,7 @@ namespace Jalvorio.Oblenex.Module
             }
             if (!valid)
             {
-                MessageBoxOblenex.Show(Msg_Nolicense, Msg_Error);
+                MessageBoxAvilys.Show(Msg_Nolicense, Msg_Error);
                 // Without a licence the action stops, except under an attached debugger, where the
                 // message is shown and the action still runs.
                 if (!Debugger.IsAttached) return;
@@ -453,7 +453,7 @@ namespace Jalvorio.Oblenex.Module
             }
             if (!valid)
             {
-                MessageBoxOblenex.Show(Msg_Nolicense, Msg_Error);
+                MessageBoxAvilys.Show(Msg_Nolicense, Msg_Error);
                 // Same licence rule as printing: blocked unless a debugger is attached.
                 if (!Debugger.IsAttached) return;
             }
@@ -521,7 +521,7 @@ namespace Jalvorio.Oblenex.Module
             }
             if (!valid)
             {
-                MessageBoxOblenex.Show(Msg_Nolicense, Msg_Error);
+                MessageBoxAvilys.Show(Msg_Nolicense, Msg_Error);
                 // Same licence rule as printing: blocked unless a debugger is attached.
                 if (!Debugger.IsAttached) return;
             }
@@ -820,10 +820,10 @@ namespace Jalvorio.Oblenex.Module
             myCompanyPhoneContact = "";
             myCompanyWebContact = "";
 
-            List<OblenexDbParam> list = new List<OblenexDbParam>();
-            list.Add(new OblenexDbParam("PartnerID", OblenexDbType.Bigint, module.ModuleExecParam.UserParams.User.PartnerId_Value));
-            list.Add(new OblenexDbParam("IsActive", OblenexDbType.Bit, true));
-            list.Add(new OblenexDbParam("SearchText", OblenexDbType.Nvarchar, "%"));
+            List<AvilysDbParam> list = new List<AvilysDbParam>();
+            list.Add(new AvilysDbParam("PartnerID", AvilysDbType.Bigint, module.ModuleExecParam.UserParams.User.PartnerId_Value));
+            list.Add(new AvilysDbParam("IsActive", AvilysDbType.Bit, true));
+            list.Add(new AvilysDbParam("SearchText", AvilysDbType.Nvarchar, "%"));
             DataSet callResult = dataManager.Execute(sqlSelectAllMyCompanyGUID, DataCommandType.Scalar, list);
 
             if (callResult.Tables[0].Rows.Count > 0)

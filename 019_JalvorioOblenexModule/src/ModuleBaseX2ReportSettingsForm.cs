@@ -9,14 +9,8 @@ using System.Windows.Forms;
 using Jalvorio.Oblenex;
 using Jalvorio.Oblenex.Common;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.Oblenex.Common.ImportExport;
-using Jalvorio.Oblenex.DataAccess;
-using Jalvorio.Oblenex.ModuleInfo;
 using Jalvorio.Oblenex.Common.Settings;
-using Jalvorio.Oblenex.Common.Exceptions;
 using Jalvorio.Oblenex.Module.Properties;
-using Jalvorio.Oblenex.CSVImportExport;
-using Jalvorio.Oblenex.Data.Entities;
 
 using Jalvorio.Oblenex.MessageBox;
 using Jalvorio.ComboTreeSelector;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.Oblenex.Data.Mgr;
 
 
 namespace Jalvorio.Oblenex.Common

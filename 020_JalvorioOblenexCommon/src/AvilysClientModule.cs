@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.Oblenex.Data.Mgr;
 
 namespace Jalvorio.Oblenex.Common
 {

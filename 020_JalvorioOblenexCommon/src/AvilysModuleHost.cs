@@ -12,7 +12,6 @@ using Jalvorio.Oblenex.Licensing;
 using Jalvorio.Oblenex.Common.Types;
 using Jalvorio.Oblenex.Data;
 using Jalvorio.Oblenex;
-using Jalvorio.Oblenex.Data.Entities;
 using System.Threading;
 using System.Web.UI;
 using Jalvorio.Oblenex.Common;

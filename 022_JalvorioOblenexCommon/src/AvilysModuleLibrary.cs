@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Jalvorio.Oblenex.Common.Info;
 
 namespace Jalvorio.Oblenex.Common
 {

@@ -91,7 +91,7 @@ namespace Jalvorio.Oblenex.Common
         /// <summary>
         /// Object for managing multi language support
         /// </summary>
-        private AvilysMultiLanguage multiLanguage;
+        private OblenexMultiLanguage multiLanguage;
 
         /// <summary>
         /// Available modules xml document
@@ -240,7 +240,7 @@ namespace Jalvorio.Oblenex.Common
         /// Gets/Sets the multi language object
         /// </summary>
         [XmlIgnore()]
-        public AvilysMultiLanguage MultiLanguage
+        public OblenexMultiLanguage MultiLanguage
         {
             set
             {

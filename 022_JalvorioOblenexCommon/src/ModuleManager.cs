@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using Jalvorio.Oblenex.Common.Types;
-using Jalvorio.Oblenex.MultiLanguage;
 
 namespace Jalvorio.Oblenex.Common
 {

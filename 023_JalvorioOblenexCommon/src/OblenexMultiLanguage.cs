@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace Jalvorio.Oblenex.Common
 {
-    public class OblenexMultiLanguage : IOblenexMultiLanguage
+    public class OblenexMultiLanguage : IAvilysMultiLanguage
     {
         public const string DEFAULT_LANGUAGE = "English";
         public const string _defaultLangFileExt = ".English";
@@ -32,7 +32,7 @@ namespace Jalvorio.Oblenex.Common
         private string languageFolder;
         private Dictionary<String, Language> languages;
         private string selectedLanguage;
-        private List<OblenexClientModule> clientModuleList;
+        private List<AvilysClientModule> clientModuleList;
         private LanguageChangedEventHandler languageChangedEventHandler;
         private LanguageExportingEventHandler languageExportingEventHandler;
         private List<Form> registeredForms;
@@ -132,7 +132,7 @@ namespace Jalvorio.Oblenex.Common
             }
             return asmbList;
         }
-        public OblenexMultiLanguage(string languageFolder, string selectedLanguage, List<OblenexClientModule> clientModuleList)
+        public OblenexMultiLanguage(string languageFolder, string selectedLanguage, List<AvilysClientModule> clientModuleList)
         {
             this.languageFolder = languageFolder;
             this.selectedLanguage = selectedLanguage;
@@ -197,7 +197,7 @@ namespace Jalvorio.Oblenex.Common
         {
             try
             {
-                foreach (OblenexClientModule clientModule in this.clientModuleList)
+                foreach (AvilysClientModule clientModule in this.clientModuleList)
                 {
                     if (!File.Exists(languageFolder + clientModule.FileName + _defaultLangFileExt + _langFileExt))
                         File.Create(languageFolder + clientModule.FileName + _defaultLangFileExt + _langFileExt);

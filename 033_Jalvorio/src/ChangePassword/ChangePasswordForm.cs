@@ -126,8 +126,8 @@ namespace ChangePassword
     {
       // The user record is looked up by the signed-in user's name, upper-cased and trimmed, so
       // case or stray spaces in the session name still find the same row.
-      OblenexDbParam parameter = new OblenexDbParam(ResourceLookup.ResourceStrings.PlLbzrj1S9(2760), OblenexDbType.varchar, (object)((IModuleUserParams) GetUserParams(module.ModuleExecParam)).User.UserName_Value.ToUpper().Trim());
-      List<OblenexDbParam> paramList = new List<OblenexDbParam>();
+      AvilysDbParam parameter = new AvilysDbParam(ResourceLookup.ResourceStrings.PlLbzrj1S9(2760), AvilysDbType.varchar, (object)((IModuleUserParams) GetUserParams(module.ModuleExecParam)).User.UserName_Value.ToUpper().Trim());
+      List<AvilysDbParam> paramList = new List<AvilysDbParam>();
       paramList.Add(parameter);
       try
       {
@@ -251,8 +251,8 @@ namespace ChangePassword
       // Get minimum length...
       int minLength = 4;
       // The partner id of the signed-in user selects which minimum length applies.
-      List<OblenexDbParam> paramList = new List<OblenexDbParam>();
-      paramList.Add(new OblenexDbParam(ResourceLookup.ResourceStrings.PlLbzrj1S9(2780), OblenexDbType.integer, (object)((IModuleUserParams) GetUserParams(module.ModuleExecParam)).User.PartnerId_Value));
+      List<AvilysDbParam> paramList = new List<AvilysDbParam>();
+      paramList.Add(new AvilysDbParam(ResourceLookup.ResourceStrings.PlLbzrj1S9(2780), AvilysDbType.integer, (object)((IModuleUserParams) GetUserParams(module.ModuleExecParam)).User.PartnerId_Value));
 
       DataSet resultSet = dataManager.Execute(ResourceLookup.ResourceStrings.PlLbzrj1S9(2802), DataCommandType.Stored_Procedure, paramList, 0);
       // A successful call that returns no table or no row keeps the default minimum of 4 instead
@@ -477,12 +477,12 @@ namespace ChangePassword
     }
 
     /// <summary>
-    /// The argument must be an IOblenexModuleExecParam. Any other type throws
+    /// The argument must be an IAvilysModuleExecParam. Any other type throws
     /// InvalidCastException.
     /// </summary>
     internal static object GetUserParams(object execParam)
     {
-      return ((IOblenexModuleExecParam) execParam).UserParams;
+      return ((IAvilysModuleExecParam) execParam).UserParams;
     }
 
     /// <summary>

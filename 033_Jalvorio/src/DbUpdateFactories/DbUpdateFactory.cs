@@ -5,14 +5,14 @@ namespace DbUpdateFactories
 {
 	internal static class DbUpdateFactory
 	{
-		public static IOblenexDbUpdate CreateDbUpdate()
+		public static IAvilysDbUpdate CreateDbUpdate()
 		{
-			IOblenexDbUpdate oblenexDbUpdate = null;
+			IAvilysDbUpdate oblenexDbUpdate = null;
 
 			#region Services DB Update
 			// The MySQL script reuses the MS SQL text, so that script must run unchanged on both
 			// servers.
-			oblenexDbUpdate = new OblenexDbUpdate();
+			oblenexDbUpdate = new AvilysDbUpdate();
 			oblenexDbUpdate.MiscDbUpdateScriptMsSql = ResourceLookup.ResourceStrings.GetString(654);
 			oblenexDbUpdate.MiscDbUpdateScriptMySql = oblenexDbUpdate.MiscDbUpdateScriptMsSql;
 			// Tied to revision 1 of this module's update sequence.

@@ -5,9 +5,9 @@ namespace DbUpdates
 
 	internal static class DbUpdateFactory
 	{
-		public static IOblenexDbUpdate BuildDbUpdate()
+		public static IAvilysDbUpdate BuildDbUpdate()
 		{
-			IOblenexDbUpdate iOblenexDbUpdate = new OblenexDbUpdate();
+			IAvilysDbUpdate iOblenexDbUpdate = new AvilysDbUpdate();
 			iOblenexDbUpdate.MiscDbUpdateScriptMsSql = ResourceLookup.ResourceStrings.PlLbzrj1S9(4082);
 			// The same script text serves both MS SQL and MySQL, so it has to be valid in both
 			// dialects.

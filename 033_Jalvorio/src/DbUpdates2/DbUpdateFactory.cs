@@ -6,9 +6,9 @@ namespace DbUpdates2
 {
    internal static class DbUpdateFactory
     {
-        public static IOblenexDbUpdate CreateInitialDbUpdate()
+        public static IAvilysDbUpdate CreateInitialDbUpdate()
         {
-            IOblenexDbUpdate newDbUpdate = new Jalvorio.Oblenex.Module.OblenexDbUpdate();
+            IAvilysDbUpdate newDbUpdate = new Jalvorio.Oblenex.Module.AvilysDbUpdate();
 
             // Runs at revision 1, before the security entry added at revision 24.
             newDbUpdate.ExecuteAtRevisionNo = 1;
@@ -22,10 +22,10 @@ namespace DbUpdates2
 
         }
 
-        public static IOblenexDbUpdate CreateUpgradeDbUpdate()
+        public static IAvilysDbUpdate CreateUpgradeDbUpdate()
         {
 
-            IOblenexDbUpdate newDbUpdate = new Jalvorio.Oblenex.Module.OblenexDbUpdate();
+            IAvilysDbUpdate newDbUpdate = new Jalvorio.Oblenex.Module.AvilysDbUpdate();
             // Must stay above the initial update's revision 1 so the parameter row exists first.
             newDbUpdate.ExecuteAtRevisionNo = 24;
             newDbUpdate.MiscDbUpdateScriptMsSql = @"

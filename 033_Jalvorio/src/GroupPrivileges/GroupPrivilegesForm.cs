@@ -37,7 +37,7 @@ namespace GroupPrivileges
         [Translatable]
         public string Hint_txtName;
 
-        private OblenexModuleHost mModuleHost;
+        private AvilysModuleHost mModuleHost;
 
         private bool isSelectionChanged;
 
@@ -106,15 +106,15 @@ namespace GroupPrivileges
 
         protected override void GetData()
         {
-            List<OblenexDbParam> dbParams;
+            List<AvilysDbParam> dbParams;
 
             // Nothing is loaded before a data manager exists.
             if (dataManager == null) return;
 
-            dbParams = new List<OblenexDbParam>();
+            dbParams = new List<AvilysDbParam>();
             // The trimmed search text is wrapped in % wildcards. An empty box gives "%%".
-            OblenexDbParam dbParam1 = new OblenexDbParam("SearchText", OblenexDbType.String, "%" + txtSearch.Text.Trim() + "%");
-            OblenexDbParam dbParam2 = new OblenexDbParam("PartnerId", OblenexDbType.Int, module.ModuleExecParam.UserParams.User.PartnerId_Value);
+            AvilysDbParam dbParam1 = new AvilysDbParam("SearchText", AvilysDbType.String, "%" + txtSearch.Text.Trim() + "%");
+            AvilysDbParam dbParam2 = new AvilysDbParam("PartnerId", AvilysDbType.Int, module.ModuleExecParam.UserParams.User.PartnerId_Value);
             dbParams.Add(dbParam1);
             dbParams.Add(dbParam2);
 
@@ -346,17 +346,17 @@ namespace GroupPrivileges
         {
             bool execute;
             string stmt = "";
-            List<OblenexDbParam> dbParams;
+            List<AvilysDbParam> dbParams;
             DataSet ds;
             PrivilegeControl.PrivilegeControl privilegeControl;
             int privilegeLevel;
             int tempId;
 
-            dbParams = new List<OblenexDbParam>();
+            dbParams = new List<AvilysDbParam>();
 
             // One read per module, then at most one write. Modules without a privilege control are
             // skipped.
-            foreach (OblenexClientModule m in mModuleHost.Modules)
+            foreach (AvilysClientModule m in mModuleHost.Modules)
             {
                 privilegeControl = GetPrivilegeControlForm(m.Module.Id.ToString());
                 if (privilegeControl == null) continue;
@@ -366,21 +366,21 @@ namespace GroupPrivileges
                 // The same parameter list is reused for every module, so it must be cleared each
                 // time.
                 dbParams.Clear();
-                OblenexDbParam dbParam1 = new OblenexDbParam("UserGroupId", OblenexDbType.Int, userGroupId);
-                OblenexDbParam dbParam2 = new OblenexDbParam("ModuleId", OblenexDbType.String, m.Module.Id.ToString());
+                AvilysDbParam dbParam1 = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
+                AvilysDbParam dbParam2 = new AvilysDbParam("ModuleId", AvilysDbType.String, m.Module.Id.ToString());
                 dbParams.Add(dbParam1);
                 dbParams.Add(dbParam2);
 
                 ds = dataManager.Execute("Usermgmt_GetUserGroupPrivilege", DataCommandType.StoredProcedure, dbParams, 0);
 
-                OblenexDbParam dbParam3 = new OblenexDbParam("PrivilegeLevel", OblenexDbType.Int, privilegeLevel);
+                AvilysDbParam dbParam3 = new AvilysDbParam("PrivilegeLevel", AvilysDbType.Int, privilegeLevel);
                 // Added after the lookup, so the query gets only UserGroupId and ModuleId while
                 // the insert gets all three.
                 dbParams.Add(dbParam3);
 
                 // If the lookup fails, this module is skipped without a message and the loop goes
                 // on.
-                if (dataManager.ResultCode != OblenexDataResultCode.Success || ds == null || ds.Tables.Count <= 0)
+                if (dataManager.ResultCode != AvilysDataResultCode.Success || ds == null || ds.Tables.Count <= 0)
                 {
                     continue;
                 }
@@ -401,7 +401,7 @@ namespace GroupPrivileges
                         execute = true;
                         // The control's Id is the record id set by LoadPrivilegeValues. It is 0 if
                         // no load filled it.
-                        OblenexDbParam dbParam4 = new OblenexDbParam("CreatedById", OblenexDbType.Int, GetPrivilegeControlForm(m.Module.Id.ToString()).Id);
+                        AvilysDbParam dbParam4 = new AvilysDbParam("CreatedById", AvilysDbType.Int, GetPrivilegeControlForm(m.Module.Id.ToString()).Id);
                         dbParams.Add(dbParam4);
                     }
                 }
@@ -415,7 +415,7 @@ namespace GroupPrivileges
                 {
                     dataManager.Execute(stmt, DataCommandType.StoredProcedureNonQuery, dbParams, 0);
 
-                    if (dataManager.ResultCode != OblenexDataResultCode.Success)
+                    if (dataManager.ResultCode != AvilysDataResultCode.Success)
                     {
                         MessageBox.Show(this.Msg_SaveError + Environment.NewLine + dataManager.ErrMsg, this.Msg_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -433,8 +433,8 @@ namespace GroupPrivileges
         /// </summary>
         protected virtual void DeletePrivilegeValues( int userGroupId )
         {
-            List<OblenexDbParam> dbParams = new List<OblenexDbParam>();
-            OblenexDbParam dbParam = new OblenexDbParam("UserGroupId", OblenexDbType.Int, userGroupId);
+            List<AvilysDbParam> dbParams = new List<AvilysDbParam>();
+            AvilysDbParam dbParam = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
             dbParams.Add( dbParam );
             dataManager.Execute( "Usermgmt_DeleteUserGroupPrivilege", DataCommandType.StoredProcedureNonQuery, dbParams, 0 );
         }
@@ -458,7 +458,7 @@ namespace GroupPrivileges
             }
             pnlPrivileges.Controls.Clear();
 
-            foreach (OblenexClientModule m in mModuleHost.Modules)
+            foreach (AvilysClientModule m in mModuleHost.Modules)
             {
                 p = new PrivilegeControl.PrivilegeControl();
 
@@ -509,21 +509,21 @@ namespace GroupPrivileges
             // query, shows 0 rather than the previous group's level.
             InitPrivilegeValues();
 
-            List<OblenexDbParam> dbParams = new List<OblenexDbParam>();
-            OblenexDbParam dbParam = new OblenexDbParam("UserGroupId", OblenexDbType.Int, userGroupId);
+            List<AvilysDbParam> dbParams = new List<AvilysDbParam>();
+            AvilysDbParam dbParam = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
             dbParams.Add(dbParam);
             ds = dataManager.Execute("Usermgmt_GetUserGroupPrivilege", DataCommandType.StoredProcedure, dbParams, 0);
 
-            if (dataManager.ResultCode != OblenexDataResultCode.Success) return;
+            if (dataManager.ResultCode != AvilysDataResultCode.Success) return;
 
             if (ds == null || ds.Tables.Count <= 0 || ds.Tables[0].Rows.Count <= 0) return;
             
-            using (System.Collections.Generic.List<OblenexClientModule>.Enumerator modules = mModuleHost.Modules.GetEnumerator())
+            using (System.Collections.Generic.List<AvilysClientModule>.Enumerator modules = mModuleHost.Modules.GetEnumerator())
             {
                 while (modules.MoveNext())
                 {
                     // Get all main modules and load its privilege level
-                    OblenexClientModule m = modules.Current;
+                    AvilysClientModule m = modules.Current;
 
                     // A module without a privilege control gives null here. The resulting
                     // exception is swallowed, so that module is skipped.
@@ -665,21 +665,21 @@ namespace GroupPrivileges
             {
                 while (enumerator.MoveNext())
                 {
-                    Predicate<OblenexClientModule> match = null;
+                    Predicate<AvilysClientModule> match = null;
                     Control privCtrl = (Control)enumerator.Current;
                     if (privCtrl is PrivilegeControl.PrivilegeControl)
                     {
                         PrivilegeControl.PrivilegeControl privControl = (PrivilegeControl.PrivilegeControl)privCtrl;
 
                         // Override the display names with the translated module names
-                        List<OblenexClientModule> listOfModules = mModuleHost.Modules;
+                        List<AvilysClientModule> listOfModules = mModuleHost.Modules;
 
                         if (match == null)
                         {
-                            match = (OblenexClientModule m) => m.Module.Id.ToString() == privControl.ModuleId;
+                            match = (AvilysClientModule m) => m.Module.Id.ToString() == privControl.ModuleId;
                         }
 
-                        OblenexClientModule acm = listOfModules.Find(match);
+                        AvilysClientModule acm = listOfModules.Find(match);
                         if (acm != null)
                         {
                             string translated = base.module.ModuleExecParam.UiParams.Translator.Translate(acm.Module.GetType(), acm.Module.Placement.ButtonPlacement.ButtonName, acm.Module.Placement.ButtonPlacement.ButtonText, false);

@@ -9,7 +9,7 @@ namespace GroupPrivileges2
 
 	using DbUpdates;
 
-	internal class GroupPrivilegesModule : OblenexModuleBase, IOblenexModule
+	internal class GroupPrivilegesModule : AvilysModuleBase, IAvilysModule
 	{
 		protected override void InitModuleParams()
 		{
@@ -41,7 +41,7 @@ namespace GroupPrivileges2
 			moduleInfo.DbUpdate.Add(DbUpdateFactory.BuildDbUpdate());
 		}
 
-		public override void Execute(IOblenexModuleExecParam e)
+		public override void Execute(IAvilysModuleExecParam e)
 		{
 			// When CanExecute rejects the request, no form is created or shown.
 			if (!this.CanExecute(e))

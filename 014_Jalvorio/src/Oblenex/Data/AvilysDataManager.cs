@@ -92,9 +92,9 @@ namespace Jalvorio.Oblenex.Data
         /// <summary>
         /// Copies the five header fields into the type HeaderOk expects.
         /// </summary>
-        private Jalvorio.Oblenex.Net.AvilysWSHeader CastSoapHeader(Jalvorio.AvilysWebService.AvilysWSHeader header)
+        private Jalvorio.Oblenex.Net.OblenexWSHeader CastSoapHeader(Jalvorio.AvilysWebService.AvilysWSHeader header)
         {
-            Jalvorio.Oblenex.Net.AvilysWSHeader newHeader = new Jalvorio.Oblenex.Net.AvilysWSHeader();
+            Jalvorio.Oblenex.Net.OblenexWSHeader newHeader = new Jalvorio.Oblenex.Net.OblenexWSHeader();
             newHeader.Field1 = header.Field1;
             newHeader.Field2 = header.Field2;
             newHeader.Field3 = header.Field3;
@@ -186,13 +186,13 @@ namespace Jalvorio.Oblenex.Data
 
                 Jalvorio.AvilysWebService.AvilysWSHeader header = new Jalvorio.AvilysWebService.AvilysWSHeader();
                 // The connection string and the command text are sent encrypted.
-                header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-                header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-                header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+                header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+                header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+                header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
                 Jalvorio.AvilysWebService.AvilysDataInitParams dataParams = new Jalvorio.AvilysWebService.AvilysDataInitParams();
                 dataParams.CommandType = self.CommandType;
-                dataParams.InitData = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(self.CommandText);
+                dataParams.InitData = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(self.CommandText);
                 dataParams.DataParams = CastDbParams(self.DataParams);
                 dataParams.NeedNewId = self.ReturnNewId;
                 // NewId and RowsAffected travel in and out by ref; their returned values are
@@ -256,16 +256,16 @@ namespace Jalvorio.Oblenex.Data
                     this.newId = dataParams.NewId;
                     this.rowsAffected = dataParams.RowsAffected;
 
-                    Jalvorio.Oblenex.Net.AvilysWSHeader myHead = CastSoapHeader(header);
+                    Jalvorio.Oblenex.Net.OblenexWSHeader myHead = CastSoapHeader(header);
                     string challenge = "";
                     // When HeaderOk rejects the response header, the result code and message come
                     // from the encrypted Field4 and Field5 of that header.
-                    if (!AvilysWSCommHelper.HeaderOk(myHead, ref challenge, ref errMsg))
+                    if (!OblenexWSCommHelper.HeaderOk(myHead, ref challenge, ref errMsg))
                     {
                         DateTime ctx = new DateTime().ToUniversalTime();
-                        this.resultCode = StringToAvilysDataResultCode(AvilysWSCommHelper.Decrypt(myHead.Field4, ref ctx));
+                        this.resultCode = StringToAvilysDataResultCode(OblenexWSCommHelper.Decrypt(myHead.Field4, ref ctx));
                         DateTime ctx1 = new DateTime().ToUniversalTime();
-                        this.errMsg = AvilysWSCommHelper.Decrypt(myHead.Field5, ref ctx1);
+                        this.errMsg = OblenexWSCommHelper.Decrypt(myHead.Field5, ref ctx1);
                     }
                 }
             }

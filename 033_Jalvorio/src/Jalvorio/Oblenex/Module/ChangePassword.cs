@@ -9,7 +9,7 @@ namespace Jalvorio.Oblenex.Module
     /// Module entry for the change-password button and menu entry; all identity and layout strings
     /// come from the shared resource table by index.
     /// </summary>
-    public class ChangePassword : OblenexModuleBase
+    public class ChangePassword : AvilysModuleBase
     {
         protected override void InitModuleParams()
         {
@@ -52,7 +52,7 @@ namespace Jalvorio.Oblenex.Module
             moduleInfo.DbUpdate.Add(DbUpdateFactories.DbUpdateFactory.CreateDbUpdate());
         }
 
-        public override void Execute(IOblenexModuleExecParam moduleExecParam)
+        public override void Execute(IAvilysModuleExecParam moduleExecParam)
         {
             // The form is only created when CanExecute passes; otherwise Execute does nothing.
             if (CanExecute(moduleExecParam))

@@ -6,7 +6,7 @@ using System.ComponentModel;
 namespace Jalvorio.Oblenex.Module
 {
     [DefaultPropertyAttribute("TextProp")]
-    public class ChangePasswordSettings : global::Jalvorio.Oblenex.Common.Settings.OblenexModuleUserSettings
+    public class ChangePasswordSettings : global::Jalvorio.Oblenex.Common.Settings.AvilysModuleUserSettings
     {
         /// <summary>
         /// Hidden from the property grid and the setter ignores assignments, so the value stays

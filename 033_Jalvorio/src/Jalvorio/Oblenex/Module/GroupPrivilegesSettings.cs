@@ -6,7 +6,7 @@ namespace Jalvorio.Oblenex.Module
 	using Jalvorio.Oblenex.Common.Settings;
 
 	[DefaultProperty("TextProp")]
-	public class GroupPrivilegesSettings : OblenexModuleUserSettings
+	public class GroupPrivilegesSettings : AvilysModuleUserSettings
 	{
 		/// <summary>
 		/// Browsable(false) hides the option from property grids, while the getter and setter still

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Jalvorio.Oblenex.Module
 {
-    public class UserMgmt : OblenexModuleBase
+    public class UserMgmt : AvilysModuleBase
     { 
 		//Change these parameters as necessary
 		protected override void InitModuleParams()
@@ -41,7 +41,7 @@ namespace Jalvorio.Oblenex.Module
 		{
             // CreateDbUpdate returns object, so the cast is needed; the revision 1 update is added
             // before the revision 24 one.
-            moduleInfo.DbUpdate.Add((IOblenexDbUpdate)CreateDbUpdate());
+            moduleInfo.DbUpdate.Add((IAvilysDbUpdate)CreateDbUpdate());
 
             moduleInfo.DbUpdate.Add(DbUpdates2.DbUpdateFactory.CreateUpgradeDbUpdate());
 
@@ -50,7 +50,7 @@ namespace Jalvorio.Oblenex.Module
 		/// <summary>
 		/// Oblenex Execute method called when user clicks on the button.
 		/// </summary>
-		public override void Execute(IOblenexModuleExecParam moduleExecParam)
+		public override void Execute(IAvilysModuleExecParam moduleExecParam)
 		{
             bool boolMainPrivError;
 
@@ -67,7 +67,7 @@ namespace Jalvorio.Oblenex.Module
 		}
 
         /// <summary>
-        /// Typed as object; callers must cast to IOblenexDbUpdate, as AddDbUpdateToModuleInfo
+        /// Typed as object; callers must cast to IAvilysDbUpdate, as AddDbUpdateToModuleInfo
         /// does.
         /// </summary>
         internal static object CreateDbUpdate()
