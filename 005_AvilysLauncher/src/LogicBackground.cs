@@ -7,6 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Threading;
+using Jalvorio.IniFiles;
 
 
 namespace AvilysLauncher
@@ -48,7 +49,7 @@ namespace AvilysLauncher
             ApplicationName = System.Reflection.Assembly.GetExecutingAssembly().Location;
             ApplicationName = Path.GetFileNameWithoutExtension(ApplicationName);
 
-            appPath = new Uri(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase)).LocalPath;
+            appPath = new Uri(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)).LocalPath;
             // Settings live under the roaming application data folder, in a subfolder named after
             // this executable; restore snapshots are read from the same subfolder.
             iniPath = new Uri(IncludeTrailingPathDelimiter(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)) + IncludeTrailingPathDelimiter(ApplicationName) + "Avilys.settings").LocalPath;
@@ -289,14 +290,14 @@ namespace AvilysLauncher
             }
             error = "";
             string toPath = appPath;
-            toPath = new Uri(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase)).LocalPath;
+            toPath = new Uri(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)).LocalPath;
             string fromPath1 = IncludeTrailingPathDelimiter(IncludeTrailingPathDelimiter(IncludeTrailingPathDelimiter(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)) + ApplicationName) + "LastKnownGoodConfig");
 
             // main folder
             ClearFolder(toPath);
             CopyFolderFiles(fromPath1, toPath);
             // library folder
-            string toPath1 = new Uri(IncludeTrailingPathDelimiter(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase)) + LibraryFolder).LocalPath;
+            string toPath1 = new Uri(IncludeTrailingPathDelimiter(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)) + LibraryFolder).LocalPath;
             if (!Directory.Exists(toPath1))
             {
                 Directory.CreateDirectory(toPath1);
@@ -305,7 +306,7 @@ namespace AvilysLauncher
             string fromPath2 = ToLocalUri(IncludeTrailingPathDelimiter(IncludeTrailingPathDelimiter(IncludeTrailingPathDelimiter(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)) + ApplicationName) + "LastKnownGoodConfig") + LibraryFolder);
             CopyFolderFiles(fromPath2, toPath1);
             // module folder
-            toPath1 = new Uri(IncludeTrailingPathDelimiter(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase)) + ModulesFolder).LocalPath;
+            toPath1 = new Uri(IncludeTrailingPathDelimiter(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)) + ModulesFolder).LocalPath;
             if (!Directory.Exists(toPath1))
             {
                 Directory.CreateDirectory(toPath1);
@@ -488,7 +489,7 @@ namespace AvilysLauncher
         /// </summary>
         private bool ProcessExists(string exename)
         {
-            string appPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string appPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             appPath = Uri.UnescapeDataString(new Uri(appPath).LocalPath);
             appPath = appPath.ToUpper() ;
 
@@ -498,7 +499,13 @@ namespace AvilysLauncher
             {
                 try
                 {
-                    spath = Path.GetDirectoryName(p.Modules[0].FileName);
+                    spath = p.Modules[0].FileName;
+                    // Under Mono the first module is the runtime itself; the program's own path
+                    // is then found on the process's command line.
+                    string cmdline = "/proc/" + p.Id + "/cmdline";
+                    if (File.Exists(cmdline))
+                        spath = File.ReadAllText(cmdline).Split('\0').FirstOrDefault(s => s.EndsWith(exename + ".exe", StringComparison.OrdinalIgnoreCase)) ?? spath;
+                    spath = Path.GetDirectoryName(spath);
                 }
                 catch
                 {
@@ -558,7 +565,7 @@ namespace AvilysLauncher
             }
 
             approot = ApplicationName;
-            runpath = IncludeTrailingPathDelimiter(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase)) + "Avilys.exe";
+            runpath = IncludeTrailingPathDelimiter(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)) + "Avilys.exe";
             runpath = Uri.UnescapeDataString(new Uri(runpath).LocalPath);
             myini = new IniFile(iniPath);
             bool exists = false;
