@@ -15,48 +15,48 @@ namespace Arcus.BusinessObjects
     [UsingDbTable("arcusbracketing")]
 	public class ArcusBracketing : DataEntityEx
 	{
-		[DatabaseField(AvilysDbType.Int32,true)]
+		[DatabaseField(AvilysDbType.Int,true)]
 		public int Id;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int ContestId;
 		
 		/// <summary>
 		/// ArcherId1 pairs with Score1 and ShootOff1, and ArcherId2 with Score2 and ShootOff2. Keep
 		/// the three pairs in the same order when changing either side.
 		/// </summary>
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int ArcherId1;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int ArcherId2;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int Round;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int Score1;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int Score2;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int Division;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int Category;
 
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int Sex;
 
         /// <summary>
         /// The schema gives SHOOTOFF1 and SHOOTOFF2 a default of "0", so rows written without a
         /// shoot-off value read back as 0.
         /// </summary>
-        [DatabaseField(AvilysDbType.Int32)] 
+        [DatabaseField(AvilysDbType.Int)] 
         public int ShootOff1;
 
-        [DatabaseField(AvilysDbType.Int32)]
+        [DatabaseField(AvilysDbType.Int)]
         public int ShootOff2;
 		
 		[DatabaseField(AvilysDbType.Boolean)]
@@ -74,10 +74,10 @@ namespace Arcus.BusinessObjects
 			deleteSql.CommandText = "0D8D69DD-E5FF-44DA-956B-3471ED4F27EC";
 			// Select runs as plain text while insert, update and delete run as stored commands.
 			// The select ID has no command text in this entity's script.
-			selectSql.CommandType = DataCommandType.Text;
-			insertSql.CommandType = DataCommandType.StoreProcedure;
-			updateSql.CommandType = DataCommandType.StoreProcedure;
-			deleteSql.CommandType = DataCommandType.StoreProcedure;
+			selectSql.CommandType = DataCommandType.QueryByGuid;
+			insertSql.CommandType = DataCommandType.NonQueryByGuid;
+			updateSql.CommandType = DataCommandType.NonQueryByGuid;
+			deleteSql.CommandType = DataCommandType.NonQueryByGuid;
 		}
 		
 		[RequiredBusinessObjectList]
@@ -104,20 +104,20 @@ namespace Arcus.BusinessObjects
 		{
 		    var ret = new AvilysDbUpdate();
 			var tbl = new RequiredDbTable("arcusbracketing");
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int32,true,true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID",AvilysDbType.Int32,false,true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID1",AvilysDbType.Int32,false,true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID2",AvilysDbType.Int32,false,true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("ROUND",AvilysDbType.Int32,false,false));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("SCORE1",AvilysDbType.Int32,false,false));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("SCORE2",AvilysDbType.Int32,false,false));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("DIVISION",AvilysDbType.Int32,false,false));
-            tbl.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.Int32, false, false));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("SEX",AvilysDbType.Int32,false,false));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int,true,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID",AvilysDbType.Int,false,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID1",AvilysDbType.Int,false,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID2",AvilysDbType.Int,false,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("ROUND",AvilysDbType.Int,false,false));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("SCORE1",AvilysDbType.Int,false,false));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("SCORE2",AvilysDbType.Int,false,false));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("DIVISION",AvilysDbType.Int,false,false));
+            tbl.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.Int, false, false));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("SEX",AvilysDbType.Int,false,false));
             // Columns added after the first release need a default so existing rows can be filled
             // in.
-            tbl.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF1", AvilysDbType.Int32, false, false, "0"));
-            tbl.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF2", AvilysDbType.Int32, false, false, "0"));
+            tbl.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF1", AvilysDbType.Int, false, false, "0"));
+            tbl.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF2", AvilysDbType.Int, false, false, "0"));
 			tbl.RequiredDbFieldList.Add(new RequiredDbField("WINNER",AvilysDbType.Boolean,false,false,"\0"));
 			
 			ret.RequiredDbTableList.Add(tbl);

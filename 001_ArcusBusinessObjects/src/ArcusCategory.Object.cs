@@ -11,20 +11,20 @@ namespace Arcus.BusinessObjects
     [UsingDbTable("arcuscategory")]
 	public class ArcusCategory : DataEntityEx
 	{
-		[DatabaseField(AvilysDbType.Int32,true)]
+		[DatabaseField(AvilysDbType.Int,true)]
 		public int Id;
 		
 		/// <summary>
 		/// NAME is limited to 50 characters and INTCAT to 10 in the schema. Longer values can be
 		/// rejected or cut off by the database.
 		/// </summary>
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public string Name;
 		
 		[DatabaseField(AvilysDbType.Boolean)]
 		public Boolean IsActive;
 		
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public string IntCat;
 
 		public ArcusCategory(IAvilysDataMgr Mgr):base(Mgr)
@@ -36,10 +36,10 @@ namespace Arcus.BusinessObjects
 			insertSql.CommandText = "3752B2B2-E23B-44F3-83E0-19FB8B6E7A21";
 			updateSql.CommandText = "A99F1B25-8A75-465E-9FE7-B7AC6EEA712E";
 			deleteSql.CommandText = "99612CB4-D906-4FFE-9CC3-0AC3F041B533";
-			selectSql.CommandType = DataCommandType.Text;
-			insertSql.CommandType = DataCommandType.StoreProcedure;
-			updateSql.CommandType = DataCommandType.StoreProcedure;
-			deleteSql.CommandType = DataCommandType.StoreProcedure;
+			selectSql.CommandType = DataCommandType.QueryByGuid;
+			insertSql.CommandType = DataCommandType.NonQueryByGuid;
+			updateSql.CommandType = DataCommandType.NonQueryByGuid;
+			deleteSql.CommandType = DataCommandType.NonQueryByGuid;
 		}
 		
 		[RequiredBusinessObjectList]
@@ -67,10 +67,10 @@ namespace Arcus.BusinessObjects
 		{
 		    var ret = new AvilysDbUpdate();
 			var tbl = new RequiredDbTable("arcuscategory");
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int32,true,true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("NAME",AvilysDbType.String,50,false,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int,true,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("NAME",AvilysDbType.NVarChar,50,false,true));
 			tbl.RequiredDbFieldList.Add(new RequiredDbField("ISACTIVE",AvilysDbType.Boolean,false,false));
-            tbl.RequiredDbFieldList.Add(new RequiredDbField("INTCAT", AvilysDbType.String, 10, false, true)); 
+            tbl.RequiredDbFieldList.Add(new RequiredDbField("INTCAT", AvilysDbType.NVarChar, 10, false, true)); 
 
 			// The index is unique over NAME and INTCAT together, so one name may repeat under
 			// different INTCAT values. Inserting a duplicate pair fails at the database.

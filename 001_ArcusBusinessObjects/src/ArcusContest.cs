@@ -14,7 +14,7 @@ namespace Arcus.BusinessObjects
     /// Entity for one contest row in arcuscontest; each public field maps to the column of the same
     /// name, and the stored commands below address those columns by name.
     /// </summary>
-    [System.Guid( "939D1046-7077-4EFF-BD91-31A609CA8FE1" )]
+    [System.Runtime.InteropServices.Guid( "939D1046-7077-4EFF-BD91-31A609CA8FE1" )]
     [UsingDbTable("arcuscontest")]
     public class ArcusContest : DataEntityEx
     {
@@ -26,23 +26,23 @@ namespace Arcus.BusinessObjects
 		public Int32 Id;
 		[DatabaseField(AvilysDbType.Int)]
 		public Int32 PartnerId;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Name;
-		[DatabaseField(AvilysDbType.Bool)]
+		[DatabaseField(AvilysDbType.Boolean)]
 		public Boolean IsActive;
-		[DatabaseField(AvilysDbType.Bool)]
+		[DatabaseField(AvilysDbType.Boolean)]
 		public Boolean Online;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Organiser;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String LinkContest;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String LinkRules;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Responsible;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Email;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Phone;
 		/// <summary>
 		/// The two date pairs carry no ordering check here; nothing in this class keeps
@@ -60,11 +60,11 @@ namespace Arcus.BusinessObjects
 		public Int32 TypeID;
 		[DatabaseField(AvilysDbType.Int)]
 		public Int32 NrRounds;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String IntCat;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Bank;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Mode;
 		[DatabaseField(AvilysDbType.Int)]
 		public Int32 Final;
@@ -72,7 +72,7 @@ namespace Arcus.BusinessObjects
 		public Int32 FinalLimit;
 		[DatabaseField(AvilysDbType.Int)]
 		public Int32 PlayerLimit;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Country;
 		/// <summary>
 		/// Declared not null in the table, so an insert with a null icon is rejected by the
@@ -80,7 +80,7 @@ namespace Arcus.BusinessObjects
 		/// </summary>
 		[DatabaseField(AvilysDbType.Binary)]
 		public byte[] Icon;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Report;
 		/// <summary>
 		/// Mapped as Bit while the column is declared Bool; both columns default to character 0 in
@@ -133,35 +133,35 @@ namespace Arcus.BusinessObjects
 			// trailing default value text.
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "ID",AvilysDbType.Int,true,true ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "PARTNERID",AvilysDbType.Int,false,true ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "NAME",AvilysDbType.String,50,false,true ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "ISACTIVE",AvilysDbType.Bool));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "ONLINE",AvilysDbType.Bool));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "ORGANISER",AvilysDbType.String,100,false,true ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "LINKCONTEST",AvilysDbType.String,100,false,false ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "LINKRULES",AvilysDbType.String,100,false,false ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "RESPONSIBLE",AvilysDbType.String,50,false,false ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "PHONE",AvilysDbType.String,50,false,false ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "EMAIL",AvilysDbType.String,50,false,false ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "NAME",AvilysDbType.NVarChar,50,false,true ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "ISACTIVE",AvilysDbType.Boolean));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "ONLINE",AvilysDbType.Boolean));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "ORGANISER",AvilysDbType.NVarChar,100,false,true ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "LINKCONTEST",AvilysDbType.NVarChar,100,false,false ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "LINKRULES",AvilysDbType.NVarChar,100,false,false ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "RESPONSIBLE",AvilysDbType.NVarChar,50,false,false ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "PHONE",AvilysDbType.NVarChar,50,false,false ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "EMAIL",AvilysDbType.NVarChar,50,false,false ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "CONTESTSTART",AvilysDbType.DateTime,false,true ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "CONTESTEND",AvilysDbType.DateTime,false,true ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "REGSTART",AvilysDbType.DateTime,false,true ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "REGEND",AvilysDbType.DateTime,false,true ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "TYPEID",AvilysDbType.Int,false,true ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "NRROUNDS",AvilysDbType.Int,false,true ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "INTCAT",AvilysDbType.String,10,false,true ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "BANK",AvilysDbType.String,150,false,true ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "MODE",AvilysDbType.String,500,false,false ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "INTCAT",AvilysDbType.NVarChar,10,false,true ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "BANK",AvilysDbType.NVarChar,150,false,true ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "MODE",AvilysDbType.NVarChar,500,false,false ));
 			// FINAL, FINALLIMIT and PLAYERLIMIT default to 0, 0 and 1000 when a row is written
 			// without them.
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "FINAL",AvilysDbType.Int,false,false,"0" ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "FINALLIMIT",AvilysDbType.Int,false,false,"0" ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "PLAYERLIMIT",AvilysDbType.Int,false,false,"1000" ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "COUNTRY",AvilysDbType.String,100,false,false,"Romania" ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "COUNTRY",AvilysDbType.NVarChar,100,false,false,"Romania" ));
 			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "ICON",AvilysDbType.Binary,false,true ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "REPORT",AvilysDbType.String,100,false,false,"default" ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "REPORT",AvilysDbType.NVarChar,100,false,false,"default" ));
 			// The default is a one-character string made of char 0, not an empty string.
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "SHOWPAYEDONLY",AvilysDbType.Bool,false,false,""+(char)0+"" ));
-			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "PINTOTOP",AvilysDbType.Bool,false,false,""+(char)0+"" ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "SHOWPAYEDONLY",AvilysDbType.Boolean,false,false,""+(char)0+"" ));
+			ArcusContestDbTable.RequiredDbFieldList.Add(new RequiredDbField( "PINTOTOP",AvilysDbType.Boolean,false,false,""+(char)0+"" ));
 
 
 			aMyDbUpdate.RequiredDbTableList.Add( ArcusContestDbTable );
@@ -198,10 +198,10 @@ namespace Arcus.BusinessObjects
 			deleteSql.CommandText = "6B5480FE-4C6A-412A-9C61-7F66FE3AA7A8";
 			// Select runs its stored text by id, while insert, update and delete use the inline
 			// form.
-			selectSql.CommandType = DataCommandType.StoredProcedureFromDbCommandId;
-			insertSql.CommandType = DataCommandType.InlineStoredProcedure;
-			updateSql.CommandType = DataCommandType.InlineStoredProcedure;
-			deleteSql.CommandType = DataCommandType.InlineStoredProcedure;
+			selectSql.CommandType = DataCommandType.QueryByGuid;
+			insertSql.CommandType = DataCommandType.NonQueryByGuid;
+			updateSql.CommandType = DataCommandType.NonQueryByGuid;
+			deleteSql.CommandType = DataCommandType.NonQueryByGuid;
 		}
     
 

@@ -15,13 +15,13 @@ namespace Arcus.BusinessObjects
     [UsingDbTable("contestcategoryrelation")]
 	public class ArcusContestCategoryRelation : DataEntityEx
 	{
-		[DatabaseField(AvilysDbType.Int32,true)]
+		[DatabaseField(AvilysDbType.Int,true)]
 		public int Id;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int ContestId;
 		
-		[DatabaseField(AvilysDbType.Int32)]
+		[DatabaseField(AvilysDbType.Int)]
 		public int CategoryID;
 		
 		[DatabaseField(AvilysDbType.Decimal)]
@@ -34,8 +34,8 @@ namespace Arcus.BusinessObjects
 			// changed by deleting it and inserting a new one.
 			insertSql.CommandText = "D4D465AE-69EF-4B42-A175-B1BB9C2072D9";
 			deleteSql.CommandText = "6A6568AC-F715-4538-A894-66AC3902E59C";
-			insertSql.CommandType = DataCommandType.StoreProcedure;
-			deleteSql.CommandType = DataCommandType.StoreProcedure;
+			insertSql.CommandType = DataCommandType.NonQueryByGuid;
+			deleteSql.CommandType = DataCommandType.NonQueryByGuid;
 		}
 		
 		[RequiredBusinessObjectList]
@@ -64,16 +64,16 @@ namespace Arcus.BusinessObjects
 		{
 		    var ret = new AvilysDbUpdate();
 			var tbl = new RequiredDbTable("contestcategoryrelation");
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int32,true,true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID",AvilysDbType.Int32,false,true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("CATEGORYID",AvilysDbType.Int32,false,true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("PRICE",AvilysDbType.String,20,false,false));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int,true,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID",AvilysDbType.Int,false,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("CATEGORYID",AvilysDbType.Int,false,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("PRICE",AvilysDbType.NVarChar,20,false,false));
 			
 			// CATEGORYID and CONTESTID must reference existing rows, and the two events given
 			// decide what the database does when a referenced row changes or is removed. The
 			// unique index allows each contest and category pair only once, so inserting a second
 			// link for the same pair fails.
-			ret.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "CATEGORYID", "arcuscategory", "ID", "fk_categoryid", ForeignKeyEvent.Restrict, ForeignKeyEvent.SetNull)); ret.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "CONTESTID", "arcuscontest", "ID", "fk_contestid", ForeignKeyEvent.Restrict, ForeignKeyEvent.Restrict)); ret.RequiredDbIndexList.Add(new RequiredDbIndex(tbl.DbTableName, "CONTESTID, CATEGORYID", true, "idx_cat_con_unique"));
+			ret.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "CATEGORYID", "arcuscategory", "ID", "fk_categoryid", ForeignKeyEvent.NoAction, ForeignKeyEvent.SetNull)); ret.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "CONTESTID", "arcuscontest", "ID", "fk_contestid", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction)); ret.RequiredDbIndexList.Add(new RequiredDbIndex(tbl.DbTableName, "CONTESTID, CATEGORYID", true, "idx_cat_con_unique"));
 
 			ret.RequiredDbTableList.Add(tbl);
 			// The stored insert binds @ContestId and @CategoryId. Renaming the CategoryID field

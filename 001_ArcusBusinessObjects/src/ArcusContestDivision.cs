@@ -13,7 +13,7 @@ namespace Arcus.BusinessObjects
     /// <summary>
     /// Link row between a contest and a division, stored in contestdivisionrelation.
     /// </summary>
-    [System.Guid( "3B17BDFB-E926-40B2-A0D6-5956416026B7" )]
+    [System.Runtime.InteropServices.Guid( "3B17BDFB-E926-40B2-A0D6-5956416026B7" )]
     [UsingDbTable("contestdivisionrelation")]
     public class ArcusContestDivision : DataEntityEx
     {
@@ -93,8 +93,8 @@ namespace Arcus.BusinessObjects
 			insertSql.CommandText = "8EDAC711-F025-40C4-8F0A-0B3F28CDC9CF";
 			deleteSql.CommandText = "6606E093-77D0-409A-8BBA-6FB4D2A8B401";
 			
-			insertSql.CommandType = DataCommandType.InlineStoredProcedure;
-			deleteSql.CommandType = DataCommandType.InlineStoredProcedure;
+			insertSql.CommandType = DataCommandType.NonQueryByGuid;
+			deleteSql.CommandType = DataCommandType.NonQueryByGuid;
 		}
     
 

@@ -11,17 +11,17 @@ namespace Arcus.BusinessObjects
     [UsingDbTable("arcuscontesttype")]
 	public class ArcusContestType : DataEntityEx
 	{
-		[DatabaseField(AvilysDbType.Int32,true)]
+		[DatabaseField(AvilysDbType.Int,true)]
 		public int Id;
 		
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public string Name;
 		
 		/// <summary>
 		/// The icon is stored as raw bytes, and the schema sets the ICON column's final flag, so
 		/// every contest type has to supply one.
 		/// </summary>
-		[DatabaseField(AvilysDbType.ByteArray)]
+		[DatabaseField(AvilysDbType.Blob)]
 		public Byte[] Icon;
 		
 		[DatabaseField(AvilysDbType.Boolean)]
@@ -43,10 +43,10 @@ namespace Arcus.BusinessObjects
 			insertSql.CommandText = "776678FB-70C7-4117-AAE8-F60A71F44290";
 			updateSql.CommandText = "3ED7FA46-32FF-4226-8490-DAD2060FFBC7";
 			deleteSql.CommandText = "58DE4973-32B1-4472-9B2E-FB4C8017900A";
-			selectSql.CommandType = DataCommandType.Text;
-			insertSql.CommandType = DataCommandType.StoreProcedure;
-			updateSql.CommandType = DataCommandType.StoreProcedure;
-			deleteSql.CommandType = DataCommandType.StoreProcedure;
+			selectSql.CommandType = DataCommandType.QueryByGuid;
+			insertSql.CommandType = DataCommandType.NonQueryByGuid;
+			updateSql.CommandType = DataCommandType.NonQueryByGuid;
+			deleteSql.CommandType = DataCommandType.NonQueryByGuid;
 		}
 		
 		[RequiredBusinessObjectList]
@@ -71,9 +71,9 @@ namespace Arcus.BusinessObjects
 		{
 		    var ret = new AvilysDbUpdate();
 			var tbl = new RequiredDbTable("arcuscontesttype");
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int32,true,true));
-            tbl.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.String, 50, false, true));
-			tbl.RequiredDbFieldList.Add(new RequiredDbField("ICON",AvilysDbType.ByteArray,false,true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int,true,true));
+            tbl.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.NVarChar, 50, false, true));
+			tbl.RequiredDbFieldList.Add(new RequiredDbField("ICON",AvilysDbType.Blob,false,true));
 			tbl.RequiredDbFieldList.Add(new RequiredDbField("ISACTIVE",AvilysDbType.Boolean,false,false));
 			tbl.RequiredDbFieldList.Add(new RequiredDbField("TYPE",AvilysDbType.Boolean,false,false));
 

@@ -15,17 +15,17 @@ namespace Arcus.BusinessObjects
     public class ArcusDivision : DataEntityEx
     {
         #region Fields
-        [DatabaseField(AvilysDbType.DbInt, true)]
+        [DatabaseField(AvilysDbType.Int, true)]
         public int Id;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int PartnerId;
-        [DatabaseField(AvilysDbType.DbString)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string Name;
-        [DatabaseField(AvilysDbType.DbBool)]
+        [DatabaseField(AvilysDbType.Boolean)]
         public bool IsActive;
-        [DatabaseField(AvilysDbType.DbString)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string Abbr;
-        [DatabaseField(AvilysDbType.DbString)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string IntCat;
         #endregion
         /// <summary>
@@ -39,10 +39,10 @@ namespace Arcus.BusinessObjects
             updateSql.CommandText = "040309E2-5104-43BD-9008-FC3BB18B1D75";
             deleteSql.CommandText = "BBF0E536-B931-4019-BF82-8B2BD8A885D5";
 
-            selectSql.CommandType = DataCommandType.Table;
-            insertSql.CommandType = DataCommandType.Misc;
-            updateSql.CommandType = DataCommandType.Misc;
-            deleteSql.CommandType = DataCommandType.Misc;
+            selectSql.CommandType = DataCommandType.QueryByGuid;
+            insertSql.CommandType = DataCommandType.NonQueryByGuid;
+            updateSql.CommandType = DataCommandType.NonQueryByGuid;
+            deleteSql.CommandType = DataCommandType.NonQueryByGuid;
         }
 
 
@@ -67,14 +67,14 @@ namespace Arcus.BusinessObjects
 
             #region Define BusinessObject
             var arcusDivisionDbTable = new RequiredDbTable("arcusdivision");
-            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.DbInt, true, true));
-            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.DbInt, false, true));
+            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.Int, true, true));
+            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.Int, false, true));
             // Stored lengths are 50 for the name, 5 for the abbreviation and 10 for the category;
             // longer values will not fit.
-            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.DbString, 50, false, true));
-            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("ISACTIVE", AvilysDbType.DbBool));
-            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("ABBR", AvilysDbType.DbString, 5, false, true));
-            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("INTCAT", AvilysDbType.DbString, 10, false, true));
+            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.NVarChar, 50, false, true));
+            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("ISACTIVE", AvilysDbType.Boolean));
+            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("ABBR", AvilysDbType.NVarChar, 5, false, true));
+            arcusDivisionDbTable.RequiredDbFieldList.Add(new RequiredDbField("INTCAT", AvilysDbType.NVarChar, 10, false, true));
             ldbu.RequiredDbTableList.Add(arcusDivisionDbTable);
             #endregion
             // The select matches one @SearchText against name, abbreviation and category, so the

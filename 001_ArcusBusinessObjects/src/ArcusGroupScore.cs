@@ -16,31 +16,31 @@ namespace Arcus.BusinessObjects
     public class ArcusGroupScore : DataEntityEx
     {
         #region Fields
-        [DatabaseField(AvilysDbType.DbInt, true)]
+        [DatabaseField(AvilysDbType.Int, true)]
         public int Id;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int ContestId;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int ArcherId1;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int ArcherId2;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Round;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Score1;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Score2;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Division;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Category;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Sex;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int ShootOff1;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int ShootOff2;
-        [DatabaseField(AvilysDbType.DbBool)]
+        [DatabaseField(AvilysDbType.Boolean)]
         public bool Winner;
         #endregion
         /// <summary>
@@ -59,12 +59,12 @@ namespace Arcus.BusinessObjects
             updateSql.CommandText = "8AAC84B0-79B9-4ED5-ACF6-E2060326381B";
             deleteSql.CommandText = "13A2150B-7817-4EBA-AF86-69ED7CCB513C";
             //assign command type of each command
-            selectSql.CommandType = DataCommandType.Table;
+            selectSql.CommandType = DataCommandType.QueryByGuid;
             // Misc marks these ids as stored command lookups, while the select reads the table
             // directly.
-            insertSql.CommandType = DataCommandType.Misc;
-            updateSql.CommandType = DataCommandType.Misc;
-            deleteSql.CommandType = DataCommandType.Misc;
+            insertSql.CommandType = DataCommandType.NonQueryByGuid;
+            updateSql.CommandType = DataCommandType.NonQueryByGuid;
+            deleteSql.CommandType = DataCommandType.NonQueryByGuid;
         }
 
 
@@ -95,23 +95,23 @@ namespace Arcus.BusinessObjects
             var arcusGroupScoresDbTable = new RequiredDbTable("arcusgroupscores");
             // The third flag marks the key; ID is the only key column, and the fourth flag is set
             // on the id and both archer references.
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.DbInt, true, true));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID", AvilysDbType.DbInt, false, true));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID1", AvilysDbType.DbInt, false, true));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID2", AvilysDbType.DbInt, false, true));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ROUND", AvilysDbType.DbInt, false, false));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SCORE1", AvilysDbType.DbInt, false, false));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SCORE2", AvilysDbType.DbInt, false, false));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("DIVISION", AvilysDbType.DbInt, false, false));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.DbInt, false, false));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SEX", AvilysDbType.DbInt, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.Int, true, true));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID", AvilysDbType.Int, false, true));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID1", AvilysDbType.Int, false, true));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ARCHERID2", AvilysDbType.Int, false, true));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("ROUND", AvilysDbType.Int, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SCORE1", AvilysDbType.Int, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SCORE2", AvilysDbType.Int, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("DIVISION", AvilysDbType.Int, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.Int, false, false));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SEX", AvilysDbType.Int, false, false));
             // Shoot-off columns default to 0 so rows from matches without a shoot-off still hold a
             // number.
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF1", AvilysDbType.DbInt, false, false, "0"));
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF2", AvilysDbType.DbInt, false, false, "0"));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF1", AvilysDbType.Int, false, false, "0"));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF2", AvilysDbType.Int, false, false, "0"));
             // WINNER defaults to a null character, the same default text form the update passes
             // for a boolean column.
-            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("WINNER", AvilysDbType.DbBool, false, false, "\0"));
+            arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("WINNER", AvilysDbType.Boolean, false, false, "\0"));
             ldbu.RequiredDbTableList.Add(arcusGroupScoresDbTable);
             #endregion
             // Revision 1 means this runs once when the table is first brought up to this schema.

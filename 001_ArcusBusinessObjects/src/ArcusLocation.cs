@@ -15,13 +15,13 @@ namespace Arcus.BusinessObjects
     public class ArcusLocation : DataEntityEx
     {
         #region Fields
-        [DatabaseField(AvilysDbType.DbInt, true)]
+        [DatabaseField(AvilysDbType.Int, true)]
         public int Id;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int ContestId;
-        [DatabaseField(AvilysDbType.DbString)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string Location;
-        [DatabaseField(AvilysDbType.DbInt)]
+        [DatabaseField(AvilysDbType.Int)]
         public int UserId;
         #endregion
         /// <summary>
@@ -37,10 +37,10 @@ namespace Arcus.BusinessObjects
             updateSql.CommandText = "C2DC065D-3E67-49EB-A284-8B03A841F1E9";
             deleteSql.CommandText = "899BE691-9C1F-4D89-8E5D-95A887EA98D8";
 
-            selectSql.CommandType = DataCommandType.Table;
-            insertSql.CommandType = DataCommandType.Misc;
-            updateSql.CommandType = DataCommandType.Misc;
-            deleteSql.CommandType = DataCommandType.Misc;
+            selectSql.CommandType = DataCommandType.QueryByGuid;
+            insertSql.CommandType = DataCommandType.NonQueryByGuid;
+            updateSql.CommandType = DataCommandType.NonQueryByGuid;
+            deleteSql.CommandType = DataCommandType.NonQueryByGuid;
         }
 
 
@@ -65,10 +65,10 @@ namespace Arcus.BusinessObjects
 
             #region Define BusinessObject
             var arcusLocationDbTable = new RequiredDbTable("arcuslocation");
-            arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.DbInt, true, true));
-            arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID", AvilysDbType.DbInt, false, true));
-            arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("LOCATION", AvilysDbType.DbString, 50, false,true));
-            arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.DbInt, false, false));
+            arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.Int, true, true));
+            arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID", AvilysDbType.Int, false, true));
+            arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("LOCATION", AvilysDbType.NVarChar, 50, false,true));
+            arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.Int, false, false));
             // Deleting or renumbering a contest cascades to its locations, so arcuscontest must
             // exist before this update runs.
             ldbu.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(arcusLocationDbTable.DbTableName, "CONTESTID", "arcuscontest", "ID", "fk_contestid", ForeignKeyEvent.Cascade, ForeignKeyEvent.Cascade));

@@ -13,7 +13,7 @@ namespace Arcus.BusinessObjects
     /// <summary>
     /// A group of players inside one contest, stored in arcusplayergroups.
     /// </summary>
-    [System.Guid( "4BBF3B6C-17E5-4FCE-AD85-48AAF9B1F1A4" )]
+    [System.Runtime.InteropServices.Guid( "4BBF3B6C-17E5-4FCE-AD85-48AAF9B1F1A4" )]
     [UsingDbTable("arcusplayergroups")]
     public class ArcusPlayerGroup : DataEntityEx
     {
@@ -30,9 +30,9 @@ namespace Arcus.BusinessObjects
 		public Int32 Category;
 		[DatabaseField(AvilysDbType.Int)]
 		public Int32 Sex;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Name;
-		[DatabaseField(AvilysDbType.String)]
+		[DatabaseField(AvilysDbType.NVarChar)]
 		public String Club;
 
         /// <summary>
@@ -70,8 +70,8 @@ namespace Arcus.BusinessObjects
 			ArcusPlayerGroupDbTable.RequiredDbFieldList.Add(new RequiredDbField( "SEX",AvilysDbType.Int,false,false ));
 			// NAME and CLUB default to an empty string, and the other three integer columns are
 			// nullable.
-			ArcusPlayerGroupDbTable.RequiredDbFieldList.Add(new RequiredDbField( "NAME",AvilysDbType.String,50,false,false,"" ));
-			ArcusPlayerGroupDbTable.RequiredDbFieldList.Add(new RequiredDbField( "CLUB",AvilysDbType.String,50,false,false,"" ));
+			ArcusPlayerGroupDbTable.RequiredDbFieldList.Add(new RequiredDbField( "NAME",AvilysDbType.NVarChar,50,false,false,"" ));
+			ArcusPlayerGroupDbTable.RequiredDbFieldList.Add(new RequiredDbField( "CLUB",AvilysDbType.NVarChar,50,false,false,"" ));
 
 
 			aMyDbUpdate.RequiredDbTableList.Add( ArcusPlayerGroupDbTable );
@@ -100,10 +100,10 @@ namespace Arcus.BusinessObjects
 			insertSql.CommandText = "E20DD8C5-D1C3-47F5-8DCC-D7FA00A926CA";
 			updateSql.CommandText = "4E335426-4916-46C5-8836-827850BD05D1";
 			deleteSql.CommandText = "6C7C631C-A3F9-4F4D-84C7-7766515C91EF";
-			selectSql.CommandType = DataCommandType.StoredProcedureFromDbCommandId;
-			insertSql.CommandType = DataCommandType.InlineStoredProcedure;
-			updateSql.CommandType = DataCommandType.InlineStoredProcedure;
-			deleteSql.CommandType = DataCommandType.InlineStoredProcedure;
+			selectSql.CommandType = DataCommandType.QueryByGuid;
+			insertSql.CommandType = DataCommandType.NonQueryByGuid;
+			updateSql.CommandType = DataCommandType.NonQueryByGuid;
+			deleteSql.CommandType = DataCommandType.NonQueryByGuid;
 		}
     
 

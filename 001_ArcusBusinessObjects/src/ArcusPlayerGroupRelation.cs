@@ -38,8 +38,8 @@ namespace Arcus.BusinessObjects
       deleteSql.CommandText = "18B5E24A-DC1D-423F-9B9D-438C281DC049";
       // Only insert and delete are registered here; no select or update command is set for this
       // record.
-      insertSql.CommandType = DataCommandType.SqlStoredProc;
-      deleteSql.CommandType = DataCommandType.SqlStoredProc;
+      insertSql.CommandType = DataCommandType.NonQueryByGuid;
+      deleteSql.CommandType = DataCommandType.NonQueryByGuid;
     }
     /// <summary>
     /// A list containing all the business objects that needs to be loaded by Avilys
@@ -78,9 +78,9 @@ namespace Arcus.BusinessObjects
       tbl.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID", AvilysDbType.Int, false, true));
       tbl.RequiredDbFieldList.Add(new RequiredDbField("GROUPID", AvilysDbType.Int, false, true));
 
-      // Deleting a group cascades to its relation rows; only the delete event is given here, while
-      // the player key below also cascades on update.
-      Current.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "GROUPID", "arcusplayergroups", "ID", "fk_groupid", ForeignKeyEvent.Cascade));
+      // Deleting a group cascades to its relation rows (no action on update), while the player key
+      // below also cascades on update.
+      Current.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "GROUPID", "arcusplayergroups", "ID", "fk_groupid", ForeignKeyEvent.NoAction, ForeignKeyEvent.Cascade));
       Current.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "PLAYERID", "arcusarchers", "ID", "fk_playerid", ForeignKeyEvent.Cascade, ForeignKeyEvent.Cascade));
       // The unique index lets an archer join a given group only once per contest; a second insert
       // of the same triple fails in the database.

@@ -42,10 +42,10 @@ namespace Arcus.BusinessObjects
       deleteSql.CommandText = "20E99909-597C-4216-A642-0534F426DF52";
       // The select is marked as plain text while the others are stored commands, even though its
       // ID also points to an avilysdbcommands row.
-      selectSql.CommandType = DataCommandType.SqlText;
-      insertSql.CommandType = DataCommandType.SqlStoredProc;
-      updateSql.CommandType = DataCommandType.SqlStoredProc;
-      deleteSql.CommandType = DataCommandType.SqlStoredProc;
+      selectSql.CommandType = DataCommandType.QueryByGuid;
+      insertSql.CommandType = DataCommandType.NonQueryByGuid;
+      updateSql.CommandType = DataCommandType.NonQueryByGuid;
+      deleteSql.CommandType = DataCommandType.NonQueryByGuid;
     }
     /// <summary>
     /// A list containing all the business objects that needs to be loaded by Avilys

@@ -40,7 +40,7 @@ namespace Arcus.BusinessObjects
     public int ShootOff1;
     [DatabaseField(AvilysDbType.Int)]
     public int ShootOff2;
-    [DatabaseField(AvilysDbType.Bool)]
+    [DatabaseField(AvilysDbType.Boolean)]
     public bool Winner;
     /// <summary>
     /// Constructor
@@ -54,10 +54,10 @@ namespace Arcus.BusinessObjects
       updateSql.CommandText = "F4821951-7131-420C-AFCD-BC9F328A138E";
       deleteSql.CommandText = "39C824B3-1AD7-4D1F-81A2-DF9203D59F8C";
       // Select is plain text; insert, update and delete are stored commands looked up by ID.
-      selectSql.CommandType = DataCommandType.SqlText;
-      insertSql.CommandType = DataCommandType.SqlStoredProc;
-      updateSql.CommandType = DataCommandType.SqlStoredProc;
-      deleteSql.CommandType = DataCommandType.SqlStoredProc;
+      selectSql.CommandType = DataCommandType.QueryByGuid;
+      insertSql.CommandType = DataCommandType.NonQueryByGuid;
+      updateSql.CommandType = DataCommandType.NonQueryByGuid;
+      deleteSql.CommandType = DataCommandType.NonQueryByGuid;
     }
     /// <summary>
     /// A list containing all the business objects that needs to be loaded by Avilys
@@ -108,7 +108,7 @@ namespace Arcus.BusinessObjects
       tbl.RequiredDbFieldList.Add(new RequiredDbField("SHOOTOFF2", AvilysDbType.Int, false, false, "0"));
       // Winner is a single bool for the whole match, so which archer it stands for is decided by
       // the code that reads it, not by this table.
-      tbl.RequiredDbFieldList.Add(new RequiredDbField("WINNER", AvilysDbType.Bool, false, false, "\0"));
+      tbl.RequiredDbFieldList.Add(new RequiredDbField("WINNER", AvilysDbType.Boolean, false, false, "\0"));
       Current.RequiredDbTableList.Add(tbl);
 
       // Each update command sets every column by ID, so a partially filled record overwrites the

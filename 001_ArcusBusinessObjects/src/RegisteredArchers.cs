@@ -20,49 +20,49 @@ namespace Arcus.BusinessObjects
         /// The second argument marks Id as the key field, matching the key flag on ID in the
         /// required table definition.
         /// </summary>
-        [DatabaseField(AvilysDbType.Int32,true)]
+        [DatabaseField(AvilysDbType.Int,true)]
         public int Id;
 
-        [DatabaseField(AvilysDbType.Int32)]
+        [DatabaseField(AvilysDbType.Int)]
         public int PartnerId;
 
-        [DatabaseField(AvilysDbType.Int32)]
+        [DatabaseField(AvilysDbType.Int)]
         public int DivisionId;
 
-        [DatabaseField(AvilysDbType.Int32)]
+        [DatabaseField(AvilysDbType.Int)]
         public int ContestId;
 
-        [DatabaseField(AvilysDbType.Int32)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Category;
 
-        [DatabaseField(AvilysDbType.Int32)]
+        [DatabaseField(AvilysDbType.Int)]
         public int LocationId;
         
-        [DatabaseField(AvilysDbType.String)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string Name;
 
-        [DatabaseField(AvilysDbType.String)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string City;
 
-        [DatabaseField(AvilysDbType.String)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string County;
 
-        [DatabaseField(AvilysDbType.String)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string Mail;
 
-        [DatabaseField(AvilysDbType.String)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string Phone;
         
-        [DatabaseField(AvilysDbType.String)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string Club;
         
-        [DatabaseField(AvilysDbType.Int32)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Sex;
 
-        [DatabaseField(AvilysDbType.Int32)]
+        [DatabaseField(AvilysDbType.Int)]
         public int Status;
 
-        [DatabaseField(AvilysDbType.String)]
+        [DatabaseField(AvilysDbType.NVarChar)]
         public string Country;
 
         public RegisteredArchers(IAvilysDataMgr Mgr)
@@ -81,10 +81,10 @@ namespace Arcus.BusinessObjects
 
             // The select runs the stored command by its ID, while insert, update and delete run as
             // database transactions.
-            selectSql.CommandType = DataCommandType.SqlCommandId;
-            insertSql.CommandType = DataCommandType.DbTransaction;
-            updateSql.CommandType = DataCommandType.DbTransaction;
-            deleteSql.CommandType = DataCommandType.DbTransaction;
+            selectSql.CommandType = DataCommandType.QueryByGuid;
+            insertSql.CommandType = DataCommandType.NonQueryByGuid;
+            updateSql.CommandType = DataCommandType.NonQueryByGuid;
+            deleteSql.CommandType = DataCommandType.NonQueryByGuid;
         }
 
         /// <summary>
@@ -123,23 +123,23 @@ namespace Arcus.BusinessObjects
 
             // ID is the only field marked as key here; the insert command leaves ID out, so its
             // value is expected to come from the database.
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int32,true,true));
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID",AvilysDbType.Int32,false,true));
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("DIVISIONID", AvilysDbType.Int32, false, true) );
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("LOCATIONID", AvilysDbType.Int32, false, true) );
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID", AvilysDbType.Int32, false, true));
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.Int32, false, true));
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.String, 50, false, true) );
-            Required_arcusarchers.RequiredDbFieldList.Add( new RequiredDbField("COUNTY", AvilysDbType.String, 50, false, true));
-            Required_arcusarchers.RequiredDbFieldList.Add( new RequiredDbField("CITY", AvilysDbType.String, 50, false, true));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("ID",AvilysDbType.Int,true,true));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID",AvilysDbType.Int,false,true));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("DIVISIONID", AvilysDbType.Int, false, true) );
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("LOCATIONID", AvilysDbType.Int, false, true) );
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("CONTESTID", AvilysDbType.Int, false, true));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.Int, false, true));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.NVarChar, 50, false, true) );
+            Required_arcusarchers.RequiredDbFieldList.Add( new RequiredDbField("COUNTY", AvilysDbType.NVarChar, 50, false, true));
+            Required_arcusarchers.RequiredDbFieldList.Add( new RequiredDbField("CITY", AvilysDbType.NVarChar, 50, false, true));
             // CLUB and COUNTRY pass false as the last flag, unlike the other text fields.
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("CLUB", AvilysDbType.String, 50, false, false));
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("PHONE", AvilysDbType.String, 50, false, true));
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("MAIL", AvilysDbType.String, 50, false, true));
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("SEX", AvilysDbType.Int32));
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("STATUS", AvilysDbType.Int32));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("CLUB", AvilysDbType.NVarChar, 50, false, false));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("PHONE", AvilysDbType.NVarChar, 50, false, true));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("MAIL", AvilysDbType.NVarChar, 50, false, true));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("SEX", AvilysDbType.Int));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("STATUS", AvilysDbType.Int));
             // COUNTRY is the only text field sized 100 and the only one given a default value.
-            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("COUNTRY", AvilysDbType.String,100,false,false,"Romania"));
+            Required_arcusarchers.RequiredDbFieldList.Add(new RequiredDbField("COUNTRY", AvilysDbType.NVarChar,100,false,false,"Romania"));
 
             Result.RequiredDbTableList.Add(Required_arcusarchers);
 

@@ -145,7 +145,7 @@ namespace ArcusParticipants
             currParams.Add(new AvilysDbParam("Now", AvilysDbType.DateTime, DateTime.Now));
             // Newest registration start comes first, so that contest is the one selected by
             // default.
-            dsContest = dataManager.Execute("SELECT ID,NAME,ICON,ORGANISER,CONTESTSTART,CONTESTEND FROM arcuscontest where ISACTIVE  = 1 ORDER BY REGSTART DESC;", DataCommandType.Text, currParams);
+            dsContest = dataManager.Execute("SELECT ID,NAME,ICON,ORGANISER,CONTESTSTART,CONTESTEND FROM arcuscontest where ISACTIVE  = 1 ORDER BY REGSTART DESC;", DataCommandType.Query, currParams);
             if (dsContest != null && dsContest.Tables.Count > 0)
             {
                 //Adding the primary key to the contest table, to get the data easier.
@@ -186,25 +186,25 @@ namespace ArcusParticipants
             {
                 // The parsed number drops the leading zeros of the D6 grid format, so "000042"
                 // becomes "%42%" and still matches ID 42.
-                currParams.Add(new AvilysDbParam("SearchText", AvilysDbType.String, "%" + res + "%"));
+                currParams.Add(new AvilysDbParam("SearchText", AvilysDbType.NVarChar, "%" + res + "%"));
             }
             else
             {
-                currParams.Add(new AvilysDbParam("SearchText", AvilysDbType.String, "%" + txtSearch.Text.Trim() + "%"));
+                currParams.Add(new AvilysDbParam("SearchText", AvilysDbType.NVarChar, "%" + txtSearch.Text.Trim() + "%"));
             }
 
-            currParams.Add(new AvilysDbParam("Contest", AvilysDbType.Integer, cbContest.SelectedValue));
-            currParams.Add(new AvilysDbParam("User", AvilysDbType.Integer, moduleUserParams.User.Id_Value));
+            currParams.Add(new AvilysDbParam("Contest", AvilysDbType.Int, cbContest.SelectedValue));
+            currParams.Add(new AvilysDbParam("User", AvilysDbType.Int, moduleUserParams.User.Id_Value));
 
 
             // Non-admins only see archers at locations of this contest that are assigned to them.
-            if (moduleUserParams.PrivilegeLevel == PrivilegeLevel.Admin)
+            if (moduleUserParams.PrivilegeLevel == PrivilegeLevel.Administrator)
             {
-                dsMain = dataManager.Execute("SELECT A.*, B.NAME FROM `arcusarchers` A LEFT JOIN `arcusdivision` B ON B.ID = A.DIVISIONID WHERE (A.NAME LIKE @SearchText OR A.ID LIKE @SearchText OR A.CLUB LIKE @SearchText)  AND CONTESTID = @Contest; ", DataCommandType.Text, currParams); 
+                dsMain = dataManager.Execute("SELECT A.*, B.NAME FROM `arcusarchers` A LEFT JOIN `arcusdivision` B ON B.ID = A.DIVISIONID WHERE (A.NAME LIKE @SearchText OR A.ID LIKE @SearchText OR A.CLUB LIKE @SearchText)  AND CONTESTID = @Contest; ", DataCommandType.Query, currParams); 
             }
             else
             {
-                dsMain = dataManager.Execute("SELECT A.*, B.NAME FROM `arcusarchers` A LEFT JOIN `arcusdivision` B ON B.ID = A.DIVISIONID WHERE (A.NAME LIKE @SearchText OR A.ID LIKE @SearchText OR A.CLUB LIKE @SearchText)  AND CONTESTID = @Contest AND LOCATIONID in (SELECT ID FROM arcuslocation WHERE CONTESTID = @Contest AND USERID = @User); ", DataCommandType.Text, currParams);
+                dsMain = dataManager.Execute("SELECT A.*, B.NAME FROM `arcusarchers` A LEFT JOIN `arcusdivision` B ON B.ID = A.DIVISIONID WHERE (A.NAME LIKE @SearchText OR A.ID LIKE @SearchText OR A.CLUB LIKE @SearchText)  AND CONTESTID = @Contest AND LOCATIONID in (SELECT ID FROM arcuslocation WHERE CONTESTID = @Contest AND USERID = @User); ", DataCommandType.Query, currParams);
             }
 
 
@@ -226,9 +226,9 @@ namespace ArcusParticipants
             // canAddParticipant is set per contest in cbContest_SelectedIndexChanged. It is always
             // true for admins; for other users it needs at least one location of theirs in the
             // contest.
-            btnAdd.Enabled = moduleUserParams.PrivilegeLevel >= PrivilegeLevel.User && canAddParticipant;
-            btnEdit.Enabled = grdMain.SelectedRows.Count > 0 && (moduleUserParams.PrivilegeLevel >= PrivilegeLevel.Editor);
-            btnDelete.Enabled = grdMain.SelectedRows.Count > 0 && (moduleUserParams.PrivilegeLevel >= PrivilegeLevel.Manager);
+            btnAdd.Enabled = moduleUserParams.PrivilegeLevel >= PrivilegeLevel.Insert && canAddParticipant;
+            btnEdit.Enabled = grdMain.SelectedRows.Count > 0 && (moduleUserParams.PrivilegeLevel >= PrivilegeLevel.InsertEdit);
+            btnDelete.Enabled = grdMain.SelectedRows.Count > 0 && (moduleUserParams.PrivilegeLevel >= PrivilegeLevel.InsertEditDelete);
             addToolStripMenuItem.Enabled = btnAdd.Enabled;
             editToolStripMenuItem.Enabled = btnEdit.Enabled;
             deleteToolStripMenuItem.Enabled = btnDelete.Enabled;
@@ -424,17 +424,17 @@ namespace ArcusParticipants
             List<AvilysDbParam> currParams = new List<AvilysDbParam>();
             // ItemArray[0] is ID because ID is the first column selected in GetContests. Reading
             // it from the row does not depend on ValueMember, which is set only after DataSource.
-            currParams.Add(new AvilysDbParam("Contest", AvilysDbType.Integer, ((DataRowView)cbContest.SelectedItem).Row.ItemArray[0]));
-            currParams.Add(new AvilysDbParam("User", AvilysDbType.Integer, moduleUserParams.User.Id_Value));
+            currParams.Add(new AvilysDbParam("Contest", AvilysDbType.Int, ((DataRowView)cbContest.SelectedItem).Row.ItemArray[0]));
+            currParams.Add(new AvilysDbParam("User", AvilysDbType.Int, moduleUserParams.User.Id_Value));
 
-            if (moduleUserParams.PrivilegeLevel == PrivilegeLevel.Admin)
+            if (moduleUserParams.PrivilegeLevel == PrivilegeLevel.Administrator)
             {
                 canAddParticipant = true;
             }
             else
             {
                 // Any location of this user in the contest is enough to allow adding.
-                DataSet results = dataManager.Execute("SELECT ID FROM ARCUSLOCATION WHERE CONTESTID = @Contest AND USERID = @User;", DataCommandType.Text, currParams);
+                DataSet results = dataManager.Execute("SELECT ID FROM ARCUSLOCATION WHERE CONTESTID = @Contest AND USERID = @User;", DataCommandType.Query, currParams);
                 if (results != null && results.Tables.Count > 0 && results.Tables[0].Rows.Count > 0)
                 {
                     canAddParticipant = true;
@@ -448,7 +448,7 @@ namespace ArcusParticipants
             string SelectedIntCat = "";
 
             //Getting info about current selected contest
-            dsSelectedContest = dataManager.Execute("SELECT NAME,INTCAT FROM arcuscontest WHERE ID = @Contest;", DataCommandType.Text, currParams);
+            dsSelectedContest = dataManager.Execute("SELECT NAME,INTCAT FROM arcuscontest WHERE ID = @Contest;", DataCommandType.Query, currParams);
             if (dsSelectedContest != null && dsSelectedContest.Tables.Count > 0)
             {
                 if (dsSelectedContest.Tables[0] != null && dsSelectedContest.Tables[0].Rows.Count > 0)
@@ -466,9 +466,9 @@ namespace ArcusParticipants
                     }
 
                     ////Filling Category dropdown
-                    currParams.Add(new AvilysDbParam("IntCat", AvilysDbType.String, SelectedIntCat));
+                    currParams.Add(new AvilysDbParam("IntCat", AvilysDbType.NVarChar, SelectedIntCat));
 
-                    CategoryTable = dataManager.Execute("SELECT * FROM arcuscategory WHERE ID IN (SELECT CATEGORYID FROM contestcategoryrelation WHERE CONTESTID = @Contest) AND INTCAT = @IntCat ORDER BY NAME ASC;", DataCommandType.Text, currParams);
+                    CategoryTable = dataManager.Execute("SELECT * FROM arcuscategory WHERE ID IN (SELECT CATEGORYID FROM contestcategoryrelation WHERE CONTESTID = @Contest) AND INTCAT = @IntCat ORDER BY NAME ASC;", DataCommandType.Query, currParams);
                     cbCategory.DataSource = CategoryTable.Tables[0];
                     cbCategory.DisplayMember = "NAME";
                     cbCategory.ValueMember = "ID";
@@ -476,7 +476,7 @@ namespace ArcusParticipants
             }
 
             ////Fill Division dropdown
-            DataSet ds = dataManager.Execute("SELECT ID,NAME FROM arcusdivision WHERE ID IN (SELECT DIVISIONID FROM contestdivisionrelation WHERE CONTESTID = @Contest) AND INTCAT = @IntCat ORDER BY NAME ASC ;", DataCommandType.Text, currParams);
+            DataSet ds = dataManager.Execute("SELECT ID,NAME FROM arcusdivision WHERE ID IN (SELECT DIVISIONID FROM contestdivisionrelation WHERE CONTESTID = @Contest) AND INTCAT = @IntCat ORDER BY NAME ASC ;", DataCommandType.Query, currParams);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 cbDivision.DataSource = ds.Tables[0];
@@ -485,7 +485,7 @@ namespace ArcusParticipants
             }
 
             ////Fill Location dropdown
-            dsLocation = dataManager.Execute("SELECT * FROM arcuslocation WHERE CONTESTID = @Contest;", DataCommandType.Text, currParams);
+            dsLocation = dataManager.Execute("SELECT * FROM arcuslocation WHERE CONTESTID = @Contest;", DataCommandType.Query, currParams);
             if (dsLocation != null && dsLocation.Tables.Count > 0 && dsLocation.Tables[0].Rows.Count > 0)
             {
                 cbLocation.DataSource = dsLocation.Tables[0];

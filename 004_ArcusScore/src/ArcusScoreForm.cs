@@ -83,11 +83,11 @@ namespace ArcusScore
                     parameters.Add(new AvilysDbParam("SearchText", AvilysDbType.Int, txtSearch.Text.Trim()));
                 }
 
-                dsMain = dataManager.Execute("100FC50E-AB9A-40F6-8311-94D1432306BD", DataCommandType.StoredProcedure, parameters);
+                dsMain = dataManager.Execute("100FC50E-AB9A-40F6-8311-94D1432306BD", DataCommandType.QueryByGuid, parameters);
 
                 // The grid is bound to this query's result: archers of the chosen contest and
                 // venue with the searched ID and STATUS = 2.
-                dsMain = dataManager.Execute("SELECT * FROM arcusarchers WHERE CONTESTID = @ContestId AND LOCATIONID = @LocationId AND ID = @SearchText AND STATUS = 2;", DataCommandType.Text, parameters);
+                dsMain = dataManager.Execute("SELECT * FROM arcusarchers WHERE CONTESTID = @ContestId AND LOCATIONID = @LocationId AND ID = @SearchText AND STATUS = 2;", DataCommandType.Query, parameters);
 
 
                 if (dsMain != null && dsMain.Tables.Count > 0)
@@ -191,7 +191,7 @@ namespace ArcusScore
                 parameters.Add(new AvilysDbParam("ContestId", AvilysDbType.Int, grdMain.SelectedRows[0].Cells["ConId"].Value));
                 parameters.Add(new AvilysDbParam("SearchText", AvilysDbType.Int, grdMain.SelectedRows[0].Cells["ID"].Value));
                 parameters.Add(new AvilysDbParam("NrRound", AvilysDbType.Int, nrRounds));
-                dsScore = dataManager.Execute("4DB0768C-789F-4F48-85A8-D0D103B8D9CB", DataCommandType.StoredProcedure, parameters);
+                dsScore = dataManager.Execute("4DB0768C-789F-4F48-85A8-D0D103B8D9CB", DataCommandType.QueryByGuid, parameters);
 
 
                 if (dsScore != null && dsScore.Tables.Count > 0)
@@ -335,7 +335,7 @@ namespace ArcusScore
                 List<AvilysDbParam> parameters = new List<AvilysDbParam>();
                 parameters.Add(new AvilysDbParam("ContestId", AvilysDbType.Int, cbContest.SelectedValue));
 
-                dsLocation = dataManager.Execute("SELECT * FROM arcuslocation where CONTESTID = @ContestId; ", DataCommandType.Text, parameters);
+                dsLocation = dataManager.Execute("SELECT * FROM arcuslocation where CONTESTID = @ContestId; ", DataCommandType.Query, parameters);
 
                 if (dsLocation != null && dsLocation.Tables.Count > 0)
                 {
@@ -354,7 +354,7 @@ namespace ArcusScore
                     parameters.Add(new AvilysDbParam("User", AvilysDbType.Int, this.moduleUserParams.User.Id_Value));
                     parameters.Add(new AvilysDbParam("Now", AvilysDbType.DateTime, DateTime.Now));
 
-                    DataSet dsTemp = dataManager.Execute("SELECT ID,CONTESTID FROM arcuslocation WHERE CONTESTID IN (SELECT ID FROM arcuscontest where CONTESTSTART < Now() AND CONTESTEND > Now()) AND USERID = @User;", DataCommandType.Text, parameters);
+                    DataSet dsTemp = dataManager.Execute("SELECT ID,CONTESTID FROM arcuslocation WHERE CONTESTID IN (SELECT ID FROM arcuscontest where CONTESTSTART < Now() AND CONTESTEND > Now()) AND USERID = @User;", DataCommandType.Query, parameters);
 
                     if (dsTemp != null && dsTemp.Tables.Count > 0)
                     {
@@ -530,7 +530,7 @@ namespace ArcusScore
 
             parameters.Add(new AvilysDbParam("Now", AvilysDbType.DateTime, DateTime.Now));
 
-            dsContest = dataManager.Execute("SELECT ID,NAME,NRROUNDS FROM arcuscontest WHERE ISACTIVE = 1 ORDER BY CONTESTSTART DESC ;", DataCommandType.Text, parameters);
+            dsContest = dataManager.Execute("SELECT ID,NAME,NRROUNDS FROM arcuscontest WHERE ISACTIVE = 1 ORDER BY CONTESTSTART DESC ;", DataCommandType.Query, parameters);
 
             if (dsContest != null && dsContest.Tables.Count > 0)
             {

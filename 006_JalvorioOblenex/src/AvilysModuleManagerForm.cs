@@ -16,7 +16,6 @@ using Jalvorio.Oblenex.Common;
 using Jalvorio.Oblenex.KeyMaker;
 using Jalvorio.Oblenex.MessageBox;
 
-using Avilys;
 
 namespace Jalvorio.Oblenex
 {
@@ -1828,17 +1827,17 @@ namespace Jalvorio.Oblenex
                                 }
                                 else
                                 {
-                                    if (limitations.Contains(AvilysModuleLicenseLimitation.Trial))
+                                    if (limitations.Contains(AvilysModuleLicenseLimitation.TrialDays))
                                     {
                                         myClientModule.Module.GetTrialDays(ref maximumValue, ref usedUpValue);
                                         infoString.AppendLine(String.Format(Msg_Trial_Days, maximumValue, usedUpValue));
                                     }
-                                    if (limitations.Contains(AvilysModuleLicenseLimitation.Runtime))
+                                    if (limitations.Contains(AvilysModuleLicenseLimitation.RuntimeMinutes))
                                     {
                                         myClientModule.Module.GetRuntimeMinutes(ref maximumValue, ref usedUpValue);
                                         infoString.AppendLine(String.Format(Msg_Runtime_Minutes, maximumValue, usedUpValue));
                                     }
-                                    if (limitations.Contains(AvilysModuleLicenseLimitation.UseNumber))
+                                    if (limitations.Contains(AvilysModuleLicenseLimitation.NumberOfUses))
                                     {
                                         myClientModule.Module.GetNumberOfUses(ref maximumValue, ref usedUpValue);
                                         infoString.AppendLine(String.Format(Msg_UseNumber, maximumValue, usedUpValue));
@@ -1847,7 +1846,7 @@ namespace Jalvorio.Oblenex
                                     {
                                         infoString.AppendLine(String.Format(Msg_ExpirationDate, Convert.ToString(myClientModule.Module.GetExpirationDate().ToShortDateString())));
                                     }
-                                    if (limitations.Contains(AvilysModuleLicenseLimitation.InstanceNumber))
+                                    if (limitations.Contains(AvilysModuleLicenseLimitation.NumberOfInstances))
                                     {
                                         infoString.AppendLine(String.Format(Msg_InstanceNumber, myClientModule.Module.GetMaxInstances()));
                                     }
@@ -2236,7 +2235,7 @@ namespace Jalvorio.Oblenex
             {
                 try
                 {
-                    if (avilysManager.ModuleManager.UpdateSource == UpdateSource.Online)
+                    if (avilysManager.ModuleManager.UpdateSource == UpdateSource.Web)
                     {
                         updateModuleDoc = new XmlDocument();
                         updateModuleDoc.AppendChild(updateModuleDoc.ImportNode(moduleListNode, true));
@@ -2304,20 +2303,20 @@ namespace Jalvorio.Oblenex
 
             this.MultiLanguage_LanguageChanged(null);
 
-            if (selectedPage != ModuleManagerPage.Undefined)
+            if (selectedPage != ModuleManagerPage.None)
             {
                 AdvTree myTree = null;
                 switch (selectedPage)
                 {
-                    case ModuleManagerPage.ModuleLicenses:
+                    case ModuleManagerPage.GetLicensePage:
                         tcMain.SelectedTab = tiModulesLicense;
                         myTree = this.treeModuleLicenses;
                         break;
-                    case ModuleManagerPage.NewModules:
+                    case ModuleManagerPage.GetModulePage:
                         tcMain.SelectedTab = tiGetNewModules;
                         myTree = this.treeGetNewModules;
                         break;
-                    case ModuleManagerPage.UpdateModules:
+                    case ModuleManagerPage.UpdatePage:
                         tcMain.SelectedTab = tiUpdateModules;
                         myTree = this.treeUpdateModules;
                         break;
@@ -2362,7 +2361,7 @@ namespace Jalvorio.Oblenex
             string newLicensesGeneratedFor = "";
             string reactivationFailedFor = "";
             string failedIds = "";
-            LicenseRequestResultType request = LicenseRequestResultType.Undefined;
+            LicenseRequestResultType request = LicenseRequestResultType.UndefinedError;
             StringBuilder errMsg = new StringBuilder();
 
             //Request a license for every checked module
@@ -2379,7 +2378,7 @@ namespace Jalvorio.Oblenex
                             if (cmod != null)
                             {
                                 request = cmod.Module.LicenseRequestedEx(ref AdditionalErrorMessage, true);
-                                if (request == LicenseRequestResultType.Successful_MaintenanceExpired || request == LicenseRequestResultType.Successful)
+                                if (request == LicenseRequestResultType.LicenseReActivated || request == LicenseRequestResultType.LicenseGenerated)
                                 {
                                     if (!string.IsNullOrWhiteSpace(newLicensesGeneratedFor))
                                     {
@@ -2387,7 +2386,7 @@ namespace Jalvorio.Oblenex
                                     }
                                     newLicensesGeneratedFor += cmod.Module.ModuleInfo.Title;
                                 }
-                                else if (request == LicenseRequestResultType.InvalidLicense)
+                                else if (request == LicenseRequestResultType.LicenseReActivationError)
                                 {
                                     if (!string.IsNullOrWhiteSpace(reactivationFailedFor))
                                     {
@@ -2409,7 +2408,7 @@ namespace Jalvorio.Oblenex
 
             // Only the last module's result is checked here, so the login message appears only
             // when the final request reported this state.
-            if (request == LicenseRequestResultType.AssambleyTampering)
+            if (request == LicenseRequestResultType.BadUserLogin)
             {
                 errMsg.Append(Msg_BadLoginInfo);
             }

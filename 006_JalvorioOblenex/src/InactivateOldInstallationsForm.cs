@@ -191,7 +191,7 @@ namespace Jalvorio.Oblenex
 
             KeyMaker.KeyMaker km = new KeyMaker.KeyMaker(avilysManager.ModuleManager.KeyMakerURL, avilysManager.ModuleManager.KeyMakerConnectionStr);
             string errorString = "";
-            AvilysWebStoreUserAccountStatus acctstate = AvilysWebStoreUserAccountStatus.NotUsed;
+            AvilysWebStoreUserAccountStatus acctstate = AvilysWebStoreUserAccountStatus.NotFound;
             if (km.InactivateLicense(ref errorString, avilysManager.MultiLanguage.SelectedLanguage, ref dlgLicenseStatus, ref acctstate))
             {
                 // After success, the fingerprint is restored before the list is redrawn.

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using Jalvorio.Oblenex.Common;
 using Jalvorio.Oblenex.MessageBox;
-using DevComponents.DotNetBar.Keyboard;
 using DevComponents.DotNetBar.SuperGrid;
 using Jalvorio.Oblenex.Common.Types;
 

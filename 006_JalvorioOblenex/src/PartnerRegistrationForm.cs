@@ -148,8 +148,8 @@ namespace Jalvorio.Oblenex
                         Jalvorio.Oblenex.Messenger.OblenexMessageMgr msgMgr =
                             new Jalvorio.Oblenex.Messenger.OblenexMessageMgr(avilysManager.AvilysDataManager);
                         MessageDeliveryStatus msgDelStatus = msgMgr.SendNow(0,
-                                                                               MessageDeliveryMethod.Mail,
-                                                                               MailView.Transactional,
+                                                                               MessageDeliveryMethod.Email,
+                                                                               MailView.Text,
                                                                                avilysUser.Email_Value,
                                                                                string.Empty,
                                                                                string.Empty,

@@ -166,10 +166,10 @@ namespace Jalvorio.Oblenex
                 this.dsMain = new DataSet();
                 List<AvilysDbParam> parameters = new List<AvilysDbParam>();
                 // "%%" is passed as the search text, so the query is not narrowed by name.
-                AvilysDbParam prmSearchText = new AvilysDbParam("SearchText", AvilysDbType.String, "%%");
-                AvilysDbParam prmPartnerId = new AvilysDbParam("PartnerId", AvilysDbType.Long, this.avilysManager.AvilysUserSettings.PartnerId);
+                AvilysDbParam prmSearchText = new AvilysDbParam("SearchText", AvilysDbType.NVarChar, "%%");
+                AvilysDbParam prmPartnerId = new AvilysDbParam("PartnerId", AvilysDbType.BigInt, this.avilysManager.AvilysUserSettings.PartnerId);
                 // A value of 1 restricts the list to active partners, going by the parameter name.
-                AvilysDbParam prmIsActive = new AvilysDbParam("IsActive", AvilysDbType.Long, 1);
+                AvilysDbParam prmIsActive = new AvilysDbParam("IsActive", AvilysDbType.BigInt, 1);
 
                 parameters.Add(prmSearchText);
                 parameters.Add(prmPartnerId);
@@ -178,7 +178,7 @@ namespace Jalvorio.Oblenex
                 // The query is identified by its fixed string. It replaces the empty DataSet
                 // created above, so dsMain can become null here, and the null check below covers
                 // that.
-                this.dsMain = this.avilysManager.AvilysDataManager.Execute("2CB3C16D-3A7C-41FD-96B0-1498D13CE3C3", DataCommandType.Query, parameters, 0);
+                this.dsMain = this.avilysManager.AvilysDataManager.Execute("2CB3C16D-3A7C-41FD-96B0-1498D13CE3C3", DataCommandType.QueryByGuid, parameters, 0);
                 if (this.dsMain != null && this.dsMain.Tables.Count > 0)
                 {
                     // The primary key on ID is what lets Rows.Find in SelectPartner locate the
@@ -350,7 +350,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             wsKeyMaker.FindAvilysWebStoreUser(
                 ref errorMessage,
@@ -361,28 +361,28 @@ namespace Jalvorio.Oblenex
 
             switch (status)
             {
-                case AvilysWebStoreUserAccountStatus.Good:
+                case AvilysWebStoreUserAccountStatus.Active:
                     {
                         this.FormMode = WebStoreLoginFormMode.Login;
                         break;
                     }
-                case AvilysWebStoreUserAccountStatus.Inactive:
+                case AvilysWebStoreUserAccountStatus.ActivationPending:
                     {
                         this.FormMode = WebStoreLoginFormMode.Activate;
                         break;
                     }
-                case AvilysWebStoreUserAccountStatus.Locked:
+                case AvilysWebStoreUserAccountStatus.LockedByAdmin:
                     {
                         MessageBoxAvilys.Show(this.Msg_AccountLockedByAdmin);
                         this.DialogResult = DialogResult.Cancel;
                         break;
                     }
-                case AvilysWebStoreUserAccountStatus.NotRegistered:
+                case AvilysWebStoreUserAccountStatus.NotFound:
                     {
                         this.FormMode = WebStoreLoginFormMode.Register;
                         break;
                     }
-                case AvilysWebStoreUserAccountStatus.PasswordReset:
+                case AvilysWebStoreUserAccountStatus.PasswordResetPending:
                     {
                         this.FormMode = WebStoreLoginFormMode.ResetPassword;
                         break;
@@ -594,7 +594,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             if (!wsKeyMaker.LoginAvilysWebStoreUser(
                 ref errorMessage,
@@ -606,7 +606,7 @@ namespace Jalvorio.Oblenex
             {
                 // Connection failures are reported with the local message, before any server text
                 // is looked at.
-                if (wsKeyMaker.ResultCode == AvilysDataResultCode.WSConnectionError)
+                if (wsKeyMaker.ResultCode == AvilysDataResultCode.WebServiceConnectError)
                 {
                     MessageBoxAvilys.Show(Msg_ConnectionError);
                     return false;
@@ -619,26 +619,26 @@ namespace Jalvorio.Oblenex
                     MessageBoxAvilys.Show(errorMessage);
                     switch (status)
                     {
-                        case AvilysWebStoreUserAccountStatus.Inactive:
+                        case AvilysWebStoreUserAccountStatus.ActivationPending:
                             {
                                 this.txtActivateEmail.Text = this.txtLoginEmail.Text.Trim();
                                 this.FormMode = WebStoreLoginFormMode.Activate;
                                 break;
                             }
-                        case AvilysWebStoreUserAccountStatus.NotRegistered:
+                        case AvilysWebStoreUserAccountStatus.NotFound:
                             {
                                 this.txtRegisterEmail.Text = this.txtLoginEmail.Text.Trim();
                                 this.FormMode = WebStoreLoginFormMode.Register;
                                 break;
                             }
-                        case AvilysWebStoreUserAccountStatus.Locked:
+                        case AvilysWebStoreUserAccountStatus.LockedByAdmin:
                             {
                                 // For a locked account the message is shown a second time, with
                                 // the error caption.
                                 MessageBoxAvilys.Show(errorMessage, Msg_Error);
                                 break;
                             }
-                        case AvilysWebStoreUserAccountStatus.PasswordReset:
+                        case AvilysWebStoreUserAccountStatus.PasswordResetPending:
                             {
                                 this.txtResetPasswordEmail.Text = this.txtLoginEmail.Text.Trim();
                                 this.FormMode = WebStoreLoginFormMode.ResetPassword;
@@ -656,7 +656,7 @@ namespace Jalvorio.Oblenex
             else
             {
                 // Even when the call succeeds, only a Good status counts as logged in.
-                if (AvilysWebStoreUserAccountStatus.Good == status)
+                if (AvilysWebStoreUserAccountStatus.Active == status)
                 {
                     return true;
                 }
@@ -676,7 +676,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             if (!wsKeyMaker.ChangeAvilysWebStoreUserPassword(
                 ref errorMessage,
@@ -719,7 +719,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             if (!wsKeyMaker.ResetAvilysWebStoreUserPassword(
                 ref errorMessage,
@@ -758,7 +758,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             if (!wsKeyMaker.ActivateAvilysWebStoreUser(
                 ref errorMessage,
@@ -793,7 +793,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             // The partner ID and status are passed by reference for the service to fill in, and
             // neither is read afterwards.
@@ -828,7 +828,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             if (!wsKeyMaker.RegisterAvilysWebStoreUser(
                 ref errorMessage,
@@ -923,7 +923,7 @@ namespace Jalvorio.Oblenex
 
                 string errorMessage = "";
                 AvilysWSHeader header = new AvilysWSHeader();
-                AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+                AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
                 if (wsKeyMaker.RequestAvilysWebStoreUserPasswordReset(
                     ref errorMessage,
@@ -957,7 +957,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             if (wsKeyMaker.RequestAvilysWebStoreUserPasswordReset(
                 ref errorMessage,
@@ -996,7 +996,7 @@ namespace Jalvorio.Oblenex
 
             string errorMessage = "";
             AvilysWSHeader header = new AvilysWSHeader();
-            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotRegistered;
+            AvilysWebStoreUserAccountStatus status = AvilysWebStoreUserAccountStatus.NotFound;
 
             // If the call fails and returns no message, the user is still moved to the activate
             // page.

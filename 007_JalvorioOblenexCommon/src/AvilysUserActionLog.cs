@@ -14,19 +14,19 @@ namespace Jalvorio.Oblenex.Common
         // This is a definition of the columns in table avilysactionlogs. Although
         // they are public, they should be treated as read-only. The 
         // reason for the columns to be public is to simplify scripting.
-        [DatabaseField("ID", AvilysDbType.Integer, true, false, false)]
+        [DatabaseField("ID", AvilysDbType.Int, true, false, false)]
         public Int32 Id;
-        [DatabaseField("USERID", AvilysDbType.Integer, false, true, true)]
+        [DatabaseField("USERID", AvilysDbType.Int, false, true, true)]
         public Int32 UserId;
-        [DatabaseField("MODULEGUID", AvilysDbType.String, false, true, true)]
+        [DatabaseField("MODULEGUID", AvilysDbType.NVarChar, false, true, true)]
         public String ModuleGuid;
         [DatabaseField("UTC_DATEOF", AvilysDbType.DateTime, false, false, false)]
         public DateTime UTC_Dateof;
-        [DatabaseField("USERACTION", AvilysDbType.String, false, true, true)]
+        [DatabaseField("USERACTION", AvilysDbType.NVarChar, false, true, true)]
         public String UserAction;
-        [DatabaseField("DESCRIPTION", AvilysDbType.Text, false, true, true)]
+        [DatabaseField("DESCRIPTION", AvilysDbType.Clob, false, true, true)]
         public String Description;
-        [DatabaseField("PARTNERID", AvilysDbType.Integer, true, true, true)]
+        [DatabaseField("PARTNERID", AvilysDbType.Int, true, true, true)]
         public Int32 PartnerId;
 
         /// <summary>
@@ -71,23 +71,23 @@ namespace Jalvorio.Oblenex.Common
             // Set sql commands
             selectSql.CommandText = 
                 "SELECT * FROM avilysactionlogs WHERE ID = @Id";
-            selectSql.CommandType = DataCommandType.Text;
+            selectSql.CommandType = DataCommandType.Query;
             // UTC_DATEOF is filled by the database clock on insert and on update, so the
             // UTC_Dateof field is never written from this object.
             insertSql.CommandText = 
                 "INSERT INTO avilysactionlogs (USERID, MODULEGUID, UTC_DATEOF, USERACTION, DESCRIPTION, PARTNERID)" +
                 " VALUES (@UserId, @ModuleGuid, CURRENT_TIMESTAMP, @UserAction, @Description, @PartnerId);";
-            insertSql.CommandType = DataCommandType.TextModule;
+            insertSql.CommandType = DataCommandType.NonQuery;
             // An update also refreshes UTC_DATEOF, so the row keeps the time of its last save, not
             // the time it was created.
             updateSql.CommandText = 
                 "UPDATE avilysactionlogs SET USERID = @UserId, MODULEGUID = @ModuleGuid," +
                 " UTC_DATEOF = CURRENT_TIMESTAMP, USERACTION = @UserAction, DESCRIPTION = @Description, PARTNERID = @PartnerId" +
                 " WHERE ID = @Id";
-            updateSql.CommandType = DataCommandType.TextModule;
+            updateSql.CommandType = DataCommandType.NonQuery;
             deleteSql.CommandText = 
                 "DELETE FROM avilysactionlogs WHERE ID = @Id;";
-            deleteSql.CommandType = DataCommandType.TextModule;
+            deleteSql.CommandType = DataCommandType.NonQuery;
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace Jalvorio.Oblenex.Common
         {
             // Set needed parameters
             dataParamList.Clear();
-            dataParamList.Add(new AvilysDbParam("Id", AvilysDbType.Integer, id));
+            dataParamList.Add(new AvilysDbParam("Id", AvilysDbType.Int, id));
 
             try
             {

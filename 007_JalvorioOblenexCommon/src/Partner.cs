@@ -24,64 +24,64 @@ namespace Jalvorio.Oblenex.Common
         // This is a definition of the columns in table avilyspartners. Although
         // they are public, they should be treated as read-only. The 
         // reason for the columns to be public is to simplify scripting.
-        [DatabaseField("ID", AvilysDbType.Integer, true, false, false)]
+        [DatabaseField("ID", AvilysDbType.Int, true, false, false)]
         public Int32 Id;
-        [DatabaseField("PARENTID", AvilysDbType.Integer, false, true, true)]
+        [DatabaseField("PARENTID", AvilysDbType.Int, false, true, true)]
         public Int32 ParentId;
-        [DatabaseField("CODE", AvilysDbType.Integer, false, true, true)]
+        [DatabaseField("CODE", AvilysDbType.Int, false, true, true)]
         public Int32 Code;
-        [DatabaseField("NAME", AvilysDbType.String, false, true, true)]
+        [DatabaseField("NAME", AvilysDbType.NVarChar, false, true, true)]
         public String Name;
-        [DatabaseField("PERSONLASTNAME", AvilysDbType.String, false, true, true)]
+        [DatabaseField("PERSONLASTNAME", AvilysDbType.NVarChar, false, true, true)]
         public String PersonLastName;
         [DatabaseField("ISBUSINESS", AvilysDbType.Boolean, false, true, true)]
         public Boolean IsBusiness;
-        [DatabaseField("PHONE", AvilysDbType.String, false, true, true)]
+        [DatabaseField("PHONE", AvilysDbType.NVarChar, false, true, true)]
         public String Phone;
-        [DatabaseField("FAX", AvilysDbType.String, false, true, true)]
+        [DatabaseField("FAX", AvilysDbType.NVarChar, false, true, true)]
         public String Fax;
-        [DatabaseField("EMAIL", AvilysDbType.String, false, true, true)]
+        [DatabaseField("EMAIL", AvilysDbType.NVarChar, false, true, true)]
         public String Email;
-        [DatabaseField("ADDRESS", AvilysDbType.String, false, true, true)]
+        [DatabaseField("ADDRESS", AvilysDbType.NVarChar, false, true, true)]
         public String Address;
-        [DatabaseField("CITY", AvilysDbType.String, false, true, true)]
+        [DatabaseField("CITY", AvilysDbType.NVarChar, false, true, true)]
         public String City;
-        [DatabaseField("ZIP", AvilysDbType.String, false, true, true)]
+        [DatabaseField("ZIP", AvilysDbType.NVarChar, false, true, true)]
         public String Zip;
-        [DatabaseField("COUNTRYANDSTATE", AvilysDbType.String, false, true, true)]
+        [DatabaseField("COUNTRYANDSTATE", AvilysDbType.NVarChar, false, true, true)]
         public String CountryAndState;
-        [DatabaseField("COUNTRYANDSTATEID", AvilysDbType.Integer, false, true, true)]
+        [DatabaseField("COUNTRYANDSTATEID", AvilysDbType.Int, false, true, true)]
         public Int32 CountryAndStateId;
         [DatabaseField("ISACTIVE", AvilysDbType.Boolean, false, true, true)]
         public Boolean IsActive;
-        [DatabaseField("LFT", AvilysDbType.Integer, false, true, true)]
+        [DatabaseField("LFT", AvilysDbType.Int, false, true, true)]
         public Int32 Lft;
-        [DatabaseField("RGT", AvilysDbType.Integer, false, true, true)]
+        [DatabaseField("RGT", AvilysDbType.Int, false, true, true)]
         public Int32 Rgt;
-        [DatabaseField("PARTNERID", AvilysDbType.Integer, true, true, true)]
+        [DatabaseField("PARTNERID", AvilysDbType.Int, true, true, true)]
         public Int32 PartnerId;
         [DatabaseField("UTC_REGISTERED", AvilysDbType.DateTime, false, false, false)]
         public DateTime UTC_Registered;
         [DatabaseField("LOGO", AvilysDbType.Binary, false, true, true)]
         public Byte[] Logo;
-        [DatabaseField("WEBSITE", AvilysDbType.String, false, true, true)]
+        [DatabaseField("WEBSITE", AvilysDbType.NVarChar, false, true, true)]
         public String WebSite;
-        [DatabaseField("CATEGORY", AvilysDbType.Integer, false, true, true)]
+        [DatabaseField("CATEGORY", AvilysDbType.Int, false, true, true)]
         public Int32 Category;
-        [DatabaseField("OBS", AvilysDbType.Text, false, true, true)]
+        [DatabaseField("OBS", AvilysDbType.Clob, false, true, true)]
         public String Obs;
         [DatabaseField("ISMAILINGADDRESS", AvilysDbType.Boolean, false, true, true)]
         public Boolean IsMailingAddress;
 
-        [DatabaseField("VATNR", AvilysDbType.String, false, true, true)]
+        [DatabaseField("VATNR", AvilysDbType.NVarChar, false, true, true)]
         public String VatNr;
-        [DatabaseField("REGISTRATIONNR", AvilysDbType.String, false, true, true)]
+        [DatabaseField("REGISTRATIONNR", AvilysDbType.NVarChar, false, true, true)]
         public String RegistrationNr;
-        [DatabaseField("DEFAULTBANK", AvilysDbType.String, false, true, true)]
+        [DatabaseField("DEFAULTBANK", AvilysDbType.NVarChar, false, true, true)]
         public String DefaultBank;
-        [DatabaseField("DEFAULTACCOUNT", AvilysDbType.String, false, true, true)]
+        [DatabaseField("DEFAULTACCOUNT", AvilysDbType.NVarChar, false, true, true)]
         public String DefaultAccount;
-        [DatabaseField("REGISTEREDCAPITAL", AvilysDbType.String, false, true, true)]
+        [DatabaseField("REGISTEREDCAPITAL", AvilysDbType.NVarChar, false, true, true)]
         public String RegisteredCapital;
 
         /// <summary>
@@ -103,13 +103,13 @@ namespace Jalvorio.Oblenex.Common
             // Selects use the Gui command type while insert, update and delete use Module. Each
             // text is a key into avilysdbcommands, so the SQL itself lives in the database updates
             // below.
-            selectSql.CommandType = DataCommandType.Gui;
+            selectSql.CommandType = DataCommandType.QueryByGuid;
             insertSql.CommandText = "52840D6B-CA28-4c87-8610-2E990B5B0F35";
-            insertSql.CommandType = DataCommandType.Module;
+            insertSql.CommandType = DataCommandType.NonQueryByGuid;
             updateSql.CommandText = "61903440-CEDA-4662-87ED-EF1947AD3104";
-            updateSql.CommandType = DataCommandType.Module;
+            updateSql.CommandType = DataCommandType.NonQueryByGuid;
             deleteSql.CommandText = "042DEF71-95EE-4dd8-8307-6F610CD8DA8E";
-            deleteSql.CommandType = DataCommandType.Module;
+            deleteSql.CommandType = DataCommandType.NonQueryByGuid;
         } 
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Jalvorio.Oblenex.Common
         {
             // Set needed parameters
             dataParamList.Clear();
-            dataParamList.Add(new AvilysDbParam("Id", AvilysDbType.Integer, id));
+            dataParamList.Add(new AvilysDbParam("Id", AvilysDbType.Int, id));
 
             try
             {
@@ -191,16 +191,16 @@ namespace Jalvorio.Oblenex.Common
         public bool SetPartnerCodeToDefaultValue(int retryCount = 0)
         {
             List<AvilysDbParam> parameters = new List<AvilysDbParam>();
-            AvilysDbParam p1 = new AvilysDbParam("PartnerId", AvilysDbType.Integer, this.PartnerId);
+            AvilysDbParam p1 = new AvilysDbParam("PartnerId", AvilysDbType.Int, this.PartnerId);
             parameters.Add(p1);
-            AvilysDbParam p2 = new AvilysDbParam("MinimumCode", AvilysDbType.Integer, Partner.MinimumPartnerCode);
+            AvilysDbParam p2 = new AvilysDbParam("MinimumCode", AvilysDbType.Int, Partner.MinimumPartnerCode);
             parameters.Add(p2);
             // Id must already be set, so this can only run after the row exists.
-            AvilysDbParam p3 = new AvilysDbParam("Id", AvilysDbType.Integer, this.Id);
+            AvilysDbParam p3 = new AvilysDbParam("Id", AvilysDbType.Int, this.Id);
             parameters.Add(p3);
             try
             {
-                this.dataManager.Execute(this.sqlUpdateCodeGUI, DataCommandType.Module, parameters, 0);
+                this.dataManager.Execute(this.sqlUpdateCodeGUI, DataCommandType.NonQueryByGuid, parameters, 0);
                 return true;
             }
             catch

@@ -144,7 +144,7 @@ namespace Jalvorio.Oblenex.Common.Settings
                 {
                     query = "SELECT * FROM avilyssettings WHERE PARTNERID = " + PartnerId + " AND MODULEID = '" + SqlEscape(ModuleId) + "'";
                 }
-                DataSet ds = avilysDataManager.Execute(query, DataCommandType.S);
+                DataSet ds = avilysDataManager.Execute(query, DataCommandType.Query);
                 return LoadValues(ds);
             }
             return true;
@@ -186,7 +186,7 @@ namespace Jalvorio.Oblenex.Common.Settings
 
                                 if (attribute.Password)
                                 {
-                                    AES crypto = new AES();
+                                    AES crypto = new AES((byte[])null);
                                     try
                                     {
                                         value = crypto.Decrypt(AES.Base64ToByteArray(value), true);
@@ -317,7 +317,7 @@ namespace Jalvorio.Oblenex.Common.Settings
                     query = "SELECT * FROM avilyssettings WHERE PARTNERID = " + PartnerId + " AND MODULEID = '" + SqlEscape(ModuleId) + "' AND USERID = " + UserId + "";
                 }
 
-                DataSet ds = avilysDataManager.Execute(query, DataCommandType.S);
+                DataSet ds = avilysDataManager.Execute(query, DataCommandType.Query);
 
                 if (ds != null && ds.Tables.Count > 0)
                 {
@@ -337,7 +337,7 @@ namespace Jalvorio.Oblenex.Common.Settings
 
                             if (attribute.Password)
                             {
-                                AES crypto = new AES();
+                                AES crypto = new AES((byte[])null);
                                 try
                                 {
                                     value = AES.ByteArrayToBase64(crypto.Encrypt(value.ToString(), true));
@@ -381,7 +381,7 @@ namespace Jalvorio.Oblenex.Common.Settings
                 }
 
                 if (entireQuery != string.Empty)
-                    avilysDataManager.Execute(entireQuery, DataCommandType.N);
+                    avilysDataManager.Execute(entireQuery, DataCommandType.NonQuery);
             }
 
             if ((avilysDataManager != null) && (string.IsNullOrWhiteSpace(avilysDataManager.ErrMsg)))

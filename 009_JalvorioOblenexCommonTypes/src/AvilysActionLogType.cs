@@ -18,6 +18,12 @@
         DataExport = 7,
         TableTruncate = 8,
 
-        Other = 9
+        Other = 9,
+
+        // Module life-cycle actions mapped from AvilysModuleActionLogType (Batch, Close, Load, Logoff).
+        RunningBatch = 10,
+        Closing = 11,
+        Loading = 12,
+        LoggingOff = 13
     }
 }

@@ -13,6 +13,13 @@ namespace Jalvorio.Oblenex.Common.Types
         DataExport = 4,
         TableTruncate = 5,
 
-        Other = 6
+        Other = 6,
+
+        // Module life-cycle actions; Execute is logged as AvilysActionLogType.ModuleStart.
+        Batch = 7,
+        Close = 8,
+        Execute = 9,
+        Load = 10,
+        Logoff = 11
     }
 }

@@ -19,6 +19,8 @@ namespace Jalvorio.Oblenex.Common.Types
         Office2013 = 9,
         OfficeMobile2014,
         VisualStudio2012Dark,
-        VisualStudio2012Light
+        VisualStudio2012Light,
+        // Passed by AvilysManager.ExecuteModule(string) when no theme is chosen.
+        NoTheme
     }
 }

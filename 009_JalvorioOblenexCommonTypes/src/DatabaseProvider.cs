@@ -5,6 +5,8 @@ namespace Jalvorio.Oblenex.Common.Types
     /// </summary>
     public enum DatabaseProvider
     {
-        MySql, MsSql
+        MySql, MsSql,
+        // Named by AvilysManager.GetMasterDbName; no connection string is built for it.
+        PervasiveSql
     }
 }

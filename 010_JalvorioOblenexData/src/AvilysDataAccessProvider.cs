@@ -313,7 +313,7 @@ namespace Jalvorio.Oblenex.Data
                 return OnLicenseRequestedEx(this.id, silent, ref errMsg);
             }
             else
-                return Common.Types.LicenseRequestResultType.Error;
+                return Common.Types.LicenseRequestResultType.UndefinedError;
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace Jalvorio.Oblenex.Data
                 return OnLicenseRequested(this.id, silent);
             }
             else
-                return Common.Types.LicenseRequestResultType.Error;
+                return Common.Types.LicenseRequestResultType.UndefinedError;
         }
 
         // -------- Menuentry executed

@@ -125,8 +125,8 @@ namespace Jalvorio.Oblenex.Data
 
         private void GetProvider()
         {
-            if (this.connStr.ToUpper().Contains("MYSQL")) this.databaseProvider = DatabaseProvider.MYSQL_DbProvider;
-            if (this.connStr.ToUpper().Contains("SQL SERVER")) this.databaseProvider = DatabaseProvider.MSSQL_DbProvider;
+            if (this.connStr.ToUpper().Contains("MYSQL")) this.databaseProvider = DatabaseProvider.MySql;
+            if (this.connStr.ToUpper().Contains("SQL SERVER")) this.databaseProvider = DatabaseProvider.MsSql;
         }
 
         private bool Connect(ref string err)
@@ -179,7 +179,7 @@ namespace Jalvorio.Oblenex.Data
                     if (!param.ParameterName.StartsWith("@")) paramName = string.Format("@{0}", param.ParameterName);
                     else paramName = param.ParameterName;
 
-                    UniParameter uniParam = new UniParameter(paramName, param.AvilysDbType);
+                    UniParameter uniParam = new UniParameter(paramName, (UniDbType)param.AvilysDbType);
 
                     if (param.Value == null)
                     {
@@ -188,12 +188,12 @@ namespace Jalvorio.Oblenex.Data
                     else
                     {
                         if (!IsUnicode && 
-                            ((param.AvilysDbType == AvilysDbType.CHAR) ||
-                             (param.AvilysDbType == AvilysDbType.TEXT) ||
-                             (param.AvilysDbType == AvilysDbType.VARCHAR) ||
-                             (param.AvilysDbType == AvilysDbType.CLOB) ||
-                             (param.AvilysDbType == AvilysDbType.BLOB) ||
-                             (param.AvilysDbType == AvilysDbType.IMAGE)))
+                            ((param.AvilysDbType == AvilysDbType.Char) ||
+                             (param.AvilysDbType == AvilysDbType.Clob) ||
+                             (param.AvilysDbType == AvilysDbType.VarChar) ||
+                             (param.AvilysDbType == AvilysDbType.Clob) ||
+                             (param.AvilysDbType == AvilysDbType.Blob) ||
+                             (param.AvilysDbType == AvilysDbType.Blob)))
                         {
                             string str = AvilysGlobal.RemoveDiacritics(param.Value.ToString());
 
@@ -217,7 +217,7 @@ namespace Jalvorio.Oblenex.Data
         private bool GetCommand(string commandId, ref string commandText, ref AvilysDataResultCode resultCode, ref string err, int retryCount)
         {
             bool result = false;
-            resultCode = AvilysDataResultCode.Undefined;
+            resultCode = AvilysDataResultCode.None;
             commandText = "";
 
             DataSet ds = new DataSet();
@@ -250,7 +250,7 @@ namespace Jalvorio.Oblenex.Data
                 ds = null;
                 err = AvilysDbHandler.Msg_DataCommandError + ex.Message;
                 result = false;
-                resultCode = AvilysDataResultCode.ProcessingError;
+                resultCode = AvilysDataResultCode.DataCommandError;
             }
 
             return result;
@@ -373,11 +373,11 @@ namespace Jalvorio.Oblenex.Data
 
             if (commandText != null)
             {
-                if (databaseProvider == DatabaseProvider.MSSQL_DbProvider)
+                if (databaseProvider == DatabaseProvider.MsSql)
                 {
                     commandResult = commandText.Replace(REPLACE_TIMESTAMP_TEXT, MSSQL_UTCTIMESTAMP_COMMAND);
                 }
-                else if (databaseProvider == DatabaseProvider.MYSQL_DbProvider)
+                else if (databaseProvider == DatabaseProvider.MySql)
                 {
                     commandResult = commandText.Replace(REPLACE_TIMESTAMP_TEXT, MYSQL_UTCTIMESTAMP_COMMAND);
                 }
@@ -592,11 +592,11 @@ namespace Jalvorio.Oblenex.Data
                                          ref AvilysDataResultCode resultCode, ref string err, int resultLimit, int retryCount)
         {
             result = false;
-            resultCode = AvilysDataResultCode.Undefined;
+            resultCode = AvilysDataResultCode.None;
 
             if (!Connect(ref err))
             {
-                resultCode = AvilysDataResultCode.ConnectionError;
+                resultCode = AvilysDataResultCode.DatabaseConnectError;
 
                 return null;
             }
@@ -619,7 +619,7 @@ namespace Jalvorio.Oblenex.Data
                 }
 
                 result = false;
-                resultCode = AvilysDataResultCode.ProcessingError;
+                resultCode = AvilysDataResultCode.DataCommandError;
                 err = ex.Message;
 
                 return null;
@@ -640,11 +640,11 @@ namespace Jalvorio.Oblenex.Data
                                                ref AvilysDataResultCode resultCode, ref string err, int resultLimit, int retryCount)
         {
             result = false;
-            resultCode = AvilysDataResultCode.Undefined;
+            resultCode = AvilysDataResultCode.None;
 
             if (!Connect(ref err))
             {
-                resultCode = AvilysDataResultCode.ConnectionError;
+                resultCode = AvilysDataResultCode.DatabaseConnectError;
 
                 return null;
             }
@@ -676,7 +676,7 @@ namespace Jalvorio.Oblenex.Data
                 }
 
                 result = false;
-                resultCode = AvilysDataResultCode.ProcessingError;
+                resultCode = AvilysDataResultCode.DataCommandError;
                 err = ex.Message;
 
                 return null;
@@ -696,11 +696,11 @@ namespace Jalvorio.Oblenex.Data
         public bool SetData(string commandText, List<AvilysDbParam> dataParams, ref AvilysDataResultCode resultCode, 
                             ref string err, bool returnNewId, ref object newId, ref int rowsAffected, int retryCount)
         {
-            resultCode = AvilysDataResultCode.Undefined;
+            resultCode = AvilysDataResultCode.None;
 
             if (!Connect(ref err))
             {
-                resultCode = AvilysDataResultCode.ConnectionError;
+                resultCode = AvilysDataResultCode.DatabaseConnectError;
                 return false;
             }
             
@@ -732,7 +732,7 @@ namespace Jalvorio.Oblenex.Data
                     return SetData(commandText, dataParams, ref resultCode, ref err, returnNewId, ref newId, ref rowsAffected, retryCount);
                 }
 
-                resultCode = AvilysDataResultCode.ProcessingError;
+                resultCode = AvilysDataResultCode.DataCommandError;
                 err = ex.Message;
 
                 try
@@ -758,11 +758,11 @@ namespace Jalvorio.Oblenex.Data
         public bool SetDataByGuid(string commandId, List<AvilysDbParam> dataParams, ref AvilysDataResultCode resultCode,
                                          ref string err, bool returnNewId, ref object newId, ref int rowsAffected, int retryCount)
         {
-            resultCode = AvilysDataResultCode.Undefined;
+            resultCode = AvilysDataResultCode.None;
 
             if (!Connect(ref err))
             {
-                resultCode = AvilysDataResultCode.ConnectionError;
+                resultCode = AvilysDataResultCode.DatabaseConnectError;
                 return false;
             }
 
@@ -802,7 +802,7 @@ namespace Jalvorio.Oblenex.Data
                 }
 
                 err = ex.Message;
-                resultCode = AvilysDataResultCode.ProcessingError;
+                resultCode = AvilysDataResultCode.DataCommandError;
 
                 try
                 {
@@ -822,7 +822,7 @@ namespace Jalvorio.Oblenex.Data
                                                   ref AvilysDataResultCode resultCode, ref string errMsg, bool returnNewId, 
                                                   ref object newId, ref int rowsAffected, int resultLimit)
         {
-            if (commandType == DataCommandType.InvokeServerProcessor)
+            if (commandType == DataCommandType.ServerSideProcessing)
             {
                 resultCode = AvilysDataResultCode.NotSupported;
                 errMsg = "Invalid command type in server side processing.";
@@ -877,7 +877,7 @@ namespace Jalvorio.Oblenex.Data
             string className = "";
             string methodName = "";
 
-            resultCode = AvilysDataResultCode.Undefined;
+            resultCode = AvilysDataResultCode.None;
             errMsg = "";
 
             try
@@ -934,7 +934,7 @@ namespace Jalvorio.Oblenex.Data
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.UnknownServerError;
+                resultCode = AvilysDataResultCode.ServerSideProcessorInvokeError;
                 
                 if (ex.Message.Contains("The system cannot find the file specified"))
                 {
@@ -956,11 +956,11 @@ namespace Jalvorio.Oblenex.Data
             DataSet resultSet = null;
             bool result = false;
 
-            resultCode = AvilysDataResultCode.Undefined;
+            resultCode = AvilysDataResultCode.None;
             newId = 0;
             rowsAffected = 0;
 
-            if (this.databaseProvider == DatabaseProvider.MSSQL_DbProvider)
+            if (this.databaseProvider == DatabaseProvider.MsSql)
             {
                 cmd = cmd.Replace("ifnull(", "isnull(");
                 cmd = cmd.Replace("unsigned", "int");
@@ -969,31 +969,31 @@ namespace Jalvorio.Oblenex.Data
 
             switch (commandType)
             {
-                case DataCommandType.GetDataSetByCommandText:
+                case DataCommandType.Query:
                     {
                         resultSet = GetDataSet(cmd, dataParams, ref result, ref resultCode, ref errMsg, resultLimit);
                         break;
                     }
 
-                case DataCommandType.GetDataSetByGuid:
+                case DataCommandType.QueryByGuid:
                     {
                         resultSet = GetDataSetByGuid(cmd, dataParams, ref result, ref resultCode, ref errMsg, resultLimit);
                         break;
                     }
 
-                case DataCommandType.SetDataByCommandText:
+                case DataCommandType.NonQuery:
                     {
                         result = SetData(cmd, dataParams, ref resultCode, ref errMsg, returnNewId, ref newId, ref rowsAffected);
                         break;
                     }
 
-                case DataCommandType.SetDataByGuid:
+                case DataCommandType.NonQueryByGuid:
                     {
                         result = SetDataByGuid(cmd, dataParams, ref resultCode, ref errMsg, returnNewId, ref newId, ref rowsAffected);
                         break;
                     }
 
-                case DataCommandType.InvokeServerProcessor:
+                case DataCommandType.ServerSideProcessing:
                     {
                         resultSet = InvokeServerProcessor(cmd, dataParams, ref resultCode, ref errMsg, returnNewId, 
                                                           ref newId, ref rowsAffected, resultLimit);
@@ -1007,12 +1007,12 @@ namespace Jalvorio.Oblenex.Data
                     }
             }
 
-            if (resultCode == AvilysDataResultCode.Undefined)
+            if (resultCode == AvilysDataResultCode.None)
             {
                 if (result)
                     resultCode = AvilysDataResultCode.Success;
                 else
-                    resultCode = AvilysDataResultCode.Failure;
+                    resultCode = AvilysDataResultCode.Fail;
             }
 
             return resultSet;
@@ -1065,7 +1065,7 @@ namespace Jalvorio.Oblenex.Data
         {
             switch (dbProvider)
             {
-                case DatabaseProvider.MSSQL_DbProvider:
+                case DatabaseProvider.MsSql:
                     {
                         switch (specCommandType)
                         {
@@ -1127,7 +1127,7 @@ namespace Jalvorio.Oblenex.Data
                         break;
                     }
 
-                case DatabaseProvider.MYSQL_DbProvider:
+                case DatabaseProvider.MySql:
                     {
                         switch (specCommandType)
                         {
@@ -1219,32 +1219,32 @@ namespace Jalvorio.Oblenex.Data
         {
             if (nameType.ToLower().IndexOf("bigint") >= 0)
             {
-                return AvilysDbType.BIGINT;
+                return AvilysDbType.BigInt;
             }
 
             if (nameType.ToLower().IndexOf("binary") >= 0)
             {
-                return AvilysDbType.BINARY;
+                return AvilysDbType.Binary;
             }
 
             if (nameType.ToLower().IndexOf("bit") >= 0)
             {
-                return AvilysDbType.BIT;
+                return AvilysDbType.Bit;
             }
 
             if (nameType.ToLower().IndexOf("blob") >= 0)
             {
-                return AvilysDbType.BLOB;
+                return AvilysDbType.Blob;
             }
 
             if (nameType.ToLower().IndexOf("char") == 0)
             {
-                return AvilysDbType.CHAR;
+                return AvilysDbType.Char;
             }
 
             if ((nameType.ToLower().IndexOf("clob") == 0) || (nameType.ToLower().IndexOf("text") == 0) || (nameType.ToLower().IndexOf("longtext") == 0))
             {
-                return AvilysDbType.CLOB;
+                return AvilysDbType.Clob;
             }
 
             if ((nameType.ToLower().IndexOf("date") == 0) && (nameType.ToLower().IndexOf("time") == -1))
@@ -1259,22 +1259,22 @@ namespace Jalvorio.Oblenex.Data
 
             if (nameType.ToLower().IndexOf("decimal") == 0)
             {
-                return AvilysDbType.DECIMAL;
+                return AvilysDbType.Decimal;
             }
 
             if (nameType.ToLower().IndexOf("image") == 0)
             {
-                return AvilysDbType.BLOB;
+                return AvilysDbType.Blob;
             }
 
             if (nameType.ToLower().IndexOf("int") == 0)
             {
-                return AvilysDbType.INTEGER;
+                return AvilysDbType.Int;
             }
 
             if (nameType.ToLower().IndexOf("smallint") == 0)
             {
-                return AvilysDbType.SMALLINT;
+                return AvilysDbType.SmallInt;
             }
 
             if (nameType.ToLower().IndexOf("time") == 0)
@@ -1284,22 +1284,22 @@ namespace Jalvorio.Oblenex.Data
 
             if (nameType.ToLower().IndexOf("timestamp") == 0)
             {
-                return AvilysDbType.Timestamp;
+                return AvilysDbType.TimeStamp;
             }
 
             if (nameType.ToLower().IndexOf("tinyint") == 0)
             {
-                return AvilysDbType.TINYINT;
+                return AvilysDbType.TinyInt;
             }
 
             if (nameType.ToLower().IndexOf("varbinary") == 0)
             {
-                return AvilysDbType.BLOB;
+                return AvilysDbType.Blob;
             }
 
             if ((nameType.ToLower().IndexOf("varchar") == 0) || (nameType.ToLower().IndexOf("nvarchar") == 0))
             {
-                return AvilysDbType.VARCHAR;
+                return AvilysDbType.VarChar;
             }
 
             return AvilysDbType.Unknown;
@@ -1325,12 +1325,12 @@ namespace Jalvorio.Oblenex.Data
         {
             switch (this.databaseProvider)
             {
-                case DatabaseProvider.MYSQL_DbProvider:
+                case DatabaseProvider.MySql:
                     {
                         return sqlCommand + string.Format(AvilysDbHandler.MYSQL_RESULT_LIMIT_COMMAND, resultLimit);
                     }
 
-                case DatabaseProvider.MSSQL_DbProvider:
+                case DatabaseProvider.MsSql:
                     {
                         return sqlCommand.Insert(sqlCommand.IndexOf("SELECT", StringComparison.InvariantCultureIgnoreCase) + 7, string.Format(AvilysDbHandler.MSSQL_RESULT_LIMIT_COMMAND, resultLimit));
                     }
@@ -1343,12 +1343,12 @@ namespace Jalvorio.Oblenex.Data
         {
             switch (this.databaseProvider)
             {
-                case DatabaseProvider.MYSQL_DbProvider:
+                case DatabaseProvider.MySql:
                     {
                         return MYSQL_NEW_ID_COMMAND;
                     }
 
-                case DatabaseProvider.MSSQL_DbProvider:
+                case DatabaseProvider.MsSql:
                     {
                         return MSSQL_NEW_ID_COMMAND;
                     }
@@ -1361,12 +1361,12 @@ namespace Jalvorio.Oblenex.Data
         {
             switch (this.databaseProvider)
             {
-                case DatabaseProvider.MYSQL_DbProvider:
+                case DatabaseProvider.MySql:
                     {
                         return MYSQL_RESULT_LIMIT_COMMAND;
                     }
 
-                case DatabaseProvider.MSSQL_DbProvider:
+                case DatabaseProvider.MsSql:
                     {
                         return MSSQL_RESULT_LIMIT_COMMAND;
                     }

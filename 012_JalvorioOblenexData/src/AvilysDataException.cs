@@ -19,14 +19,14 @@ namespace Jalvorio.Oblenex.Data
 
         public override string ToString()
         {
-            // Both OK and any code not listed below return an empty string, so an empty result
+            // Both Success and any code not listed below return an empty string, so an empty result
             // cannot tell success from an unrecognised code. Every newly added result code needs
             // its own case here to get a message.
             switch (errCode)
             {
-                case AvilysDataResultCode.OK:
+                case AvilysDataResultCode.Success:
                     return "";
-                // None is a code of its own and gets the text "None", not the empty text that OK
+                // None is a code of its own and gets the text "None", not the empty text that Success
                 // gets.
                 case AvilysDataResultCode.None:
                     return "None";
@@ -38,13 +38,13 @@ namespace Jalvorio.Oblenex.Data
                     return "Request timeout";
                 case AvilysDataResultCode.NotSupported:
                     return "Not supported";
-                case AvilysDataResultCode.ConnectDatabaseError:
+                case AvilysDataResultCode.DatabaseConnectError:
                     return "Database connect error";
                 case AvilysDataResultCode.DataCommandError:
                     return "Data command error";
-                case AvilysDataResultCode.ServerSideInvokingError:
+                case AvilysDataResultCode.ServerSideProcessorInvokeError:
                     return "Server side processor invoke error";
-                case AvilysDataResultCode.ConnectWebServiceError:
+                case AvilysDataResultCode.WebServiceConnectError:
                     return "Web service connect error";
                 default:
                     return "";

@@ -33,7 +33,7 @@ namespace Jalvorio.Oblenex.Data
             // check until a caller assigns its own value; the setter does not stop null being
             // assigned later.
             initData = new byte[0];
-            commandType = DataCommandType.Function;
+            commandType = DataCommandType.ServerSideProcessing;
             // Starts as an empty list so callers can add parameters straight away; like InitData,
             // the setter accepts null.
             dataParams = new List<AvilysDbParam>();

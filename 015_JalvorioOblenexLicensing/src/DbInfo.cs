@@ -26,7 +26,7 @@ namespace Jalvorio.Oblenex.Licensing {
             this.server = "";
             this.dbProvider = DatabaseProvider.MsSql;
             this.databaseName = "";
-            this.dbConnectionType = DatabaseConnectionType.SQLWinAuth;
+            this.dbConnectionType = DatabaseConnectionType.Direct;
             this.webServiceAddress = "";
             this.useJalvorioLogin = false;
             this.dbUsername = "";

@@ -14,7 +14,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         private int webServiceVersion = 0;
         private int webServiceClientVersion = 10; // this client
 
-        private AvilysDataResultCode resultCode = AvilysDataResultCode.Unknown;
+        private AvilysDataResultCode resultCode = AvilysDataResultCode.None;
 
         public KeyMaker(string remoteAddress, string connectionString)
         {
@@ -59,9 +59,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
             AvilysWSHeader header = new AvilysWSHeader();
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             AvilysDataInitParams initParams = new AvilysDataInitParams();
             initParams.CommandType = DataCommandType.Query;
@@ -83,7 +83,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -92,7 +92,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if(webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -105,7 +105,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -115,15 +115,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
             {
                 this.rowsAffected = initParams.RowsAffected;
 
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4, 
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4, 
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
             
@@ -164,9 +164,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
             AvilysWSHeader header = new AvilysWSHeader();
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             AvilysDataInitParams initParams = new AvilysDataInitParams();
             initParams.CommandType = DataCommandType.Query;
@@ -188,7 +188,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -197,7 +197,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -210,7 +210,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -220,15 +220,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
             {
                 this.rowsAffected = initParams.RowsAffected;
 
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -268,10 +268,10 @@ namespace Jalvorio.Oblenex.KeyMaker {
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
             AvilysWSHeader header = new AvilysWSHeader();
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
-            header.Field5 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(System.Environment.MachineName);
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
+            header.Field5 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(System.Environment.MachineName);
 
             AvilysDataInitParams initParams = new AvilysDataInitParams();
             initParams.CommandType = DataCommandType.Query;
@@ -293,7 +293,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -302,7 +302,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -318,7 +318,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -328,15 +328,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
             {
                 this.rowsAffected = initParams.RowsAffected;
 
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
 
                     if (!String.IsNullOrWhiteSpace(errMsg))
                         throw new Exception(errMsg);
@@ -367,9 +367,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
             AvilysWSHeader header = new AvilysWSHeader();
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             AvilysDataInitParams initParams = new AvilysDataInitParams();
             initParams.CommandType = DataCommandType.Query;
@@ -388,7 +388,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch(Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return 0;
@@ -418,9 +418,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
             AvilysWSHeader header = new AvilysWSHeader();
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             AvilysDataInitParams initParams = new AvilysDataInitParams();
             initParams.CommandType = DataCommandType.Query;
@@ -442,7 +442,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -451,7 +451,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -464,7 +464,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -474,24 +474,24 @@ namespace Jalvorio.Oblenex.KeyMaker {
             {
                 this.rowsAffected = initParams.RowsAffected;
 
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
             return true;
         }
 
-        private Jalvorio.Oblenex.Net.AvilysWSHeader CastSoapHeader(AvilysWSHeader header)
+        private Jalvorio.Oblenex.Net.OblenexWSHeader CastSoapHeader(AvilysWSHeader header)
         {
-            Jalvorio.Oblenex.Net.AvilysWSHeader result = new Jalvorio.Oblenex.Net.AvilysWSHeader();
+            Jalvorio.Oblenex.Net.OblenexWSHeader result = new Jalvorio.Oblenex.Net.OblenexWSHeader();
             result.Field1 = header.Field1;
             result.Field2 = header.Field2;
             result.Field3 = header.Field3;
@@ -511,7 +511,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                     return avilysResultCode;
             }
 
-            return AvilysDataResultCode.Unknown;
+            return AvilysDataResultCode.None;
         }
 
         public bool ActivateAvilysWebStoreUser(ref string errMsg, ref AvilysWSHeader header, string language,
@@ -535,9 +535,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
             bool result = false;
@@ -550,7 +550,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -559,7 +559,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -572,7 +572,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -580,15 +580,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -616,9 +616,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
             bool result = false;
@@ -631,7 +631,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -640,7 +640,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -654,7 +654,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -662,15 +662,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -698,9 +698,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
             bool result = false;
@@ -713,7 +713,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -722,7 +722,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -735,7 +735,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -743,15 +743,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -779,9 +779,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
             bool result = false;
@@ -794,7 +794,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -803,7 +803,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -816,7 +816,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -824,15 +824,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -860,9 +860,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
             bool result = false;
@@ -875,7 +875,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -884,7 +884,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -896,14 +896,14 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 if (!result)
                 {                    
                     string serverMachineName = String.Empty;
-                    Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
-                    if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                    Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
+                    if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                     {
                         DateTime codeTime = DateTime.Now.ToUniversalTime();
-                        this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(header.Field4,
+                        this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(header.Field4,
                             ref codeTime));
                         DateTime messageTime = DateTime.Now.ToUniversalTime();
-                        errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(header.Field5, ref messageTime);
+                        errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(header.Field5, ref messageTime);
                     }
                 }
 
@@ -912,7 +912,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -920,15 +920,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -956,9 +956,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
             bool result = false;
@@ -971,7 +971,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -980,7 +980,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -993,7 +993,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -1001,15 +1001,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -1037,9 +1037,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
             bool result = false;
@@ -1052,7 +1052,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -1061,7 +1061,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -1075,7 +1075,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -1083,15 +1083,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -1119,9 +1119,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
             bool result = false;
@@ -1134,7 +1134,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -1143,7 +1143,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -1157,7 +1157,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -1165,15 +1165,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 
@@ -1203,9 +1203,9 @@ namespace Jalvorio.Oblenex.KeyMaker {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(new Uri(remoteAddress));
             KeyMakerWSSoapClient service = new KeyMakerWSSoapClient(soapBinding, endPoint);
 
-            header.Field1 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Encrypt(connectionStr);
-            header.Field2 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonUserName;
-            header.Field3 = Jalvorio.Oblenex.Security.AvilysWSCommHelper.WSLogonPassword;
+            header.Field1 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Encrypt(connectionStr);
+            header.Field2 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonUserName;
+            header.Field3 = Jalvorio.Oblenex.Security.OblenexWSCommHelper.WSLogonPassword;
 
             bool ok = false;
 
@@ -1217,7 +1217,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
                 }
                 catch (Exception ex)
                 {
-                    resultCode = AvilysDataResultCode.Error;
+                    resultCode = AvilysDataResultCode.Fail;
                     errMsg = ex.Message;
 
                     return false;
@@ -1226,7 +1226,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (webServiceVersion > webServiceClientVersion)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = "Module version too old";
                 return false;
             }
@@ -1242,7 +1242,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
             }
             catch (Exception ex)
             {
-                resultCode = AvilysDataResultCode.Error;
+                resultCode = AvilysDataResultCode.Fail;
                 errMsg = ex.Message;
 
                 return false;
@@ -1250,15 +1250,15 @@ namespace Jalvorio.Oblenex.KeyMaker {
 
             if (ok)
             {
-                Jalvorio.Oblenex.Net.AvilysWSHeader soapHeader = CastSoapHeader(header);
+                Jalvorio.Oblenex.Net.OblenexWSHeader soapHeader = CastSoapHeader(header);
                 string serverMachineName = String.Empty;
-                if (Jalvorio.Oblenex.Security.AvilysWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
+                if (Jalvorio.Oblenex.Security.OblenexWSCommHelper.HeaderOk(soapHeader, ref serverMachineName, ref errMsg))
                 {
                     DateTime codeTime = DateTime.Now.ToUniversalTime();
-                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field4,
+                    this.resultCode = StringToAvilysDataResultCode(Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field4,
                         ref codeTime));
                     DateTime messageTime = DateTime.Now.ToUniversalTime();
-                    errMsg = Jalvorio.Oblenex.Security.AvilysWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
+                    errMsg = Jalvorio.Oblenex.Security.OblenexWSCommHelper.Decrypt(soapHeader.Field5, ref messageTime);
                 }
             }
 

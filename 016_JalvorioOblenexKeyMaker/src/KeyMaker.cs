@@ -7,7 +7,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.18020")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class AvilysWSHeader {
@@ -97,7 +97,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
     public class priceinfo {
         
         private int productIdField;
@@ -257,7 +257,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
     public class AvilysDbParam {
         
         private string parameterNameField;
@@ -309,7 +309,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
     public class AvilysDataInitParams {
         
         private byte[] initDataField;
@@ -445,7 +445,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
     public class LicensedClientComputer {
         
         private int computerIdField;
@@ -605,7 +605,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
     public class ClientModuleLicenseStatus {
         
         private int clientPartneIdField;
@@ -813,7 +813,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
     public class ClientModuleMaintenance {
         
         private System.Guid moduleGuidField;
@@ -845,18 +845,18 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLicenseInfo", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLicenseInfo", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class GetLicenseInfoRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public Jalvorio.Oblenex.KeyMaker.AvilysDataInitParams initParams;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleLicenseStatus licenseStatus;
         
         public GetLicenseInfoRequest() {
@@ -873,21 +873,21 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLicenseInfoResponse", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLicenseInfoResponse", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class GetLicenseInfoResponse {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public bool GetLicenseInfoResult;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public Jalvorio.Oblenex.KeyMaker.AvilysDataInitParams initParams;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=2)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleLicenseStatus licenseStatus;
         
         public GetLicenseInfoResponse() {
@@ -905,21 +905,21 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLicenseInfo_2_0", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLicenseInfo_2_0", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class GetLicenseInfo_2_0Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public string language;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleLicenseStatus licenseStatus;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=2)]
         public Jalvorio.Oblenex.KeyMaker.AvilysWebStoreUserAccountStatus accountStatus;
         
         public GetLicenseInfo_2_0Request() {
@@ -937,21 +937,21 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLicenseInfo_2_0Response", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLicenseInfo_2_0Response", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class GetLicenseInfo_2_0Response {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public bool GetLicenseInfo_2_0Result;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleLicenseStatus licenseStatus;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=2)]
         public Jalvorio.Oblenex.KeyMaker.AvilysWebStoreUserAccountStatus accountStatus;
         
         public GetLicenseInfo_2_0Response() {
@@ -969,18 +969,18 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="InactivateLicense", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="InactivateLicense", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class InactivateLicenseRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public Jalvorio.Oblenex.KeyMaker.AvilysDataInitParams initParams;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleLicenseStatus licenseStatus;
         
         public InactivateLicenseRequest() {
@@ -997,21 +997,21 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="InactivateLicenseResponse", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="InactivateLicenseResponse", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class InactivateLicenseResponse {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public bool InactivateLicenseResult;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public Jalvorio.Oblenex.KeyMaker.AvilysDataInitParams initParams;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=2)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleLicenseStatus licenseStatus;
         
         public InactivateLicenseResponse() {
@@ -1029,21 +1029,21 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="InactivateLicense_2_0", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="InactivateLicense_2_0", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class InactivateLicense_2_0Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public string language;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleLicenseStatus licenseStatus;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=2)]
         public Jalvorio.Oblenex.KeyMaker.AvilysWebStoreUserAccountStatus accountStatus;
         
         public InactivateLicense_2_0Request() {
@@ -1061,21 +1061,21 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="InactivateLicense_2_0Response", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="InactivateLicense_2_0Response", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class InactivateLicense_2_0Response {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public bool InactivateLicense_2_0Result;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleLicenseStatus licenseStatus;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=2)]
         public Jalvorio.Oblenex.KeyMaker.AvilysWebStoreUserAccountStatus accountStatus;
         
         public InactivateLicense_2_0Response() {
@@ -1093,30 +1093,30 @@ namespace Jalvorio.Oblenex.KeyMaker {
 namespace Jalvorio.Oblenex.KeyMaker {
     
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetUpdateXML", WrapperNamespace="http://jalvorio.example/webservices/KeyMaker", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetUpdateXML", WrapperNamespace="http://jalvorio.ro/webservices/KeyMaker", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class GetUpdateXMLRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker")]
         public Jalvorio.Oblenex.KeyMaker.AvilysWSHeader AvilysWSHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=0)]
         public Jalvorio.Oblenex.KeyMaker.AvilysDataInitParams initParams;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=1)]
         public string updateURL;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=2)]
         public string[] reqestedHWFingerprintList;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=3)]
         public string[] inactivatedModuleList;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=4)]
         public int PartnerId;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.example/webservices/KeyMaker", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", Order=5)]
         public Jalvorio.Oblenex.KeyMaker.ClientModuleMaintenance[] clientModuleMaintenance;
 
         public GetUpdateXMLRequest() {

@@ -6,32 +6,32 @@ using System.CodeDom.Compiler;
 namespace Jalvorio.Oblenex.KeyMaker
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "ActivateOblenexWebStoreUser_2_0", WrapperNamespace = "http://jalvorio.example/webservices/KeyMaker", IsWrapped = true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "ActivateAvilysWebStoreUser_2_0", WrapperNamespace = "http://jalvorio.ro/webservices/KeyMaker", IsWrapped = true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class ActivateOblenexWebStoreUser_2_0Request
+    public class ActivateAvilysWebStoreUser_2_0Request
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker")]
-        public OblenexWSHeader OblenexWSHeader;
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker")]
+        public AvilysWSHeader AvilysWSHeader;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 0)]
         public string language;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 1)]
         public string email;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 2)]
         public string activationKey;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 3)]
-        public OblenexWebStoreUserAccountStatus accountStatus;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 3)]
+        public AvilysWebStoreUserAccountStatus accountStatus;
 
-        public ActivateOblenexWebStoreUser_2_0Request()
+        public ActivateAvilysWebStoreUser_2_0Request()
         {
         }
 
-        public ActivateOblenexWebStoreUser_2_0Request(OblenexWSHeader OblenexWSHeader, string language, string email, string activationKey, OblenexWebStoreUserAccountStatus accountStatus)
+        public ActivateAvilysWebStoreUser_2_0Request(AvilysWSHeader AvilysWSHeader, string language, string email, string activationKey, AvilysWebStoreUserAccountStatus accountStatus)
         {
-            this.OblenexWSHeader = OblenexWSHeader;
+            this.AvilysWSHeader = AvilysWSHeader;
             this.language = language;
             this.email = email;
             this.activationKey = activationKey;
@@ -40,58 +40,58 @@ namespace Jalvorio.Oblenex.KeyMaker
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "ActivateOblenexWebStoreUser_2_0Response", WrapperNamespace = "http://jalvorio.example/webservices/KeyMaker", IsWrapped = true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "ActivateAvilysWebStoreUser_2_0Response", WrapperNamespace = "http://jalvorio.ro/webservices/KeyMaker", IsWrapped = true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class ActivateOblenexWebStoreUser_2_0Response
+    public class ActivateAvilysWebStoreUser_2_0Response
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker")]
-        public OblenexWSHeader OblenexWSHeader;
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker")]
+        public AvilysWSHeader AvilysWSHeader;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 0)]
-        public bool ActivateOblenexWebStoreUser_2_0Result;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 0)]
+        public bool ActivateAvilysWebStoreUser_2_0Result;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 1)]
-        public OblenexWebStoreUserAccountStatus accountStatus;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 1)]
+        public AvilysWebStoreUserAccountStatus accountStatus;
 
-        public ActivateOblenexWebStoreUser_2_0Response()
+        public ActivateAvilysWebStoreUser_2_0Response()
         {
         }
 
-        public ActivateOblenexWebStoreUser_2_0Response(OblenexWSHeader OblenexWSHeader, bool ActivateOblenexWebStoreUser_2_0Result, OblenexWebStoreUserAccountStatus accountStatus)
+        public ActivateAvilysWebStoreUser_2_0Response(AvilysWSHeader AvilysWSHeader, bool ActivateAvilysWebStoreUser_2_0Result, AvilysWebStoreUserAccountStatus accountStatus)
         {
-            this.OblenexWSHeader = OblenexWSHeader;
-            this.ActivateOblenexWebStoreUser_2_0Result = ActivateOblenexWebStoreUser_2_0Result;
+            this.AvilysWSHeader = AvilysWSHeader;
+            this.ActivateAvilysWebStoreUser_2_0Result = ActivateAvilysWebStoreUser_2_0Result;
             this.accountStatus = accountStatus;
         }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "RegisterOblenexWebStoreUser_2_0", WrapperNamespace = "http://jalvorio.example/webservices/KeyMaker", IsWrapped = true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "RegisterAvilysWebStoreUser_2_0", WrapperNamespace = "http://jalvorio.ro/webservices/KeyMaker", IsWrapped = true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class RegisterOblenexWebStoreUser_2_0Request
+    public class RegisterAvilysWebStoreUser_2_0Request
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker")]
-        public OblenexWSHeader OblenexWSHeader;
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker")]
+        public AvilysWSHeader AvilysWSHeader;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 0)]
         public string language;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 1)]
         public string email;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 2)]
         public string password;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 3)]
-        public OblenexWebStoreUserAccountStatus accountStatus;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 3)]
+        public AvilysWebStoreUserAccountStatus accountStatus;
 
-        public RegisterOblenexWebStoreUser_2_0Request()
+        public RegisterAvilysWebStoreUser_2_0Request()
         {
         }
 
-        public RegisterOblenexWebStoreUser_2_0Request(OblenexWSHeader OblenexWSHeader, string language, string email, string password, OblenexWebStoreUserAccountStatus accountStatus)
+        public RegisterAvilysWebStoreUser_2_0Request(AvilysWSHeader AvilysWSHeader, string language, string email, string password, AvilysWebStoreUserAccountStatus accountStatus)
         {
-            this.OblenexWSHeader = OblenexWSHeader;
+            this.AvilysWSHeader = AvilysWSHeader;
             this.language = language;
             this.email = email;
             this.password = password;
@@ -100,55 +100,58 @@ namespace Jalvorio.Oblenex.KeyMaker
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "RegisterOblenexWebStoreUser_2_0Response", WrapperNamespace = "http://jalvorio.example/webservices/KeyMaker", IsWrapped = true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "RegisterAvilysWebStoreUser_2_0Response", WrapperNamespace = "http://jalvorio.ro/webservices/KeyMaker", IsWrapped = true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class RegisterOblenexWebStoreUser_2_0Response
+    public class RegisterAvilysWebStoreUser_2_0Response
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker")]
-        public OblenexWSHeader OblenexWSHeader;
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker")]
+        public AvilysWSHeader AvilysWSHeader;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 0)]
-        public bool RegisterOblenexWebStoreUser_2_0Result;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 0)]
+        public bool RegisterAvilysWebStoreUser_2_0Result;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 1)]
-        public OblenexWebStoreUserAccountStatus accountStatus;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 1)]
+        public AvilysWebStoreUserAccountStatus accountStatus;
 
-        public RegisterOblenexWebStoreUser_2_0Response()
+        public RegisterAvilysWebStoreUser_2_0Response()
         {
         }
 
-        public RegisterOblenexWebStoreUser_2_0Response(OblenexWSHeader OblenexWSHeader, bool RegisterOblenexWebStoreUser_2_0Result, OblenexWebStoreUserAccountStatus accountStatus)
+        public RegisterAvilysWebStoreUser_2_0Response(AvilysWSHeader AvilysWSHeader, bool RegisterAvilysWebStoreUser_2_0Result, AvilysWebStoreUserAccountStatus accountStatus)
         {
-            this.OblenexWSHeader = OblenexWSHeader;
-            this.RegisterOblenexWebStoreUser_2_0Result = RegisterOblenexWebStoreUser_2_0Result;
+            this.AvilysWSHeader = AvilysWSHeader;
+            this.RegisterAvilysWebStoreUser_2_0Result = RegisterAvilysWebStoreUser_2_0Result;
             this.accountStatus = accountStatus;
         }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "ResendOblenexWebStoreUserActivationKey_2_0", WrapperNamespace = "http://jalvorio.example/webservices/KeyMaker", IsWrapped = true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "ResendAvilysWebStoreUserActivationKey_2_0", WrapperNamespace = "http://jalvorio.ro/webservices/KeyMaker", IsWrapped = true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class ResendOblenexWebStoreUserActivationKey_2_0Request
+    public class ResendAvilysWebStoreUserActivationKey_2_0Request
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker")]
-        public OblenexWSHeader OblenexWSHeader;
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker")]
+        public AvilysWSHeader AvilysWSHeader;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 0)]
         public string language;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 1)]
         public string email;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 2)]
-        public OblenexWebStoreUserAccountStatus accountStatus;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 2)]
+        public AvilysWebStoreUserAccountStatus accountStatus;
 
-        public ResendOblenexWebStoreUserActivationKey_2_0Request()
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 3)]
+        public string errMsg;
+
+        public ResendAvilysWebStoreUserActivationKey_2_0Request()
         {
         }
 
-        public ResendOblenexWebStoreUserActivationKey_2_0Request(OblenexWSHeader OblenexWSHeader, string language, string email, OblenexWebStoreUserAccountStatus accountStatus)
+        public ResendAvilysWebStoreUserActivationKey_2_0Request(AvilysWSHeader AvilysWSHeader, string language, string email, AvilysWebStoreUserAccountStatus accountStatus)
         {
-            this.OblenexWSHeader = OblenexWSHeader;
+            this.AvilysWSHeader = AvilysWSHeader;
             this.language = language;
             this.email = email;
             this.accountStatus = accountStatus;
@@ -156,69 +159,72 @@ namespace Jalvorio.Oblenex.KeyMaker
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "ResendOblenexWebStoreUserActivationKey_2_0Response", WrapperNamespace = "http://jalvorio.example/webservices/KeyMaker", IsWrapped = true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "ResendAvilysWebStoreUserActivationKey_2_0Response", WrapperNamespace = "http://jalvorio.ro/webservices/KeyMaker", IsWrapped = true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class ResendOblenexWebStoreUserActivationKey_2_0Response
+    public class ResendAvilysWebStoreUserActivationKey_2_0Response
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker")]
-        public OblenexWSHeader OblenexWSHeader;
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker")]
+        public AvilysWSHeader AvilysWSHeader;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 0)]
-        public bool ResendOblenexWebStoreUserActivationKey_2_0Result;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 0)]
+        public bool ResendAvilysWebStoreUserActivationKey_2_0Result;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 1)]
-        public OblenexWebStoreUserAccountStatus accountStatus;
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 1)]
+        public AvilysWebStoreUserAccountStatus accountStatus;
 
-        public ResendOblenexWebStoreUserActivationKey_2_0Response()
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 2)]
+        public string errMsg;
+
+        public ResendAvilysWebStoreUserActivationKey_2_0Response()
         {
         }
 
-        public ResendOblenexWebStoreUserActivationKey_2_0Response(OblenexWSHeader OblenexWSHeader, bool ResendOblenexWebStoreUserActivationKey_2_0Result, OblenexWebStoreUserAccountStatus accountStatus)
+        public ResendAvilysWebStoreUserActivationKey_2_0Response(AvilysWSHeader AvilysWSHeader, bool ResendAvilysWebStoreUserActivationKey_2_0Result, AvilysWebStoreUserAccountStatus accountStatus)
         {
-            this.OblenexWSHeader = OblenexWSHeader;
-            this.ResendOblenexWebStoreUserActivationKey_2_0Result = ResendOblenexWebStoreUserActivationKey_2_0Result;
+            this.AvilysWSHeader = AvilysWSHeader;
+            this.ResendAvilysWebStoreUserActivationKey_2_0Result = ResendAvilysWebStoreUserActivationKey_2_0Result;
             this.accountStatus = accountStatus;
         }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetCurrentWSVersion", WrapperNamespace = "http://jalvorio.example/webservices/KeyMaker", IsWrapped = true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetCurrentWSVersion", WrapperNamespace = "http://jalvorio.ro/webservices/KeyMaker", IsWrapped = true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class GetCurrentWSVersionRequest
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker")]
-        public OblenexWSHeader OblenexWSHeader;
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker")]
+        public AvilysWSHeader AvilysWSHeader;
 
         public GetCurrentWSVersionRequest()
         {
         }
 
-        public GetCurrentWSVersionRequest(OblenexWSHeader OblenexWSHeader)
+        public GetCurrentWSVersionRequest(AvilysWSHeader AvilysWSHeader)
         {
-            this.OblenexWSHeader = OblenexWSHeader;
+            this.AvilysWSHeader = AvilysWSHeader;
         }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetCurrentWSVersionResponse", WrapperNamespace = "http://jalvorio.example/webservices/KeyMaker", IsWrapped = true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetCurrentWSVersionResponse", WrapperNamespace = "http://jalvorio.ro/webservices/KeyMaker", IsWrapped = true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class GetCurrentWSVersionResponse
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker")]
-        public OblenexWSHeader OblenexWSHeader;
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker")]
+        public AvilysWSHeader AvilysWSHeader;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.example/webservices/KeyMaker", Order = 0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://jalvorio.ro/webservices/KeyMaker", Order = 0)]
         public int GetCurrentWSVersionResult;
 
         public GetCurrentWSVersionResponse()
         {
         }
 
-        public GetCurrentWSVersionResponse(OblenexWSHeader OblenexWSHeader, int GetCurrentWSVersionResult)
+        public GetCurrentWSVersionResponse(AvilysWSHeader AvilysWSHeader, int GetCurrentWSVersionResult)
         {
-            this.OblenexWSHeader = OblenexWSHeader;
+            this.AvilysWSHeader = AvilysWSHeader;
             this.GetCurrentWSVersionResult = GetCurrentWSVersionResult;
         }
     }

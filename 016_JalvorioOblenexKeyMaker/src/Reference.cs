@@ -102,13 +102,16 @@ namespace Jalvorio.Oblenex.KeyMaker {
         ServerSideProcessing,
     }
     
+    // Operations use the DataContract formatter: Mono's WCF writes message-contract headers with the
+    // DataContractSerializer and does not read them back under XmlSerializerFormat, so the
+    // AvilysWSHeader would be lost on both sides.
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://jalvorio.ro/webservices/KeyMaker", ConfigurationName="KeyMakerWSSoap")]
     public interface KeyMakerWSSoap {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetLicenseInfo", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         GetLicenseInfoResponse GetLicenseInfo(GetLicenseInfoRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetLicenseInfo", ReplyAction="*")]
@@ -116,7 +119,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetLicenseInfo_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         GetLicenseInfo_2_0Response GetLicenseInfo_2_0(GetLicenseInfo_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetLicenseInfo_2_0", ReplyAction="*")]
@@ -124,7 +127,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/InactivateLicense", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         InactivateLicenseResponse InactivateLicense(InactivateLicenseRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/InactivateLicense", ReplyAction="*")]
@@ -132,7 +135,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/InactivateLicense_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         InactivateLicense_2_0Response InactivateLicense_2_0(InactivateLicense_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/InactivateLicense_2_0", ReplyAction="*")]
@@ -140,7 +143,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetUpdateXML", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         GetUpdateXMLResponse GetUpdateXML(GetUpdateXMLRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetUpdateXML", ReplyAction="*")]
@@ -148,7 +151,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetUpdateXML_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         GetUpdateXML_2_0Response GetUpdateXML_2_0(GetUpdateXML_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetUpdateXML_2_0", ReplyAction="*")]
@@ -156,7 +159,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetLicensePriceList_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         GetLicensePriceList_2_0Response GetLicensePriceList_2_0(GetLicensePriceList_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetLicensePriceList_2_0", ReplyAction="*")]
@@ -164,7 +167,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/PurchaseLicenses_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         PurchaseLicenses_2_0Response PurchaseLicenses_2_0(PurchaseLicenses_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/PurchaseLicenses_2_0", ReplyAction="*")]
@@ -172,7 +175,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/FindAvilysWebStoreUser_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         FindAvilysWebStoreUser_2_0Response FindAvilysWebStoreUser_2_0(FindAvilysWebStoreUser_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/FindAvilysWebStoreUser_2_0", ReplyAction="*")]
@@ -180,7 +183,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/LoginAvilysWebStoreUser_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         LoginAvilysWebStoreUser_2_0Response LoginAvilysWebStoreUser_2_0(LoginAvilysWebStoreUser_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/LoginAvilysWebStoreUser_2_0", ReplyAction="*")]
@@ -188,7 +191,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/ChangeAvilysWebStoreUserPassword_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         ChangeAvilysWebStoreUserPassword_2_0Response ChangeAvilysWebStoreUserPassword_2_0(ChangeAvilysWebStoreUserPassword_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/ChangeAvilysWebStoreUserPassword_2_0", ReplyAction="*")]
@@ -196,7 +199,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/RequestAvilysWebStoreUserPasswordReset_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         RequestAvilysWebStoreUserPasswordReset_2_0Response RequestAvilysWebStoreUserPasswordReset_2_0(RequestAvilysWebStoreUserPasswordReset_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/RequestAvilysWebStoreUserPasswordReset_2_0", ReplyAction="*")]
@@ -204,7 +207,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/ResetAvilysWebStoreUserPassword_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         ResetAvilysWebStoreUserPassword_2_0Response ResetAvilysWebStoreUserPassword_2_0(ResetAvilysWebStoreUserPassword_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/ResetAvilysWebStoreUserPassword_2_0", ReplyAction="*")]
@@ -212,7 +215,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/ActivateAvilysWebStoreUser_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         ActivateAvilysWebStoreUser_2_0Response ActivateAvilysWebStoreUser_2_0(ActivateAvilysWebStoreUser_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/ActivateAvilysWebStoreUser_2_0", ReplyAction="*")]
@@ -220,7 +223,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/RegisterAvilysWebStoreUser_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         RegisterAvilysWebStoreUser_2_0Response RegisterAvilysWebStoreUser_2_0(RegisterAvilysWebStoreUser_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/RegisterAvilysWebStoreUser_2_0", ReplyAction="*")]
@@ -228,7 +231,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/ResendAvilysWebStoreUserActivationKey_2_0", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         ResendAvilysWebStoreUserActivationKey_2_0Response ResendAvilysWebStoreUserActivationKey_2_0(ResendAvilysWebStoreUserActivationKey_2_0Request request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/ResendAvilysWebStoreUserActivationKey_2_0", ReplyAction="*")]
@@ -236,7 +239,7 @@ namespace Jalvorio.Oblenex.KeyMaker {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetCurrentWSVersion", ReplyAction="*")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AvilysDbParam[]))]
-        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        [System.ServiceModel.DataContractFormatAttribute()]
         GetCurrentWSVersionResponse GetCurrentWSVersion(GetCurrentWSVersionRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://jalvorio.ro/webservices/KeyMaker/GetCurrentWSVersion", ReplyAction="*")]

@@ -62,11 +62,11 @@ namespace Jalvorio.Oblenex.Common
 			this.languageFolder = languageFolder;
 			if (moduleType == typeof(IAvilysWinServiceModule))
 			{
-				avilysThreading = AvilysThreading.SeparateThread;
+				avilysThreading = AvilysThreading.MultiThreaded;
 			}
 			else
 			{
-				avilysThreading = AvilysThreading.Main;
+				avilysThreading = AvilysThreading.SingleThreaded;
 			}
 
 			this.notCertifiedModuleLoading = notCertifiedModuleLoading;
@@ -143,11 +143,11 @@ namespace Jalvorio.Oblenex.Common
 				if (AvilysGlobal.UpdateURL.ToLower().Contains("http"))
 				{
 					ModuleManager.UpdateURL = AvilysGlobal.UpdateURL;
-					ModuleManager.UpdateSource = UpdateSource.URL;
+					ModuleManager.UpdateSource = UpdateSource.Web;
 				}
 				else
 				{
-					ModuleManager.UpdateSource = UpdateSource.UpdateFolder;
+					ModuleManager.UpdateSource = UpdateSource.LocalFolder;
 					ModuleManager.UpdateFolder = AvilysGlobal.UpdateURL;
 				}
 			}
@@ -238,11 +238,11 @@ namespace Jalvorio.Oblenex.Common
 			bool result = notCertifiedModuleLoading();
 			if (result)
 			{
-				avilysGlobal.SaveGlobalVar("ModuleCertifiedStateChoice", ModuleCertifiedStateChoice.Allow);
+				avilysGlobal.SaveGlobalVar("ModuleCertifiedStateChoice", ModuleCertifiedStateChoice.All);
 			}
 			else
 			{
-				avilysGlobal.SaveGlobalVar("ModuleCertifiedStateChoice", ModuleCertifiedStateChoice.DoNotAllow);
+				avilysGlobal.SaveGlobalVar("ModuleCertifiedStateChoice", ModuleCertifiedStateChoice.CertifiedOnly);
 
 			}
 			return result;
@@ -293,9 +293,9 @@ namespace Jalvorio.Oblenex.Common
 		public bool UserRegistered(string username)
 		{
 			List<AvilysDbParam> paramList = new List<AvilysDbParam>();
-			paramList.Add(new AvilysDbParam("UserName", AvilysDbType.AnsiString, username.Trim().ToUpper()));
+			paramList.Add(new AvilysDbParam("UserName", AvilysDbType.VarChar, username.Trim().ToUpper()));
 
-			DataSet ds = avilysDataManager.Execute("693D9D88-58D7-48A9-A8A8-76E1A8DFF210", DataCommandType.StoreProcedure, paramList);
+			DataSet ds = avilysDataManager.Execute("693D9D88-58D7-48A9-A8A8-76E1A8DFF210", DataCommandType.QueryByGuid, paramList);
 			if (!avilysDataManager.Result || ds == null || ds.Tables.Count == 0)
 			{
 				throw new Exception(avilysDataManager.ErrMsg);
@@ -313,7 +313,7 @@ namespace Jalvorio.Oblenex.Common
 			}
 			catch
 			{
-				return AvilysTheme.Normal;
+				return AvilysTheme.Office2007Blue;
 			}
 		}
 
@@ -353,11 +353,11 @@ namespace Jalvorio.Oblenex.Common
 						if (keyInfoList.Items[idx].UpdateUrl.Contains("http"))
 						{
 							ModuleManager.UpdateURL = keyInfoList.Items[idx].UpdateUrl;
-							ModuleManager.UpdateSource = UpdateSource.URL;
+							ModuleManager.UpdateSource = UpdateSource.Web;
 						}
 						else
 						{
-							ModuleManager.UpdateSource = UpdateSource.UpdateFolder;
+							ModuleManager.UpdateSource = UpdateSource.LocalFolder;
 							ModuleManager.UpdateFolder = keyInfoList.Items[idx].UpdateUrl;
 						}
 					}
@@ -383,10 +383,10 @@ namespace Jalvorio.Oblenex.Common
 				this.avilysDatabaseName = keyInfoList.Items[idx].DatabaseInfo.DatabaseName;
 				KeyInfo = keyInfoList.Items[idx];
 
-				bool useWindowsAuth = keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType == DatabaseConnectionType.Native || keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType == DatabaseConnectionType.ClientServer;
+				bool useWindowsAuth = keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType == DatabaseConnectionType.DirectWithSsl || keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType == DatabaseConnectionType.UseWebServiceWithSsl;
 
-				newconn = AvilysDataManager.BuildConnectionString(
-					AvilysDataManager.GetDatabaseProviderString(keyInfoList.Items[idx].DatabaseInfo.DbProvider),
+				newconn = Data.AvilysDataManager.BuildConnectionString(
+					Data.AvilysDataManager.GetDatabaseProviderString(keyInfoList.Items[idx].DatabaseInfo.DbProvider),
 					keyInfoList.Items[idx].DatabaseInfo.Server,
 					keyInfoList.Items[idx].DatabaseInfo.DatabaseName,
 					keyInfoList.Items[idx].DatabaseInfo.DbUsername,
@@ -411,7 +411,7 @@ namespace Jalvorio.Oblenex.Common
 				// The second connection targets the server's master database rather than the
 				// company database. The schema update and the read-only check run against it.
 				string newconnMaster = "";
-				newconnMaster = AvilysDataManager.BuildConnectionString(AvilysDataManager.GetDatabaseProviderString(keyInfoList.Items [idx].DatabaseInfo.DbProvider),
+				newconnMaster = Data.AvilysDataManager.BuildConnectionString(Data.AvilysDataManager.GetDatabaseProviderString(keyInfoList.Items [idx].DatabaseInfo.DbProvider),
 					keyInfoList.Items [idx].DatabaseInfo.Server, 
 					GetMasterDbName(keyInfoList.Items[idx].DatabaseInfo.DbProvider),
 					keyInfoList.Items [idx].DatabaseInfo.DbUsername, 
@@ -482,9 +482,9 @@ namespace Jalvorio.Oblenex.Common
 		{
 			switch (dbprovider)
 			{
-				case DatabaseProvider.Microsoft_SqlServer:
+				case DatabaseProvider.MsSql:
 					return _masterDbName;
-				case DatabaseProvider.Ikan_PervasiveSql:
+				case DatabaseProvider.PervasiveSql:
 					return "";
 				default:
 					return "";
@@ -550,7 +550,7 @@ namespace Jalvorio.Oblenex.Common
 					"SELECT * FROM avilyssettings " +
 					"WHERE PARTNERID = " + this.user.PartnerId_Value + " AND " +
 					"MODULEID = '' AND " +
-					"(USERID = " + user.Id_Value + " OR USERID = 0)", DataCommandType.Sql);
+					"(USERID = " + user.Id_Value + " OR USERID = 0)", DataCommandType.Query);
 			}
 			else
 				avilysGeneralSettings.LoadValues(avilysDataManager);
@@ -593,7 +593,7 @@ namespace Jalvorio.Oblenex.Common
 			if (avilysDataManager == null)
 				return;
 
-			DataSet result = avilysDataManager.Execute("select distinct(PARTNERID) from avilyspartners where ID<>0", DataCommandType.Sql);
+			DataSet result = avilysDataManager.Execute("select distinct(PARTNERID) from avilyspartners where ID<>0", DataCommandType.Query);
 			if (!this.avilysDataManager.Result)
 			{
 				throw new Exception(this.avilysDataManager.ErrMsg);
@@ -655,7 +655,7 @@ namespace Jalvorio.Oblenex.Common
 		/// </summary>
 		public bool PartnersExist()
 		{
-			DataSet result = avilysDataManager.Execute("E7CFDD56-76E8-4722-BE64-A7CCEFE98188", DataCommandType.StoreProcedure);
+			DataSet result = avilysDataManager.Execute("E7CFDD56-76E8-4722-BE64-A7CCEFE98188", DataCommandType.QueryByGuid);
 			if (avilysDataManager.ResultCode != AvilysDataResultCode.Success)
 			{
 				throw new Exception(avilysDataManager.ErrMsg);
@@ -676,12 +676,12 @@ namespace Jalvorio.Oblenex.Common
 		public bool PartnerRegistered(string name, string personLastName, string city, int id, bool isCompany)
 		{
 			List<AvilysDbParam> paramList = new List<AvilysDbParam>();
-			paramList.Add(new AvilysDbParam("Name", AvilysDbType.AnsiString, name.Trim()));
-			paramList.Add(new AvilysDbParam("City", AvilysDbType.AnsiString, city.Trim()));
+			paramList.Add(new AvilysDbParam("Name", AvilysDbType.VarChar, name.Trim()));
+			paramList.Add(new AvilysDbParam("City", AvilysDbType.VarChar, city.Trim()));
 
-			paramList.Add(new AvilysDbParam("Id", AvilysDbType.Integer, id));
+			paramList.Add(new AvilysDbParam("Id", AvilysDbType.Int, id));
 
-			DataSet ds = avilysDataManager.Execute("582C3C8E-9251-47AB-81D6-819FEE66990E", DataCommandType.StoreProcedure, paramList);
+			DataSet ds = avilysDataManager.Execute("582C3C8E-9251-47AB-81D6-819FEE66990E", DataCommandType.QueryByGuid, paramList);
 			if (!avilysDataManager.Result || ds == null || ds.Tables.Count == 0)
 			{
 				throw new Exception(avilysDataManager.ErrMsg);
@@ -699,8 +699,8 @@ namespace Jalvorio.Oblenex.Common
 		{
 			string sql = "SELECT ID, PARENTID FROM avilyspartners p WHERE p.VATNR = @VatNr";
 			List<AvilysDbParam> paramList = new List<AvilysDbParam>();
-			paramList.Add(new AvilysDbParam("VatNr", AvilysDbType.AnsiString, vatNr.Trim()));
-			DataSet ds = avilysDataManager.Execute(sql, DataCommandType.Sql, paramList);
+			paramList.Add(new AvilysDbParam("VatNr", AvilysDbType.VarChar, vatNr.Trim()));
+			DataSet ds = avilysDataManager.Execute(sql, DataCommandType.Query, paramList);
 			if (avilysDataManager.Result && (ds.Tables != null)
 				&& (ds.Tables.Count > 0) && (ds.Tables[0].Rows != null)
 				&& (ds.Tables[0].Rows.Count != 0) && 0 != ds.Tables[0].Rows[0].Field<int>("PARENTID"))
@@ -717,36 +717,36 @@ namespace Jalvorio.Oblenex.Common
 		public void RegisterPartner(Partner partner, User admin)
 		{
 			List<AvilysDbParam> paramList = new List<AvilysDbParam>();
-			paramList.Add(new AvilysDbParam("ParentId", AvilysDbType.Integer, 0));
-			paramList.Add(new AvilysDbParam("Name", AvilysDbType.AnsiString, partner.Name));
-			paramList.Add(new AvilysDbParam("PersonLastName", AvilysDbType.AnsiString, partner.PersonLastName));
+			paramList.Add(new AvilysDbParam("ParentId", AvilysDbType.Int, 0));
+			paramList.Add(new AvilysDbParam("Name", AvilysDbType.VarChar, partner.Name));
+			paramList.Add(new AvilysDbParam("PersonLastName", AvilysDbType.VarChar, partner.PersonLastName));
 			paramList.Add(new AvilysDbParam("IsBusiness", AvilysDbType.Boolean, partner.IsBusiness));
-			paramList.Add(new AvilysDbParam("Address", AvilysDbType.AnsiString, partner.Address));
-			paramList.Add(new AvilysDbParam("City", AvilysDbType.AnsiString, partner.City));
-			paramList.Add(new AvilysDbParam("Zip", AvilysDbType.AnsiString, partner.Zip));
-            paramList.Add(new AvilysDbParam("CountryAndState", AvilysDbType.AnsiString, partner.CountryAndState));
+			paramList.Add(new AvilysDbParam("Address", AvilysDbType.VarChar, partner.Address));
+			paramList.Add(new AvilysDbParam("City", AvilysDbType.VarChar, partner.City));
+			paramList.Add(new AvilysDbParam("Zip", AvilysDbType.VarChar, partner.Zip));
+            paramList.Add(new AvilysDbParam("CountryAndState", AvilysDbType.VarChar, partner.CountryAndState));
 
-			paramList.Add(new AvilysDbParam("Phone", AvilysDbType.AnsiString, partner.Phone));
-			paramList.Add(new AvilysDbParam("Fax", AvilysDbType.AnsiString, partner.Fax));
-			paramList.Add(new AvilysDbParam("Email", AvilysDbType.AnsiString, partner.Email));
+			paramList.Add(new AvilysDbParam("Phone", AvilysDbType.VarChar, partner.Phone));
+			paramList.Add(new AvilysDbParam("Fax", AvilysDbType.VarChar, partner.Fax));
+			paramList.Add(new AvilysDbParam("Email", AvilysDbType.VarChar, partner.Email));
 			paramList.Add(new AvilysDbParam("IsMailingAddress", AvilysDbType.Bit, partner.IsMailingAddress));
-			paramList.Add(new AvilysDbParam("WebSite", AvilysDbType.AnsiString, partner.WebSite));
-			paramList.Add(new AvilysDbParam("Category", AvilysDbType.Integer, partner.Category));
-			paramList.Add(new AvilysDbParam("Obs", AvilysDbType.AnsiString, partner.Obs));
-			paramList.Add(new AvilysDbParam("Lft", AvilysDbType.Integer, partner.Lft));
-			paramList.Add(new AvilysDbParam("Rgt", AvilysDbType.Integer, partner.Rgt));
-			paramList.Add(new AvilysDbParam("Title", AvilysDbType.AnsiString, admin.Title_Value));
-			paramList.Add(new AvilysDbParam("FirstName", AvilysDbType.AnsiString, admin.FirstName_Value));
-			paramList.Add(new AvilysDbParam("LastName", AvilysDbType.AnsiString, admin.LastName_Value));
-			paramList.Add(new AvilysDbParam("UserName", AvilysDbType.AnsiString, admin.UserName_Value));
-			paramList.Add(new AvilysDbParam("Pwd", AvilysDbType.AnsiString, admin.Pwd_Value));
-            paramList.Add(new AvilysDbParam("AdminEmail", AvilysDbType.AnsiString, admin.Email_Value));
+			paramList.Add(new AvilysDbParam("WebSite", AvilysDbType.VarChar, partner.WebSite));
+			paramList.Add(new AvilysDbParam("Category", AvilysDbType.Int, partner.Category));
+			paramList.Add(new AvilysDbParam("Obs", AvilysDbType.VarChar, partner.Obs));
+			paramList.Add(new AvilysDbParam("Lft", AvilysDbType.Int, partner.Lft));
+			paramList.Add(new AvilysDbParam("Rgt", AvilysDbType.Int, partner.Rgt));
+			paramList.Add(new AvilysDbParam("Title", AvilysDbType.VarChar, admin.Title_Value));
+			paramList.Add(new AvilysDbParam("FirstName", AvilysDbType.VarChar, admin.FirstName_Value));
+			paramList.Add(new AvilysDbParam("LastName", AvilysDbType.VarChar, admin.LastName_Value));
+			paramList.Add(new AvilysDbParam("UserName", AvilysDbType.VarChar, admin.UserName_Value));
+			paramList.Add(new AvilysDbParam("Pwd", AvilysDbType.VarChar, admin.Pwd_Value));
+            paramList.Add(new AvilysDbParam("AdminEmail", AvilysDbType.VarChar, admin.Email_Value));
 			// DateTime.MinValue plus 1800 years is 1 January 1801, stored as the
 			// temporary-password expiry.
 			paramList.Add(new AvilysDbParam("UTC_Temppassexpires", AvilysDbType.DateTime, DateTime.MinValue.AddYears(1800)));
-			paramList.Add(new AvilysDbParam("Oldpass", AvilysDbType.AnsiString, String.Empty));
+			paramList.Add(new AvilysDbParam("Oldpass", AvilysDbType.VarChar, String.Empty));
 
-			avilysDataManager.Execute("C0BC5B2F-B1E8-4A3B-B4AA-C4FF9555265D", DataCommandType.StoreProcedureNonQuery, paramList);
+			avilysDataManager.Execute("C0BC5B2F-B1E8-4A3B-B4AA-C4FF9555265D", DataCommandType.NonQueryByGuid, paramList);
 			if (!avilysDataManager.Result)
 			{
 				throw new Exception(avilysDataManager.ErrMsg);
@@ -759,7 +759,7 @@ namespace Jalvorio.Oblenex.Common
 		/// </summary>
 		public bool AdminAccountsExist()
 		{
-			DataSet result = avilysDataManager.Execute("E11F7338-54C4-4B61-B594-4A520E827C98", DataCommandType.StoreProcedure);
+			DataSet result = avilysDataManager.Execute("E11F7338-54C4-4B61-B594-4A520E827C98", DataCommandType.QueryByGuid);
 			if (avilysDataManager.ResultCode != AvilysDataResultCode.Success)
 			{
 				throw new Exception(avilysDataManager.ErrMsg);
@@ -833,15 +833,15 @@ namespace Jalvorio.Oblenex.Common
 					}
 					else
 					{
-						priv = PrivilegeLevel.NotExecutable;
+						priv = PrivilegeLevel.None;
 					}
 				}
 				else
 				{
-					priv = PrivilegeLevel.NotExecutable;
+					priv = PrivilegeLevel.None;
 				}
 			}
-			if (priv == PrivilegeLevel.NotExecutable)
+			if (priv == PrivilegeLevel.None)
 			{
 				throw new UnauthorizedAccessException("NoPrivilegeException");
 			}

@@ -63,9 +63,9 @@ namespace Jalvorio.Oblenex.Common
             reqTbl = new RequiredDbTable("avilyspartners");
             // These columns must exist on avilyspartners before the stored commands below
             // reference them.
-            reqTbl.RequiredDbFieldList.Add(new RequiredDbField("WEBSITE", AvilysDbType.CharVar, 64, false, false));
+            reqTbl.RequiredDbFieldList.Add(new RequiredDbField("WEBSITE", AvilysDbType.VarChar, 64, false, false));
             reqTbl.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.Int, false, false));
-            reqTbl.RequiredDbFieldList.Add(new RequiredDbField("OBS", AvilysDbType.Bool, false, false));
+            reqTbl.RequiredDbFieldList.Add(new RequiredDbField("OBS", AvilysDbType.Boolean, false, false));
             u.RequiredDbTableList.Add(reqTbl);
             #endregion
             #region Script
@@ -106,7 +106,7 @@ namespace Jalvorio.Oblenex.Common
             reqTbl = new RequiredDbTable("avilysusers");
             reqTbl.RequiredDbFieldList.Add(new RequiredDbField("UTC_TEMPPASSEXPIRES", AvilysDbType.DateTime));
             // OLDPASS is given string.Empty as its default value.
-            reqTbl.RequiredDbFieldList.Add(new RequiredDbField("OLDPASS", AvilysDbType.CharVar, 128, false, false, string.Empty));
+            reqTbl.RequiredDbFieldList.Add(new RequiredDbField("OLDPASS", AvilysDbType.VarChar, 128, false, false, string.Empty));
             u.RequiredDbTableList.Add(reqTbl);
             #endregion
             #region Script

@@ -71,16 +71,16 @@ namespace Jalvorio.Oblenex.Common
 
             // -- Required Columns for avilysactionlogs ...
 
-            tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.GUID, true, true));
+            tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
             // The two flags after the type match ID's pattern without the first one set. ID sets
             // both, so that first flag sets the key column apart.
-            tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.GUID, false, true));
+            tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.BigInt, false, true));
             // Length 64 with no flags, so the field keeps the constructor defaults.
             tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("MODULEGUID", AvilysDbType.NVarChar, 64));
             tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("UTC_DATEOF", AvilysDbType.DateTime, false, true));
             tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("USERACTION", AvilysDbType.NVarChar, 16, false, true));
-            tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("DESCRIPTION", AvilysDbType.Text));
-            tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.GUID, false, true));
+            tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("DESCRIPTION", AvilysDbType.Clob));
+            tbavilysactionlogs.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
 
             tbavilysactionlogs.CreateScriptMsSql = "";
             tbavilysactionlogs.CreateScriptMySql = "";

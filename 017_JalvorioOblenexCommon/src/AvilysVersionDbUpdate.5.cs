@@ -22,13 +22,13 @@ namespace Jalvorio.Oblenex.Common
             // avilyspartners
             IRequiredDbTable partnersTable = new RequiredDbTable("avilyspartners");
             // The length is passed as a double. 128.0 means a 128-character string column.
-            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("COUNTRYANDSTATE", AvilysDbType.String, 128.0));
+            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("COUNTRYANDSTATE", AvilysDbType.NVarChar, 128.0));
             partnersTable.RequiredDbFieldList.Add(new RequiredDbField("COUNTRYANDSTATEID", AvilysDbType.Int));
-            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("VATNR", AvilysDbType.String, 16.0));
-            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("REGISTRATIONNR", AvilysDbType.String, 32.0));
-            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("REGISTEREDCAPITAL", AvilysDbType.String, 32.0));
-            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("DEFAULTBANK", AvilysDbType.String, 32.0));
-            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("DEFAULTACCOUNT", AvilysDbType.String, 24.0));
+            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("VATNR", AvilysDbType.NVarChar, 16.0));
+            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("REGISTRATIONNR", AvilysDbType.NVarChar, 32.0));
+            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("REGISTEREDCAPITAL", AvilysDbType.NVarChar, 32.0));
+            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("DEFAULTBANK", AvilysDbType.NVarChar, 32.0));
+            partnersTable.RequiredDbFieldList.Add(new RequiredDbField("DEFAULTACCOUNT", AvilysDbType.NVarChar, 24.0));
             // The table must be added to the update before the index is declared, because the
             // index refers to it through partnersTable.DbTableName.
             dbUpdate.RequiredDbTableList.Add(partnersTable);

@@ -25,20 +25,20 @@ namespace Jalvorio.Oblenex.Common
 
             aRT = new RequiredDbTable("avilysreportsettings");
 
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.String, true, true));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.String, false, true));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
             // The 64 here matches the varchar(64) that command 7FFC5356 declares for
             // @myReportTypeName in SQL Server. Changing one without the other can cut report type
             // names short.
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("REPORTTYPENAME", AvilysDbType.FFString, 64.0, false, true));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.FFString, 64.0));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("DESCRIPTION", AvilysDbType.Text));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("REPORTOBJECT", AvilysDbType.Text));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION1", AvilysDbType.FFString, 64.0));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION2", AvilysDbType.FFString, 64.0));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION3", AvilysDbType.FFString, 64.0));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION4", AvilysDbType.FFString, 64.0));
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION5", AvilysDbType.FFString, 64.0));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("REPORTTYPENAME", AvilysDbType.NVarChar, 64.0, false, true));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.NVarChar, 64.0));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("DESCRIPTION", AvilysDbType.Clob));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("REPORTOBJECT", AvilysDbType.Clob));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION1", AvilysDbType.NVarChar, 64.0));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION2", AvilysDbType.NVarChar, 64.0));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION3", AvilysDbType.NVarChar, 64.0));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION4", AvilysDbType.NVarChar, 64.0));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("OPTION5", AvilysDbType.NVarChar, 64.0));
             aRT.RequiredDbFieldList.Add(new RequiredDbField("ISDEFAULT", AvilysDbType.Boolean, false, true));
             aRT.RequiredDbFieldList.Add(new RequiredDbField("UTC_UPDATED", AvilysDbType.DateTime));
             aU.RequiredDbTableList.Add(aRT);
@@ -127,7 +127,7 @@ namespace Jalvorio.Oblenex.Common
 
             // Only the VALUE field is listed for avilyssettings in this step, with a Text type so
             // long values are not cut to a fixed length.
-            aRT.RequiredDbFieldList.Add(new RequiredDbField("VALUE", AvilysDbType.Text));
+            aRT.RequiredDbFieldList.Add(new RequiredDbField("VALUE", AvilysDbType.Clob));
 
             aU.RequiredDbTableList.Add(aRT);
 

@@ -24,7 +24,7 @@ namespace Jalvorio.Oblenex.Common
 
             rdt = new RequiredDbTable("avilysmessagearchive");
             // The archive lists ID as a key field here in addition to the new frame columns.
-            rdt.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.Number, true, true));
+            rdt.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
             rdt.RequiredDbFieldList.Add(new RequiredDbField("UTC_DAYLYFRAMENOTBEFORE", AvilysDbType.DateTime, false, false));
             rdt.RequiredDbFieldList.Add(new RequiredDbField("UTC_DAYLYFRAMENOTAFTER", AvilysDbType.DateTime, false, false));
             dbu.RequiredDbTableList.Add(rdt);
@@ -105,9 +105,9 @@ namespace Jalvorio.Oblenex.Common
             IAvilysDbUpdate dbu = new AvilysDbUpdate();
             IRequiredDbTable rdt = new RequiredDbTable("avilysbusinessobjects");
             // A 38-character text key holds one business object ID per row.
-            rdt.RequiredDbFieldList.Add(new RequiredDbField("BUSINESSOBJECTID", AvilysDbType.Text, 38, false, true));
-            rdt.RequiredDbFieldList.Add(new RequiredDbField("BUSINESSOBJECTDBVERSION", AvilysDbType.Number, false, true));
-            rdt.RequiredDbFieldList.Add(new RequiredDbField("BUSINESSOBJECTNAME", AvilysDbType.Text, 256, false));
+            rdt.RequiredDbFieldList.Add(new RequiredDbField("BUSINESSOBJECTID", AvilysDbType.NVarChar, 38, false, true));
+            rdt.RequiredDbFieldList.Add(new RequiredDbField("BUSINESSOBJECTDBVERSION", AvilysDbType.BigInt, false, true));
+            rdt.RequiredDbFieldList.Add(new RequiredDbField("BUSINESSOBJECTNAME", AvilysDbType.NVarChar, 256, false));
             dbu.RequiredDbTableList.Add(rdt);
 
             // The primary key uses the first field added, BUSINESSOBJECTID, so that field must

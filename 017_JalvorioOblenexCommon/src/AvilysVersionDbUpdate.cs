@@ -26,8 +26,8 @@ namespace Jalvorio.Oblenex.Common
             var t = new RequiredDbTable("avilysdbcommands");
             // A length of 38 fits a GUID in text form with two extra characters, for example with
             // braces (36 + 2). The command IDs written below use the 36-character form.
-            t.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.LongText, 38, false, true));
-            t.RequiredDbFieldList.Add(new RequiredDbField("COMMANDTEXT", AvilysDbType.LongMemo, false, true));
+            t.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.NVarChar, 38, false, true));
+            t.RequiredDbFieldList.Add(new RequiredDbField("COMMANDTEXT", AvilysDbType.Clob, false, true));
             thisUpdate.RequiredDbTableList.Add(t);
             // Single-column primary key on ID. It makes the DELETE-then-INSERT pattern in the
             // scripts necessary, because a second INSERT of the same ID would fail.
@@ -37,8 +37,8 @@ namespace Jalvorio.Oblenex.Common
             // One row per module with the database revision that module has reached. The stored
             // commands read and update it by MODULEID.
             var t1 = new RequiredDbTable("avilysmodules");
-            t1.RequiredDbFieldList.Add(new RequiredDbField("MODULEID", AvilysDbType.LongText, 38, false, true));
-            t1.RequiredDbFieldList.Add(new RequiredDbField("MODULEDBVERSION", AvilysDbType.VeryLongInteger, false, true));
+            t1.RequiredDbFieldList.Add(new RequiredDbField("MODULEID", AvilysDbType.NVarChar, 38, false, true));
+            t1.RequiredDbFieldList.Add(new RequiredDbField("MODULEDBVERSION", AvilysDbType.BigInt, false, true));
             thisUpdate.RequiredDbTableList.Add(t1);
             // The key column is taken from the first field added. Inserting a field before
             // MODULEID would silently move the primary key to that field.
@@ -52,33 +52,33 @@ namespace Jalvorio.Oblenex.Common
             // ID is created with different flag arguments from PARENTID. The SQL Server seed
             // script writes explicit IDs into this table only inside IDENTITY_INSERT ON and OFF,
             // which SQL Server requires for identity columns.
-            t2.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("PARENTID", AvilysDbType.VeryLongInteger));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.LongText, 160, false, false));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("PERSONLASTNAME", AvilysDbType.LongText, 160, false, false, string.Empty));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("PARENTID", AvilysDbType.BigInt));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.NVarChar, 160, false, false));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("PERSONLASTNAME", AvilysDbType.NVarChar, 160, false, false, string.Empty));
             t2.RequiredDbFieldList.Add(new RequiredDbField("ISBUSINESS", AvilysDbType.Boolean, false, true));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("PHONE", AvilysDbType.LongText, 16));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("FAX", AvilysDbType.LongText, 16));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("EMAIL", AvilysDbType.LongText, 128));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("ADDRESS", AvilysDbType.LongText, 160));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("CITY", AvilysDbType.LongText, 64));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("STATE", AvilysDbType.LongText, 64));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("ZIP", AvilysDbType.LongText, 16));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("COUNTRY", AvilysDbType.LongText, 64));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("PHONE", AvilysDbType.NVarChar, 16));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("FAX", AvilysDbType.NVarChar, 16));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("EMAIL", AvilysDbType.NVarChar, 128));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("ADDRESS", AvilysDbType.NVarChar, 160));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("CITY", AvilysDbType.NVarChar, 64));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("STATE", AvilysDbType.NVarChar, 64));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("ZIP", AvilysDbType.NVarChar, 16));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("COUNTRY", AvilysDbType.NVarChar, 64));
             t2.RequiredDbFieldList.Add(new RequiredDbField("ISACTIVE", AvilysDbType.Boolean, false, true));
             // LFT and RGT must stay consistent across all partners of one PARTNERID. Every node's
             // LFT and RGT lie inside its ancestors' range, and a subtree of n nodes spans RGT -
             // LFT + 1 = 2n values. The subtree, user-location and delete commands all depend on
             // this.
-            t2.RequiredDbFieldList.Add(new RequiredDbField("LFT", AvilysDbType.VeryLongInteger));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("RGT", AvilysDbType.VeryLongInteger));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("LFT", AvilysDbType.BigInt));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("RGT", AvilysDbType.BigInt));
             // PARTNERID names the tenant a partner belongs to. The nested-set commands restrict
             // every LFT and RGT comparison to one PARTNERID, so numbering restarts per tenant.
-            t2.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.VeryLongInteger, false, true));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
             t2.RequiredDbFieldList.Add(new RequiredDbField("UTC_REGISTERED", AvilysDbType.DateTime));
             t2.RequiredDbFieldList.Add(new RequiredDbField("LOGO", AvilysDbType.Binary, false, false));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("CREATE_BY", AvilysDbType.VeryLongInteger, false, false));
-            t2.RequiredDbFieldList.Add(new RequiredDbField("MODIF_BY", AvilysDbType.VeryLongInteger, false, false));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("CREATE_BY", AvilysDbType.BigInt, false, false));
+            t2.RequiredDbFieldList.Add(new RequiredDbField("MODIF_BY", AvilysDbType.BigInt, false, false));
             t2.RequiredDbFieldList.Add(new RequiredDbField("UTC_CREATE_AT", AvilysDbType.DateTime, false, false));
             t2.RequiredDbFieldList.Add(new RequiredDbField("UTC_MODIF_AT", AvilysDbType.DateTime, false, false));
             t2.RequiredDbFieldList.Add(new RequiredDbField("ISMAILINGADDRESS", AvilysDbType.Boolean, false, true));
@@ -90,26 +90,26 @@ namespace Jalvorio.Oblenex.Common
             #endregion
             #region avilyspartnerdetails
             var t3 = new RequiredDbTable("avilyspartnerdetails");
-            t3.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true));
-            t3.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.VeryLongInteger, false, true));
-            t3.RequiredDbFieldList.Add(new RequiredDbField("CUI", AvilysDbType.LongText, 16));
-            t3.RequiredDbFieldList.Add(new RequiredDbField("J", AvilysDbType.LongText, 16));
+            t3.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            t3.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
+            t3.RequiredDbFieldList.Add(new RequiredDbField("CUI", AvilysDbType.NVarChar, 16));
+            t3.RequiredDbFieldList.Add(new RequiredDbField("J", AvilysDbType.NVarChar, 16));
             thisUpdate.RequiredDbTableList.Add(t3);
             // Restrict on both events means a partner cannot be deleted or have its ID changed
             // while detail rows still point at it.
             thisUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(t3.DbTableName, "PARTNERID", t2.DbTableName, t2.RequiredDbFieldList[0].DbFieldName,
-                "fk_avilyspartnerdetails_avilyspartners_1", ForeignKeyEvent.Restrict, ForeignKeyEvent.Restrict));
+                "fk_avilyspartnerdetails_avilyspartners_1", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction));
             #endregion
             #region avilyssettings
             var t4 = new RequiredDbTable("avilyssettings");
             // A setting is identified by all four of NAME, PARTNERID, USERID and MODULEID
             // together. That allows the same name to hold separate values per tenant, user and
             // module.
-            t4.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.LongText, 64, false, true));
-            t4.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.VeryLongInteger, false, true));
-            t4.RequiredDbFieldList.Add(new RequiredDbField("VALUE", AvilysDbType.LongText, 256));
-            t4.RequiredDbFieldList.Add(new RequiredDbField("MODULEID", AvilysDbType.LongText, 38, false, true));
-            t4.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.VeryLongInteger, false, true));
+            t4.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.NVarChar, 64, false, true));
+            t4.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.BigInt, false, true));
+            t4.RequiredDbFieldList.Add(new RequiredDbField("VALUE", AvilysDbType.NVarChar, 256));
+            t4.RequiredDbFieldList.Add(new RequiredDbField("MODULEID", AvilysDbType.NVarChar, 38, false, true));
+            t4.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
             thisUpdate.RequiredDbTableList.Add(t4);
             // The key columns are passed as one comma-separated string in key order.
             thisUpdate.RequiredDbPrimaryKeyList.Add(new RequiredDbPrimaryKey(t4.DbTableName, "NAME, PARTNERID, USERID, MODULEID", "pk_avilyssettings"));
@@ -118,9 +118,9 @@ namespace Jalvorio.Oblenex.Common
             // User groups belong to a tenant through PARTNERID; the stored list command filters
             // groups by it.
             var t5 = new RequiredDbTable("avilysusergroups");
-            t5.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true));
-            t5.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.LongText, 64));
-            t5.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.VeryLongInteger, false, true));
+            t5.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            t5.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.NVarChar, 64));
+            t5.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
             thisUpdate.RequiredDbTableList.Add(t5);
             #endregion
             #region avilysgroupprivileges
@@ -129,33 +129,33 @@ namespace Jalvorio.Oblenex.Common
             // level must mean more rights for that to work. For example, two groups giving levels
             // 1 and 3 on one module yield 3.
             var t6 = new RequiredDbTable("avilysgroupprivileges");
-            t6.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true));
-            t6.RequiredDbFieldList.Add(new RequiredDbField("USERGROUPID", AvilysDbType.VeryLongInteger, false, true));
-            t6.RequiredDbFieldList.Add(new RequiredDbField("MODULEID", AvilysDbType.LongText, 38, false, true));
-            t6.RequiredDbFieldList.Add(new RequiredDbField("PRIVILEGELEVEL", AvilysDbType.VeryLongInteger, false, true));
+            t6.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            t6.RequiredDbFieldList.Add(new RequiredDbField("USERGROUPID", AvilysDbType.BigInt, false, true));
+            t6.RequiredDbFieldList.Add(new RequiredDbField("MODULEID", AvilysDbType.NVarChar, 38, false, true));
+            t6.RequiredDbFieldList.Add(new RequiredDbField("PRIVILEGELEVEL", AvilysDbType.BigInt, false, true));
             thisUpdate.RequiredDbTableList.Add(t6);
             // Restrict stops a group from being deleted while privilege rows still reference it. A
             // caller has to remove those rows before running the group delete command 7467FFAA.
             thisUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(t6.DbTableName, "USERGROUPID", t5.DbTableName, t5.RequiredDbFieldList[0].DbFieldName,
-                "fk_avilysgroupprivileges_avilysusergroups_1", ForeignKeyEvent.Restrict, ForeignKeyEvent.Restrict));
+                "fk_avilysgroupprivileges_avilysusergroups_1", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction));
             #endregion
             #region avilysusers
             // PARTNERID is the tenant the user belongs to. LOCATIONPARTNERID is the partner node
             // the user is placed at, which the subtree query 3A6C8EAB uses to find users under a
             // given partner.
             var t7 = new RequiredDbTable("avilysusers");
-            t7.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true));
-            t7.RequiredDbFieldList.Add(new RequiredDbField("USERNAME", AvilysDbType.LongText, 32, false, true));
-            t7.RequiredDbFieldList.Add(new RequiredDbField("PWD", AvilysDbType.LongText, 128));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("USERNAME", AvilysDbType.NVarChar, 32, false, true));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("PWD", AvilysDbType.NVarChar, 128));
             t7.RequiredDbFieldList.Add(new RequiredDbField("ISACTIVE", AvilysDbType.Boolean, false, true));
-            t7.RequiredDbFieldList.Add(new RequiredDbField("TITLE", AvilysDbType.LongText, 32));
-            t7.RequiredDbFieldList.Add(new RequiredDbField("FIRSTNAME", AvilysDbType.LongText, 64));
-            t7.RequiredDbFieldList.Add(new RequiredDbField("LASTNAME", AvilysDbType.LongText, 64, false, true));
-            t7.RequiredDbFieldList.Add(new RequiredDbField("EMAIL", AvilysDbType.LongText, 128, false, true));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("TITLE", AvilysDbType.NVarChar, 32));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("FIRSTNAME", AvilysDbType.NVarChar, 64));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("LASTNAME", AvilysDbType.NVarChar, 64, false, true));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("EMAIL", AvilysDbType.NVarChar, 128, false, true));
             t7.RequiredDbFieldList.Add(new RequiredDbField("ISADMIN", AvilysDbType.Boolean, false, true));
             t7.RequiredDbFieldList.Add(new RequiredDbField("UTC_REGISTERED", AvilysDbType.DateTime));
-            t7.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.VeryLongInteger, false, true));
-            t7.RequiredDbFieldList.Add(new RequiredDbField("LOCATIONPARTNERID", AvilysDbType.VeryLongInteger, false, true));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
+            t7.RequiredDbFieldList.Add(new RequiredDbField("LOCATIONPARTNERID", AvilysDbType.BigInt, false, true));
             thisUpdate.RequiredDbTableList.Add(t7);
             // USERNAME is unique. The lookup command 693D9D88 compares UPPER(USERNAME) with the
             // parameter, so callers pass the name already upper-cased for a match to be found.
@@ -167,20 +167,20 @@ namespace Jalvorio.Oblenex.Common
             var t8 = new RequiredDbTable("avilysuserhistory");
             // ID here is not generated. The removal command writes the removed user's own ID,
             // which is also this table's primary key, so one user ID can be archived only once.
-            t8.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, false, true));
-            t8.RequiredDbFieldList.Add(new RequiredDbField("USERNAME", AvilysDbType.LongText, 32, false, true));
-            t8.RequiredDbFieldList.Add(new RequiredDbField("PWD", AvilysDbType.LongText, 128));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, false, true));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("USERNAME", AvilysDbType.NVarChar, 32, false, true));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("PWD", AvilysDbType.NVarChar, 128));
             t8.RequiredDbFieldList.Add(new RequiredDbField("ISACTIVE", AvilysDbType.Boolean, false, true));
-            t8.RequiredDbFieldList.Add(new RequiredDbField("TITLE", AvilysDbType.LongText, 32));
-            t8.RequiredDbFieldList.Add(new RequiredDbField("FIRSTNAME", AvilysDbType.LongText, 64));
-            t8.RequiredDbFieldList.Add(new RequiredDbField("LASTNAME", AvilysDbType.LongText, 64, false, true));
-            t8.RequiredDbFieldList.Add(new RequiredDbField("EMAIL", AvilysDbType.LongText, 128, false, true));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("TITLE", AvilysDbType.NVarChar, 32));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("FIRSTNAME", AvilysDbType.NVarChar, 64));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("LASTNAME", AvilysDbType.NVarChar, 64, false, true));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("EMAIL", AvilysDbType.NVarChar, 128, false, true));
             t8.RequiredDbFieldList.Add(new RequiredDbField("ISADMIN", AvilysDbType.Boolean, false, true));
             t8.RequiredDbFieldList.Add(new RequiredDbField("UTC_REGISTERED", AvilysDbType.DateTime));
             // UTC_UNREGISTERED is set by the removal command from the server's current UTC time.
             t8.RequiredDbFieldList.Add(new RequiredDbField("UTC_UNREGISTERED", AvilysDbType.DateTime, false, true));
-            t8.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.VeryLongInteger, false, true));
-            t8.RequiredDbFieldList.Add(new RequiredDbField("LOCATIONPARTNERID", AvilysDbType.VeryLongInteger, false, true));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
+            t8.RequiredDbFieldList.Add(new RequiredDbField("LOCATIONPARTNERID", AvilysDbType.BigInt, false, true));
             thisUpdate.RequiredDbTableList.Add(t8);
             thisUpdate.RequiredDbPrimaryKeyList.Add(new RequiredDbPrimaryKey(t8.DbTableName, t8.RequiredDbFieldList[0].DbFieldName, "pk_avilysuserhistory"));
             #endregion
@@ -188,9 +188,9 @@ namespace Jalvorio.Oblenex.Common
             // Links users to groups; one row per membership. The existence check B7463E85 counts
             // rows for a user and group pair before a link is added.
             var t12 = new RequiredDbTable("avilysusergroupprivileges");
-            t12.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true));
-            t12.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.VeryLongInteger, false, true));
-            t12.RequiredDbFieldList.Add(new RequiredDbField("USERGROUPID", AvilysDbType.VeryLongInteger, false, true));
+            t12.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            t12.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.BigInt, false, true));
+            t12.RequiredDbFieldList.Add(new RequiredDbField("USERGROUPID", AvilysDbType.BigInt, false, true));
             thisUpdate.RequiredDbTableList.Add(t12);
             thisUpdate.RequiredDbIndexList.Add(new RequiredDbIndex(t12.DbTableName, "USERID", false, "ix_avilysusergroupprivileges_userid"));
             thisUpdate.RequiredDbIndexList.Add(new RequiredDbIndex(t12.DbTableName, "USERGROUPID", false, "ix_avilysusergroupprivileges_usergroupid"));
@@ -198,45 +198,45 @@ namespace Jalvorio.Oblenex.Common
             // deletes privilege rows and group links before the user row. Reordering those DELETE
             // statements would make the user delete fail.
             thisUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(t12.DbTableName, "USERID", t7.DbTableName, t7.RequiredDbFieldList[0].DbFieldName,
-                "fk_avilysusergroupprivileges_avilysusers_1", ForeignKeyEvent.Restrict, ForeignKeyEvent.Restrict));
+                "fk_avilysusergroupprivileges_avilysusers_1", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction));
             thisUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(t12.DbTableName, "USERGROUPID", t5.DbTableName, t5.RequiredDbFieldList[0].DbFieldName,
-                "fk_avilysusergroupprivileges_avilysusergroups_1", ForeignKeyEvent.Restrict, ForeignKeyEvent.Restrict));
+                "fk_avilysusergroupprivileges_avilysusergroups_1", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction));
             #endregion
             #region avilysuserprivileges
             // Per-user privileges per module. They are stored separately from the group privileges
             // that 8CABA27A aggregates.
             var t9 = new RequiredDbTable("avilysuserprivileges");
-            t9.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true));
-            t9.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.VeryLongInteger, false, true));
-            t9.RequiredDbFieldList.Add(new RequiredDbField("MODULEID", AvilysDbType.LongText, 38, false, true));
-            t9.RequiredDbFieldList.Add(new RequiredDbField("PRIVILEGELEVEL", AvilysDbType.VeryLongInteger, false, true));
+            t9.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            t9.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.BigInt, false, true));
+            t9.RequiredDbFieldList.Add(new RequiredDbField("MODULEID", AvilysDbType.NVarChar, 38, false, true));
+            t9.RequiredDbFieldList.Add(new RequiredDbField("PRIVILEGELEVEL", AvilysDbType.BigInt, false, true));
             thisUpdate.RequiredDbTableList.Add(t9);
             thisUpdate.RequiredDbIndexList.Add(new RequiredDbIndex(t9.DbTableName, "USERID", false, "ix_avilysuserprivileges_userid"));
             thisUpdate.RequiredDbIndexList.Add(new RequiredDbIndex(t9.DbTableName, "MODULEID", false, "ix_avilysuserprivileges_moduleid"));
             thisUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(t9.DbTableName, "USERID", t7.DbTableName, t7.RequiredDbFieldList[0].DbFieldName,
-                "fk_avilysuserprivileges_avilysusers_1", ForeignKeyEvent.Restrict, ForeignKeyEvent.Restrict));
+                "fk_avilysuserprivileges_avilysusers_1", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction));
             #endregion
             #region avilysmessagequeue
             // Outgoing messages waiting for delivery. The archive table below mirrors these
             // columns except UTC_EXPIRES.
             var t10 = new RequiredDbTable("avilysmessagequeue");
-            t10.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true)); 
-            t10.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.VeryLongInteger, false, true));
-            t10.RequiredDbFieldList.Add(new RequiredDbField("DELIVERYMETHOD", AvilysDbType.VeryLongInteger, false, true));
-            t10.RequiredDbFieldList.Add(new RequiredDbField("RECIPIENTS", AvilysDbType.LongMemo, false, true));
-            t10.RequiredDbFieldList.Add(new RequiredDbField("CCRECIPIENTS", AvilysDbType.LongMemo));
-            t10.RequiredDbFieldList.Add(new RequiredDbField("BCCRECIPIENTS", AvilysDbType.LongMemo));
-            t10.RequiredDbFieldList.Add(new RequiredDbField("MESSAGESUBJECT", AvilysDbType.LongMemo));
-            t10.RequiredDbFieldList.Add(new RequiredDbField("MESSAGEBODY", AvilysDbType.LongMemo));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true)); 
+            t10.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("DELIVERYMETHOD", AvilysDbType.BigInt, false, true));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("RECIPIENTS", AvilysDbType.Clob, false, true));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("CCRECIPIENTS", AvilysDbType.Clob));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("BCCRECIPIENTS", AvilysDbType.Clob));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("MESSAGESUBJECT", AvilysDbType.Clob));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("MESSAGEBODY", AvilysDbType.Clob));
             t10.RequiredDbFieldList.Add(new RequiredDbField("UTC_ENTERED", AvilysDbType.DateTime, false, true));
             t10.RequiredDbFieldList.Add(new RequiredDbField("UTC_NOTBEFORE", AvilysDbType.DateTime, false, true));
             t10.RequiredDbFieldList.Add(new RequiredDbField("UTC_NOTAFTER", AvilysDbType.DateTime, false, true));
             t10.RequiredDbFieldList.Add(new RequiredDbField("UTC_EXPIRES", AvilysDbType.DateTime, false, true));
             // The pending-message query D8EB426D returns rows ORDER BY PRIORITY ascending, so
             // lower values are read first.
-            t10.RequiredDbFieldList.Add(new RequiredDbField("PRIORITY", AvilysDbType.VeryLongInteger, false, true));
-            t10.RequiredDbFieldList.Add(new RequiredDbField("DELIVERYSTATUS", AvilysDbType.VeryLongInteger, false, true));
-            t10.RequiredDbFieldList.Add(new RequiredDbField("FAILUREMESSAGE", AvilysDbType.LongMemo));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("PRIORITY", AvilysDbType.BigInt, false, true));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("DELIVERYSTATUS", AvilysDbType.BigInt, false, true));
+            t10.RequiredDbFieldList.Add(new RequiredDbField("FAILUREMESSAGE", AvilysDbType.Clob));
             t10.RequiredDbFieldList.Add(new RequiredDbField("UTC_LASTATTEMPT", AvilysDbType.DateTime));
             thisUpdate.RequiredDbTableList.Add(t10);
             thisUpdate.RequiredDbPrimaryKeyList.Add(new RequiredDbPrimaryKey(t10.DbTableName, t10.RequiredDbFieldList[0].DbFieldName, "pk_avilysmessagequeue"));
@@ -252,20 +252,20 @@ namespace Jalvorio.Oblenex.Common
             // Holds messages moved out of the queue. The purge command 3B055985 deletes every
             // archived row whose UTC_NOTAFTER is at or before the given time.
             var t11 = new RequiredDbTable("avilysmessagearchive");
-            t11.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true)); 
-            t11.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.VeryLongInteger, false, true));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("DELIVERYMETHOD", AvilysDbType.VeryLongInteger, false, true));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("RECIPIENTS", AvilysDbType.LongMemo, false, true));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("CCRECIPIENTS", AvilysDbType.LongMemo));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("BCCRECIPIENTS", AvilysDbType.LongMemo));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("MESSAGESUBJECT", AvilysDbType.LongMemo));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("MESSAGEBODY", AvilysDbType.LongMemo));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true)); 
+            t11.RequiredDbFieldList.Add(new RequiredDbField("PARTNERID", AvilysDbType.BigInt, false, true));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("DELIVERYMETHOD", AvilysDbType.BigInt, false, true));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("RECIPIENTS", AvilysDbType.Clob, false, true));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("CCRECIPIENTS", AvilysDbType.Clob));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("BCCRECIPIENTS", AvilysDbType.Clob));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("MESSAGESUBJECT", AvilysDbType.Clob));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("MESSAGEBODY", AvilysDbType.Clob));
             t11.RequiredDbFieldList.Add(new RequiredDbField("UTC_ENTERED", AvilysDbType.DateTime, false, true));
             t11.RequiredDbFieldList.Add(new RequiredDbField("UTC_NOTBEFORE", AvilysDbType.DateTime, false, true));
             t11.RequiredDbFieldList.Add(new RequiredDbField("UTC_NOTAFTER", AvilysDbType.DateTime, false, true));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("PRIORITY", AvilysDbType.VeryLongInteger, false, true));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("DELIVERYSTATUS", AvilysDbType.VeryLongInteger, false, true));
-            t11.RequiredDbFieldList.Add(new RequiredDbField("FAILUREMESSAGE", AvilysDbType.LongMemo));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("PRIORITY", AvilysDbType.BigInt, false, true));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("DELIVERYSTATUS", AvilysDbType.BigInt, false, true));
+            t11.RequiredDbFieldList.Add(new RequiredDbField("FAILUREMESSAGE", AvilysDbType.Clob));
             t11.RequiredDbFieldList.Add(new RequiredDbField("UTC_LASTATTEMPT", AvilysDbType.DateTime));
             thisUpdate.RequiredDbTableList.Add(t11);
             thisUpdate.RequiredDbPrimaryKeyList.Add(new RequiredDbPrimaryKey(t11.DbTableName, t11.RequiredDbFieldList[0].DbFieldName, "pk_avilysmessagearchive"));
@@ -278,10 +278,10 @@ namespace Jalvorio.Oblenex.Common
             // Registry of background services. The update command FAF9DE11 matches on GUID rather
             // than ID, so a service can record its version and last run by its GUID alone.
             var t13 = new RequiredDbTable("avilysservices");
-            t13.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.VeryLongInteger, true, true));
-            t13.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.LongText, 64, false, true));
-            t13.RequiredDbFieldList.Add(new RequiredDbField("VERSION", AvilysDbType.LongText, 64, false, true));
-            t13.RequiredDbFieldList.Add(new RequiredDbField("GUID", AvilysDbType.LongText, 64, false, true));
+            t13.RequiredDbFieldList.Add(new RequiredDbField("ID", AvilysDbType.BigInt, true, true));
+            t13.RequiredDbFieldList.Add(new RequiredDbField("NAME", AvilysDbType.NVarChar, 64, false, true));
+            t13.RequiredDbFieldList.Add(new RequiredDbField("VERSION", AvilysDbType.NVarChar, 64, false, true));
+            t13.RequiredDbFieldList.Add(new RequiredDbField("GUID", AvilysDbType.NVarChar, 64, false, true));
             // UTC_LASTRUN is given an explicit length of 0, unlike the other DateTime fields,
             // which are declared without a length.
             t13.RequiredDbFieldList.Add(new RequiredDbField("UTC_LASTRUN", AvilysDbType.DateTime, 0, false, true));
@@ -295,9 +295,9 @@ namespace Jalvorio.Oblenex.Common
             // These foreign keys are added after all tables are described because they reference
             // t2, t5 and t7 declared above.
             thisUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(t8.DbTableName, "PARTNERID", t2.DbTableName, t2.RequiredDbFieldList[0].DbFieldName,
-                "fk_avilysuserhistory_avilyspartners_1", ForeignKeyEvent.Restrict, ForeignKeyEvent.Restrict));
+                "fk_avilysuserhistory_avilyspartners_1", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction));
             thisUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(t7.DbTableName, "PARTNERID", t2.DbTableName, t2.RequiredDbFieldList[0].DbFieldName,
-                "fk_avilysusers_avilyspartners_1", ForeignKeyEvent.Restrict, ForeignKeyEvent.Restrict));
+                "fk_avilysusers_avilyspartners_1", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction));
             // This key uses NoAction where the others use Restrict.
             thisUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(t5.DbTableName, "PARTNERID", t2.DbTableName, t2.RequiredDbFieldList[0].DbFieldName,
                 "fk_avilysusergroups_avilyspartners_1", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction));

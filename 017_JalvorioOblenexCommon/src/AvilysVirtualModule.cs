@@ -50,5 +50,15 @@ namespace Jalvorio.Oblenex.Common
             _guidStr = "A452F678-A325-442A-B936-A6A618B26FE2";
         }
         #endregion
+
+        /// <summary>
+        /// Partner carries the stored partner commands of its own updates (revisions 1 and 50);
+        /// listing it here has them applied with the core schema.
+        /// </summary>
+        [RequiredBusinessObjectList]
+        public System.Collections.Generic.List<System.Type> UsedBusinessObjectList
+        {
+            get { return new System.Collections.Generic.List<System.Type>() { typeof(Partner) }; }
+        }
     }
 }

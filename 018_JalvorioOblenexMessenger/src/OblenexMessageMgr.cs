@@ -76,7 +76,7 @@ namespace Jalvorio.Oblenex.Messenger
             // "no frame" with both bounds at zero.
             DateTime dailyNotAfter = DateTime.Today.AddDays(1).AddMinutes(-1);   // end of the day
 
-            OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Inbox);
+            OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Queue);
 
             message.PartnerId = partnerId;
             message.DeliveryMethod = (int)deliveryMethod;
@@ -89,7 +89,7 @@ namespace Jalvorio.Oblenex.Messenger
             message.UTC_NotBefore = notBefore;
             message.UTC_NotAfter = notAfter;
             message.Priority = priority;
-            message.DeliveryStatus = (int)MessageDeliveryStatus.Pending;
+            message.DeliveryStatus = (int)MessageDeliveryStatus.Ready;
             // SqlDateTime.MinValue marks "never attempted" in the database.
             message.UTC_LastAttempt = SqlDateTime.MinValue;
             message.UTC_DaylyFrameNotBefore = dailyNotBefore;
@@ -110,7 +110,7 @@ namespace Jalvorio.Oblenex.Messenger
                                 string recipients, string ccRecipients, string bccRecipients,
                                 int smsUserId)
         {
-            OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Inbox);
+            OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Queue);
 
             message.PartnerId = partnerId;
             message.DeliveryMethod = (int)deliveryMethod;
@@ -123,7 +123,7 @@ namespace Jalvorio.Oblenex.Messenger
             message.UTC_NotBefore = notBefore;
             message.UTC_NotAfter = notAfter;
             message.Priority = priority;
-            message.DeliveryStatus = (int)MessageDeliveryStatus.Pending;
+            message.DeliveryStatus = (int)MessageDeliveryStatus.Ready;
             message.UTC_LastAttempt = SqlDateTime.MinValue;
             message.UTC_DaylyFrameNotBefore = dailyFrameNotBefore;
             message.UTC_DaylyFrameNotAfter = dailyFrameNotAfter;
@@ -152,9 +152,9 @@ namespace Jalvorio.Oblenex.Messenger
 
             DataSet result;
             if (partnerId == -1)
-                result = this.dataManager.Execute("66728602-DA05-4188-ACD9-8174DDA98F23", DataCommandType.Select, paramList);
+                result = this.dataManager.Execute("66728602-DA05-4188-ACD9-8174DDA98F23", DataCommandType.QueryByGuid, paramList);
             else
-                result = this.dataManager.Execute("BE86FC9A-51AA-4847-B024-2CA1AD1E41E8", DataCommandType.Select, paramList);
+                result = this.dataManager.Execute("BE86FC9A-51AA-4847-B024-2CA1AD1E41E8", DataCommandType.QueryByGuid, paramList);
 
             // A failed query throws with the data manager's message before any message is touched.
             if (this.dataManager.Result == false)
@@ -164,7 +164,7 @@ namespace Jalvorio.Oblenex.Messenger
 
             for (int i = 0; i < result.Tables[0].Rows.Count; i++)
             {
-                OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Inbox);
+                OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Queue);
                 message.LoadFromDataSet(result, i);
                 messageList.Add(message);
             }
@@ -185,7 +185,7 @@ namespace Jalvorio.Oblenex.Messenger
 
             List<int> idsList = new List<int>();
 
-            DataSet result = this.dataManager.Execute("7055F929-498E-459A-9392-338FDD527BC9", DataCommandType.Select);
+            DataSet result = this.dataManager.Execute("7055F929-498E-459A-9392-338FDD527BC9", DataCommandType.QueryByGuid);
 
             if (this.dataManager.Result == false)
             {
@@ -221,7 +221,7 @@ namespace Jalvorio.Oblenex.Messenger
             paramList.Add(new AvilysDbParam("UTC_NotBefore", AvilysDbType.DateTime, DateTime.Now));
             paramList.Add(new AvilysDbParam("UTC_NotAfter", AvilysDbType.DateTime, DateTime.Now));
 
-            DataSet result = this.dataManager.Execute("D8EB426D-234F-4377-B548-0E1E55B0D319", DataCommandType.Select, paramList);
+            DataSet result = this.dataManager.Execute("D8EB426D-234F-4377-B548-0E1E55B0D319", DataCommandType.QueryByGuid, paramList);
 
             if (this.dataManager.Result == false)
             {
@@ -231,7 +231,7 @@ namespace Jalvorio.Oblenex.Messenger
             TimeSpan currentDayTime = DateTime.UtcNow.TimeOfDay;
             for (int i = 0; i < result.Tables[0].Rows.Count; i++)
             {
-                OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Inbox);
+                OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Queue);
                 message.LoadFromDataSet(result, i);
 
                 TimeSpan messageDailyFrameBeginHour = message.UTC_DaylyFrameNotBefore.TimeOfDay;
@@ -297,7 +297,7 @@ namespace Jalvorio.Oblenex.Messenger
         {
             this.GetPartnerSettings();
 
-            OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Inbox);
+            OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Queue);
             List<AvilysDbParam> paramList = new List<AvilysDbParam>();
 
             paramList.Add(new AvilysDbParam("Id", AvilysDbType.Int, id ));
@@ -319,7 +319,7 @@ namespace Jalvorio.Oblenex.Messenger
             catch (Exception e)
             {
                 errMsg = e.Message;
-                return MessageDeliveryStatus.Failed;
+                return MessageDeliveryStatus.Fail;
             }
 
         }

@@ -88,7 +88,7 @@ namespace Jalvorio.Oblenex.Module
         /// <summary>
         /// The button type for the corresponding module placement
         /// </summary>
-        protected ButtonItemType _buttonType = ButtonItemType.Button;
+        protected ButtonItemType _buttonType = ButtonItemType.BigButton;
 
         /// <summary>
         /// The toolbar container name for the corresponding module placement
@@ -318,7 +318,7 @@ namespace Jalvorio.Oblenex.Module
             DataSet result = null;
 
             if(dataManager != null)
-                result = dataManager.Execute(query, DataCommandType.Text);
+                result = dataManager.Execute(query, DataCommandType.Query);
 
             if (ModuleUserSettings != null)
             {
@@ -385,7 +385,7 @@ namespace Jalvorio.Oblenex.Module
 
                 // When started as a submodule, the most recently added form is reported as the
                 // referenced one, just as a newly opened form would be.
-                if(moduleExecParam.StartUpMode == AvilysModuleStartupMode.Submodule)
+                if(moduleExecParam.StartUpMode == AvilysModuleStartupMode.ReferencedCall)
                 {
                     ModuleIsReferenced(forms[forms.Count - 1]);
                 }
@@ -429,7 +429,7 @@ namespace Jalvorio.Oblenex.Module
 
                 // The referenced notification fires only after Show, or after a modal dialog has
                 // already closed.
-                if (moduleExecParam.StartUpMode == AvilysModuleStartupMode.Submodule)
+                if (moduleExecParam.StartUpMode == AvilysModuleStartupMode.ReferencedCall)
                 {
                     ModuleIsReferenced(newForm);
                 }
@@ -438,7 +438,7 @@ namespace Jalvorio.Oblenex.Module
             // In Isolated threading this call does not return while any tracked form is alive. It
             // pumps messages and polls every 100 ms, and forms that are disposed or have no handle
             // drop out of the list.
-            while (moduleExecParam.Threading == AvilysThreading.Isolated && forms != null && forms.Count > 0)
+            while (moduleExecParam.Threading == AvilysThreading.MultiThreaded && forms != null && forms.Count > 0)
             {
                 Application.DoEvents();
                 Thread.Sleep(100);
@@ -491,7 +491,7 @@ namespace Jalvorio.Oblenex.Module
                         // In Shared threading the forms live on the caller's thread and are
                         // changed directly. Otherwise each change is marshalled to the form's own
                         // thread through Invoke.
-                        if (moduleExecParam.Threading == AvilysThreading.Shared)
+                        if (moduleExecParam.Threading == AvilysThreading.SingleThreaded)
                         {
                             form.WindowState = FormWindowState.Minimized;
                         }
@@ -513,7 +513,7 @@ namespace Jalvorio.Oblenex.Module
                 {
                     if (form != null && !form.IsDisposed)
                     {
-                        if (moduleExecParam.Threading == AvilysThreading.Shared)
+                        if (moduleExecParam.Threading == AvilysThreading.SingleThreaded)
                         {
                             ((ModuleBaseForm)((MarshalByRefObject)form)).InvokeFormRestore();
                         }
@@ -565,7 +565,7 @@ namespace Jalvorio.Oblenex.Module
 
                         // In Shared mode the form is closed and disposed here. In Isolated mode
                         // the form closes itself on its own thread.
-                        if (moduleExecParam.Threading == AvilysThreading.Shared)
+                        if (moduleExecParam.Threading == AvilysThreading.SingleThreaded)
                         {
                             form.Close();
                             form.Dispose();
@@ -632,7 +632,7 @@ namespace Jalvorio.Oblenex.Module
             // when activity logging is off.
             if (this.moduleExecParam.LogUserActivity)
             {
-                AvilysActionLogType actionLogType = AvilysActionLogType.Unknown;
+                AvilysActionLogType actionLogType = AvilysActionLogType.Other;
                 switch (actionType)
                 {
                     case AvilysModuleActionLogType.Batch:
@@ -643,12 +643,12 @@ namespace Jalvorio.Oblenex.Module
                         actionLogType = AvilysActionLogType.Closing;
                         break;
 
-                    case AvilysModuleActionLogType.Custom:
-                        actionLogType = AvilysActionLogType.Custom;
+                    case AvilysModuleActionLogType.Other:
+                        actionLogType = AvilysActionLogType.Other;
                         break;
 
                     case AvilysModuleActionLogType.Execute:
-                        actionLogType = AvilysActionLogType.Executing;
+                        actionLogType = AvilysActionLogType.ModuleStart;
                         break;
 
                     case AvilysModuleActionLogType.Load:
@@ -659,9 +659,9 @@ namespace Jalvorio.Oblenex.Module
                         actionLogType = AvilysActionLogType.LoggingOff;
                         break;
 
-                    // Action types without a mapping are logged as Unknown rather than rejected.
+                    // Action types without a mapping are logged as Other rather than rejected.
                     default:
-                        actionLogType = AvilysActionLogType.Unknown;
+                        actionLogType = AvilysActionLogType.Other;
                         break;
                 }
 
@@ -889,7 +889,7 @@ namespace Jalvorio.Oblenex.Module
             else if (OnLicenseRequested != null)
                 return OnLicenseRequested(id, silent);
             else
-                return LicenseRequestResultType.InvalidLibraryPath;
+                return LicenseRequestResultType.UndefinedError;
         }
 
         //Fires the license requested event having a return response
@@ -904,7 +904,7 @@ namespace Jalvorio.Oblenex.Module
             else if(OnLicenseRequested!=null)
                 return OnLicenseRequested(id, silent);
             else
-                return LicenseRequestResultType.InvalidLibraryPath;
+                return LicenseRequestResultType.UndefinedError;
         }
 
         //Fires the help requested event 

@@ -940,18 +940,18 @@ namespace Jalvorio.Oblenex.Module
 
             // Add needs Create privilege or All. Edit and Delete need Modify or Delete and at
             // least one row in the first table. A missing moduleUserParams disables all three.
-            btnAdd.Enabled = (saved && moduleUserParams != null && (moduleUserParams.PrivilegeLevel == PrivilegeLevel.All || moduleUserParams.PrivilegeLevel >= PrivilegeLevel.Create));
-            btnEdit.Enabled = (saved && moduleUserParams != null && (moduleUserParams.PrivilegeLevel == PrivilegeLevel.All || moduleUserParams.PrivilegeLevel >= PrivilegeLevel.Modify)
+            btnAdd.Enabled = (saved && moduleUserParams != null && (moduleUserParams.PrivilegeLevel == PrivilegeLevel.Administrator || moduleUserParams.PrivilegeLevel >= PrivilegeLevel.Insert));
+            btnEdit.Enabled = (saved && moduleUserParams != null && (moduleUserParams.PrivilegeLevel == PrivilegeLevel.Administrator || moduleUserParams.PrivilegeLevel >= PrivilegeLevel.InsertEdit)
                  && dsMain != null && dsMain.Tables.Count > 0 && dsMain.Tables[0].Rows.Count > 0);
-            btnDelete.Enabled = (saved && moduleUserParams != null && (moduleUserParams.PrivilegeLevel == PrivilegeLevel.All || moduleUserParams.PrivilegeLevel >= PrivilegeLevel.Delete)
+            btnDelete.Enabled = (saved && moduleUserParams != null && (moduleUserParams.PrivilegeLevel == PrivilegeLevel.Administrator || moduleUserParams.PrivilegeLevel >= PrivilegeLevel.InsertEditDelete)
                  && dsMain != null && dsMain.Tables.Count > 0 && dsMain.Tables[0].Rows.Count > 0);
             // Import and export need privilege level All. Export also needs at least one row.
-            btnImport.Enabled = (saved && moduleUserParams != null && moduleUserParams.PrivilegeLevel == PrivilegeLevel.All);
+            btnImport.Enabled = (saved && moduleUserParams != null && moduleUserParams.PrivilegeLevel == PrivilegeLevel.Administrator);
             // Tag stores 1 when the derived form has set both an import field list and a table
             // name, and 0 otherwise. The button is visible only when Tag is 1.
             btnImport.Tag = Convert.ToInt16(ImportFieldList.Count > 0 && !string.IsNullOrWhiteSpace(ImportTableName));
             btnImport.Visible = Convert.ToInt16(btnImport.Tag) == 1;
-            bool canexport = saved && moduleUserParams != null && moduleUserParams.PrivilegeLevel == PrivilegeLevel.All
+            bool canexport = saved && moduleUserParams != null && moduleUserParams.PrivilegeLevel == PrivilegeLevel.Administrator
                  && dsMain != null && dsMain.Tables.Count > 0 && dsMain.Tables[0].Rows.Count > 0;
             btnExport.Enabled = canexport;
             // The same rule applies to export: a field list and a file name are both needed for
@@ -1682,7 +1682,7 @@ namespace Jalvorio.Oblenex.Module
                         List<AvilysDbParam> parambag = new List<AvilysDbParam>();
                         AvilysDbParam param1 = new AvilysDbParam("PARTNERID", AvilysDbType.Double, this.module.ModuleExecParam.UserParams.User.PartnerId_Value);
                         parambag.Add(param1);
-                        this.dsMain = this.dataManager.Execute(deletecmd, DataCommandType.SQL, parambag);
+                        this.dsMain = this.dataManager.Execute(deletecmd, DataCommandType.NonQuery, parambag);
                         param1 = null;
                         parambag.Clear();
                         parambag = null;
@@ -1716,7 +1716,7 @@ namespace Jalvorio.Oblenex.Module
                         }
                         else
                         {
-                            this.module.LogUserAction(AvilysModuleActionLogType.Delete, this.ImportTableName);
+                            this.module.LogUserAction(AvilysModuleActionLogType.DataDelete, this.ImportTableName);
                         }
                     }
 
@@ -1824,7 +1824,7 @@ namespace Jalvorio.Oblenex.Module
                         if (fieldname.Contains("DATE") || fieldname.StartsWith("UTC_"))
                             param = new AvilysDbParam(importdata.Columns[i].ColumnName, AvilysDbType.DateTime, null);
                         else
-                            param = new AvilysDbParam(importdata.Columns[i].ColumnName, AvilysDbType.DB_Field, null);
+                            param = new AvilysDbParam(importdata.Columns[i].ColumnName, AvilysDbType.Object, null);
 
                     parambag.Add(param);
                 }
@@ -1885,7 +1885,7 @@ namespace Jalvorio.Oblenex.Module
                         valuelistused += paramName.ToUpper() + " '" + param.Value.ToString() + "', ";
                     }
 
-                    this.dataManager.Execute(sb.ToString(), DataCommandType.SQL, parambag);
+                    this.dataManager.Execute(sb.ToString(), DataCommandType.NonQuery, parambag);
 
                     // An insert error is logged as text and the loop goes on with the next row.
                     // Any error still makes the final result false.
@@ -1893,7 +1893,7 @@ namespace Jalvorio.Oblenex.Module
                         tbErrors.AppendText(this.dataManager.ErrMsg + '\n');
                     else
                     {
-                        this.module.LogUserAction(AvilysModuleActionLogType.Import, valuelistused);
+                        this.module.LogUserAction(AvilysModuleActionLogType.DataImport, valuelistused);
                     }
 
                     progressBar.Value += 1;

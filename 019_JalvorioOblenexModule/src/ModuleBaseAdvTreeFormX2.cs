@@ -90,7 +90,7 @@ namespace Jalvorio.Oblenex.Module
         {
             // Double-click editing needs an enabled Edit button and a privilege level of 3 or
             // higher.
-            if (btnEdit.Enabled && moduleUserParams.PrivilegeLevel >= 3) btnEdit_Click(sender, e);
+            if (btnEdit.Enabled && moduleUserParams.PrivilegeLevel >= PrivilegeLevel.InsertEdit) btnEdit_Click(sender, e);
         }
     }
 }

@@ -235,7 +235,7 @@ namespace Jalvorio.Oblenex.Module
                         info.Append("<font COLOR = \"DARKORANGE\">");
                         {
                             //License is a trial license
-                            if (limitations.Contains(AvilysModuleLicenseLimitation.Trial))
+                            if (limitations.Contains(AvilysModuleLicenseLimitation.TrialDays))
                             {
                                 module.GetTrialDays(ref CurrentLicenseState, ref maxlicenseValue);
                                 // Each format message takes the current state as {0} and the
@@ -243,13 +243,13 @@ namespace Jalvorio.Oblenex.Module
                                 info.AppendLine(string.Format(Msg_Trial_Days, CurrentLicenseState, maxlicenseValue));
                             }
                             //License has a runtime limitation
-                            if (limitations.Contains(AvilysModuleLicenseLimitation.Runtime))
+                            if (limitations.Contains(AvilysModuleLicenseLimitation.RuntimeMinutes))
                             {
                                 module.GetRuntimeMinutes(ref CurrentLicenseState, ref maxlicenseValue);
                                 info.AppendLine(string.Format(Msg_Runtime_Minutes, CurrentLicenseState, maxlicenseValue));
                             }
                             //License has a usage module limitation
-                            if (limitations.Contains(AvilysModuleLicenseLimitation.UsageNumber))
+                            if (limitations.Contains(AvilysModuleLicenseLimitation.NumberOfUses))
                             {
                                 module.GetNumberOfUses(ref CurrentLicenseState, ref maxlicenseValue);
                                 info.AppendLine(string.Format(Msg_UseNumber, CurrentLicenseState, maxlicenseValue));
@@ -262,7 +262,7 @@ namespace Jalvorio.Oblenex.Module
                                 info.AppendLine(string.Format(Msg_ExpirationDate, Convert.ToString(module.GetExpirationDate().ToShortDateString())));
                             }
                             //License has an limitation on how many liscenses may be active at the same time
-                            if (limitations.Contains(AvilysModuleLicenseLimitation.Instances))
+                            if (limitations.Contains(AvilysModuleLicenseLimitation.NumberOfInstances))
                             {
                                 info.AppendLine(string.Format(Msg_InstanceNumber, module.GetMaxInstances()));
                             }

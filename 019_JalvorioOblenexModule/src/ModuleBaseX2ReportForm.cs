@@ -278,13 +278,13 @@ namespace Jalvorio.Oblenex.Module
                 if (!String.IsNullOrWhiteSpace(ReportTypeName))
                 {
                     List<AvilysDbParam> parms = new List<AvilysDbParam>();
-                    AvilysDbParam p1 = new AvilysDbParam("ReportTypeName", AvilysDbType.Nvarchar, ReportTypeName);
-                    AvilysDbParam p2 = new AvilysDbParam("PartnerId", AvilysDbType.Nvarchar, module.ModuleExecParam.UserParams.User.PartnerId_Value);
+                    AvilysDbParam p1 = new AvilysDbParam("ReportTypeName", AvilysDbType.NVarChar, ReportTypeName);
+                    AvilysDbParam p2 = new AvilysDbParam("PartnerId", AvilysDbType.NVarChar, module.ModuleExecParam.UserParams.User.PartnerId_Value);
                     parms.Add(p1); parms.Add(p2);
-                    System.Data.DataSet ds = dataManager.Execute("894EC3F4-68AC-416E-A94D-13481FD519E0", DataCommandType.Scalar, parms);
+                    System.Data.DataSet ds = dataManager.Execute("894EC3F4-68AC-416E-A94D-13481FD519E0", DataCommandType.QueryByGuid, parms);
                     // A failed lookup is reported, but the code still goes on to check the data
                     // set and may apply a returned template.
-                    if (dataManager.ResultCode != AvilysDataResultCode.OK)
+                    if (dataManager.ResultCode != AvilysDataResultCode.Success)
                         MessageBoxAvilys.Show(String.Format(Msg_ErrorWhileGettingDefault, dataManager.ErrMsg), Msg_Error, MessageBoxButtons.OK);
                     if (ds != null)
                         if (ds.Tables.Count > 0)
@@ -821,10 +821,10 @@ namespace Jalvorio.Oblenex.Module
             myCompanyWebContact = "";
 
             List<AvilysDbParam> list = new List<AvilysDbParam>();
-            list.Add(new AvilysDbParam("PartnerID", AvilysDbType.Bigint, module.ModuleExecParam.UserParams.User.PartnerId_Value));
+            list.Add(new AvilysDbParam("PartnerID", AvilysDbType.BigInt, module.ModuleExecParam.UserParams.User.PartnerId_Value));
             list.Add(new AvilysDbParam("IsActive", AvilysDbType.Bit, true));
-            list.Add(new AvilysDbParam("SearchText", AvilysDbType.Nvarchar, "%"));
-            DataSet callResult = dataManager.Execute(sqlSelectAllMyCompanyGUID, DataCommandType.Scalar, list);
+            list.Add(new AvilysDbParam("SearchText", AvilysDbType.NVarChar, "%"));
+            DataSet callResult = dataManager.Execute(sqlSelectAllMyCompanyGUID, DataCommandType.QueryByGuid, list);
 
             if (callResult.Tables[0].Rows.Count > 0)
             {

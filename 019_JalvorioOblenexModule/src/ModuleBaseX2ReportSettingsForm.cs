@@ -87,14 +87,14 @@ namespace Jalvorio.Oblenex.Module {
             if (dataManager != null) {
                 List<AvilysDbParam> lstAvilysDbParams = new List<AvilysDbParam>();
 
-                AvilysDbParam reportTypeParam = new AvilysDbParam("ReportTypeName", AvilysDbType.String, ReportTypeName);
-                AvilysDbParam partnerIdParam = new AvilysDbParam("PartnerId", AvilysDbType.Integer, this.module.ModuleExecParam.UserParams.User.PartnerId_Value);
+                AvilysDbParam reportTypeParam = new AvilysDbParam("ReportTypeName", AvilysDbType.NVarChar, ReportTypeName);
+                AvilysDbParam partnerIdParam = new AvilysDbParam("PartnerId", AvilysDbType.Int, this.module.ModuleExecParam.UserParams.User.PartnerId_Value);
                 lstAvilysDbParams.Add(partnerIdParam);
                 lstAvilysDbParams.Add(reportTypeParam);
 
                 string queryId = "B193BB80-0AAF-450F-BA6A-AC050149030D";
 
-                this.dsMain = dataManager.Execute(queryId, DataCommandType.DataSet, lstAvilysDbParams);
+                this.dsMain = dataManager.Execute(queryId, DataCommandType.QueryByGuid, lstAvilysDbParams);
                 //Create default report
                 if (dsMain != null && dsMain.Tables.Count > 0) {
                     // The inbuilt default is the row whose REPORTOBJECT is null or empty. If no
@@ -124,7 +124,7 @@ namespace Jalvorio.Oblenex.Module {
                         dataEntityEx.Save();
                         // The same parameter list is reused, so the reload returns the same
                         // partner and report type that were just saved.
-                        dsMain = dataManager.Execute(queryId, DataCommandType.DataSet, lstAvilysDbParams);
+                        dsMain = dataManager.Execute(queryId, DataCommandType.QueryByGuid, lstAvilysDbParams);
                     }
                 }
 
@@ -446,16 +446,16 @@ namespace Jalvorio.Oblenex.Module {
                 if (!Convert.ToBoolean(grdMain.SelectedRows[0].Cells["ISDEFAULT"].Value)) {
                     List<AvilysDbParam> lstAvilysDbParams = new List<AvilysDbParam>();
                     // The id is passed as a string parameter although GetCurrentId returns an int.
-                    AvilysDbParam idParam = new AvilysDbParam("Id", AvilysDbType.String, GetCurrentId());
+                    AvilysDbParam idParam = new AvilysDbParam("Id", AvilysDbType.NVarChar, GetCurrentId());
 
                     lstAvilysDbParams.Add(idParam);
 
                     string queryId = "7FFC5356-4544-4BD0-8DC6-D923370876F5";
 
-                    dataManager.Execute(queryId, DataCommandType.DataSet, lstAvilysDbParams);
+                    dataManager.Execute(queryId, DataCommandType.NonQueryByGuid, lstAvilysDbParams);
                     // On failure only a message is shown; the grid is still refreshed below so it
                     // reflects what the database now holds.
-                    if (dataManager.ResultCode != AvilysDataResultCode.OK) {
+                    if (dataManager.ResultCode != AvilysDataResultCode.Success) {
                         MessageBoxAvilys.Show(string.Format(Msg_ErrorWhileSetTodefault, dataManager.ErrMsg), Msg_Error, System.Windows.Forms.MessageBoxButtons.OK);
 
                     }

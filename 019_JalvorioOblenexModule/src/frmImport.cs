@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Metro;
-using DevComponents.DotNetBar.Metro.ColorTables;
 using System.Windows.Forms;
 using System.Data;
 using Jalvorio.Oblenex.Common.Types;

@@ -153,7 +153,7 @@ namespace Jalvorio.Oblenex.Common
         /// <param name="modulePath"></param>
         public AvilysModuleHost(string modulePath, Type moduleType)
         {
-            this.threading = AvilysThreading.ApplicationThreading;
+            this.threading = AvilysThreading.SingleThreaded;
             this.moduleType = moduleType;
             this.modules = new List<AvilysClientModule>();
             notCertifiedModuleLoading = null;
@@ -261,7 +261,7 @@ namespace Jalvorio.Oblenex.Common
 
         private void LoadSingleModule(string modulePath, Type requestedModuleType)
         {
-            ModuleCertifiedStateChoice LoadModuleUncertified = ModuleCertifiedStateChoice.CertifiedLoadAndReport;
+            ModuleCertifiedStateChoice LoadModuleUncertified = ModuleCertifiedStateChoice.All;
             try
             {
                 if (!File.Exists(modulePath))
@@ -274,7 +274,7 @@ namespace Jalvorio.Oblenex.Common
                 return;
             }
             Type myModuleType = null;
-            JalvorioCertification certState = JalvorioCertification.NotCertified;
+            JalvorioCertification certState = JalvorioCertification.None;
             try
             {
                 Assembly assembly = Assembly.LoadFile(modulePath);
@@ -296,8 +296,8 @@ namespace Jalvorio.Oblenex.Common
                                     myModuleType.Name != "AvilysWinServiceModuleBase")
                                 {
                                     certState = VerifyCertificate(assembly);
-                                    if (certState == JalvorioCertification.NotCertified &&
-                                        LoadModuleUncertified == ModuleCertifiedStateChoice.NotCertified)
+                                    if (certState == JalvorioCertification.None &&
+                                        LoadModuleUncertified == ModuleCertifiedStateChoice.NotSelected)
                                     {
                                         if (notCertifiedModuleLoading != null)
                                         {
@@ -305,17 +305,17 @@ namespace Jalvorio.Oblenex.Common
                                             if (notCertifiedModuleLoading())
                                             {
                                                 // allow to load module
-                                                LoadModuleUncertified = ModuleCertifiedStateChoice.CertifiedLoadAndReport;
+                                                LoadModuleUncertified = ModuleCertifiedStateChoice.All;
                                             }
                                             else
                                             {
                                                 // do not allow to load module
-                                                LoadModuleUncertified = ModuleCertifiedStateChoice.NotCertifiedDoNotLoad;
+                                                LoadModuleUncertified = ModuleCertifiedStateChoice.CertifiedOnly;
                                             }
                                         }
                                     }
-                                    if ((certState != JalvorioCertification.NotCertified ||
-                                        LoadModuleUncertified == ModuleCertifiedStateChoice.CertifiedLoadAndReport))
+                                    if ((certState != JalvorioCertification.None ||
+                                        LoadModuleUncertified == ModuleCertifiedStateChoice.All))
                                     {
                                         // only if module certified or if already asking and user want them to load
                                         modules.Add(new AvilysClientModule((IAvilysModuleBase)Activator.CreateInstance(myModuleType)));
@@ -371,7 +371,7 @@ namespace Jalvorio.Oblenex.Common
         private void LoadModules(Type requestedModuleType, IUser user)
         {
             string[] fileNameList = new string[0];
-            ModuleCertifiedStateChoice LoadModuleUncertified = ModuleCertifiedStateChoice.NotCertified;
+            ModuleCertifiedStateChoice LoadModuleUncertified = ModuleCertifiedStateChoice.NotSelected;
             
             try
             {
@@ -394,7 +394,7 @@ namespace Jalvorio.Oblenex.Common
             foreach (string fileName in fileNameList)
             {
                 Type myModuleType = null;
-                JalvorioCertification certState = JalvorioCertification.NotCertified;
+                JalvorioCertification certState = JalvorioCertification.None;
                 try
                 {
                     if (skipModuleList != null)
@@ -427,15 +427,15 @@ namespace Jalvorio.Oblenex.Common
                                         myModuleType.Name != "AvilysWinServiceModuleBase")
                                     {
                                         certState = VerifyCertificate(assembly);
-                                        if (certState == JalvorioCertification.JalvorioTools)
+                                        if (certState == JalvorioCertification.JalvorioTool)
                                         {
                                             if (user == null || (user.Id_Value < 103 || user.Id_Value > 197))
                                             {
                                                 continue;
                                             }
                                         }
-                                        if (certState == JalvorioCertification.NotCertified &&
-                                            LoadModuleUncertified == ModuleCertifiedStateChoice.NotCertified)
+                                        if (certState == JalvorioCertification.None &&
+                                            LoadModuleUncertified == ModuleCertifiedStateChoice.NotSelected)
                                         {
                                             if (notCertifiedModuleLoading != null)
                                             {
@@ -443,17 +443,17 @@ namespace Jalvorio.Oblenex.Common
                                                 if (notCertifiedModuleLoading())
                                                 {
                                                     // allow to load module
-                                                    LoadModuleUncertified = ModuleCertifiedStateChoice.CertifiedLoadAndReport;
+                                                    LoadModuleUncertified = ModuleCertifiedStateChoice.All;
                                                 }
                                                 else
                                                 {
                                                     // do not allow to load module
-                                                    LoadModuleUncertified = ModuleCertifiedStateChoice.NotCertifiedDoNotLoad;
+                                                    LoadModuleUncertified = ModuleCertifiedStateChoice.CertifiedOnly;
                                                 }
                                             }
                                         }
-                                        if ((certState != JalvorioCertification.NotCertified ||
-                                            LoadModuleUncertified == ModuleCertifiedStateChoice.CertifiedLoadAndReport))
+                                        if ((certState != JalvorioCertification.None ||
+                                            LoadModuleUncertified == ModuleCertifiedStateChoice.All))
                                         {
                                             // only if module certified or if already asking and user want them to load
 
@@ -507,13 +507,13 @@ namespace Jalvorio.Oblenex.Common
         {
             bool wasVerified = false;
             if (!StrongNameSignatureVerificationEx(assembly.Location, true, ref wasVerified))
-                return JalvorioCertification.NotCertified;
+                return JalvorioCertification.None;
 
             try
             {
                 // verify Avilys module sign key
                 if (assembly.GetName().GetPublicKeyToken().Length != jalvorioPublicKeyToken.Length)
-                    return JalvorioCertification.NotCertified;
+                    return JalvorioCertification.None;
                 byte[] pk = assembly.GetName().GetPublicKeyToken();
                 bool isOk = true;
                 for (int i = 0; i < pk.Length; i++)
@@ -521,7 +521,7 @@ namespace Jalvorio.Oblenex.Common
                     isOk &= (pk[i] == jalvorioPublicKeyToken[i]);
                 }
                 if (isOk)
-                    return JalvorioCertification.Jalvorio;
+                    return JalvorioCertification.JalvorioCertified;
 
                 // check sign key for signed by source: new download option
                 isOk = true;
@@ -530,7 +530,7 @@ namespace Jalvorio.Oblenex.Common
                     isOk &= (pk[i] == signedBySourcePublicKeyToken[i]);
                 }
                 if (isOk)
-                    return JalvorioCertification.SourceSigned;
+                    return JalvorioCertification.SignedBySource;
 
                 // check sign key for signed by dll: old download and register option possibility
                 isOk = true;
@@ -539,7 +539,7 @@ namespace Jalvorio.Oblenex.Common
                     isOk &= (pk[i] == signedByDllPublicKeyToken[i]);
                 }
                 if (isOk)
-                    return JalvorioCertification.DllSigned;
+                    return JalvorioCertification.SignedByDll;
 
                 isOk = true;
                 for (int i = 0; i < pk.Length; i++)
@@ -547,13 +547,13 @@ namespace Jalvorio.Oblenex.Common
                     isOk &= (pk[i] == jalvorioToolsPublicKeyToken[i]);
                 }
                 if (isOk)
-                    return JalvorioCertification.JalvorioTools;
+                    return JalvorioCertification.JalvorioTool;
 
-                return JalvorioCertification.NotCertified;
+                return JalvorioCertification.None;
             }
             catch
             {
-                return JalvorioCertification.NotCertified;
+                return JalvorioCertification.None;
             }
         }
 
@@ -589,7 +589,7 @@ namespace Jalvorio.Oblenex.Common
             Dictionary<string, object> globalVarList,
             string databaseName, AvilysModuleStartupMode startUpMode, bool InstantHelpAsTooltip, IAvilysDataMgr dataManager)
         {
-            if (threading == AvilysThreading.ApplicationThreading)
+            if (threading == AvilysThreading.SingleThreaded)
             {
                 ExecuteModule(id, user,
                     privilegeLevel, logUserActivity,
@@ -619,9 +619,9 @@ namespace Jalvorio.Oblenex.Common
             string connectionString = "";
             bool useOleDb =
                 (keyInfoList.Items[dbIdx].DatabaseInfo.DatabaseConnectionType ==
-                DatabaseConnectionType.None)
+                DatabaseConnectionType.DirectWithSsl)
                 || (keyInfoList.Items[dbIdx].DatabaseInfo.DatabaseConnectionType ==
-                DatabaseConnectionType.MsSqlOleDb);
+                DatabaseConnectionType.UseWebServiceWithSsl);
 
             connectionString = AvilysDataManager.BuildConnectionString(
                 AvilysDataManager.GetDatabaseProviderString(keyInfoList.Items[dbIdx].DatabaseInfo.DbProvider),
@@ -658,7 +658,7 @@ namespace Jalvorio.Oblenex.Common
             try
             {
                 // Check if the module was certified by Jalvorio, if not, inform the user
-                if (client.JalvorioCertified == JalvorioCertification.NotCertified && notCertifiedModuleExecuting != null)
+                if (client.JalvorioCertified == JalvorioCertification.None && notCertifiedModuleExecuting != null)
                 {
                     // invoke event
                     if (!notCertifiedModuleExecuting())
@@ -719,7 +719,7 @@ namespace Jalvorio.Oblenex.Common
 
             //Start a module in application threading mode
             avilysModuleExecParam.Threading = threading;
-            if (threading == AvilysThreading.ApplicationThreading)
+            if (threading == AvilysThreading.SingleThreaded)
             {
                 client.Execute(avilysModuleExecParam);
             }
@@ -889,7 +889,7 @@ namespace Jalvorio.Oblenex.Common
             foreach (AvilysClientModule clientModule in modules)
             {
                 if (privilegeManager.GetPrivilege(clientModule.Module.Id.ToString())
-                    == PrivilegeLevel.NoPrivilege)
+                    == PrivilegeLevel.None)
                 {
                     clientModule.Module.Close();
                 }
@@ -1241,7 +1241,7 @@ namespace Jalvorio.Oblenex.Common
             {
                 return OnLicenseRequested(moduleId, silent);
             }
-            return LicenseRequestResultType.UnspecifiedError;
+            return LicenseRequestResultType.UndefinedError;
         }
 
         private LicenseRequestResultType AvilysModuleBase_OnLicenseRequestedEx(System.Guid moduleId, bool silent, ref string errMsg)
@@ -1254,7 +1254,7 @@ namespace Jalvorio.Oblenex.Common
             {
                 return OnLicenseRequested(moduleId, silent);
             }
-            return LicenseRequestResultType.UnspecifiedError;
+            return LicenseRequestResultType.UndefinedError;
         }
 
         private void AvilysModuleBase_OnHelpRequested(System.Guid moduleId, string moduleFileName, object contextInfo)

@@ -46,7 +46,7 @@ namespace Jalvorio.Oblenex.Module
         /// A new field defaults to Abort when it is declared twice; only the DuplicateFieldAction
         /// setter changes this.
         /// </summary>
-        private DuplicateDbFieldAction duplicateFieldAction = DuplicateDbFieldAction.Abort;
+        private DuplicateDbFieldAction duplicateFieldAction = DuplicateDbFieldAction.Ignore;
         /// <summary>
         /// The four script strings stay null unless the ten-argument constructor or their setters
         /// fill them.

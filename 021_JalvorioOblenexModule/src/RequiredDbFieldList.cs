@@ -24,8 +24,8 @@ namespace Jalvorio.Oblenex.Module
             {
                 // ActionNotificationError throws DuplicateNameException. In every other case the
                 // field already in the list stays and the new one is not added.
-                if (newfield.DuplicateFieldAction == DuplicateDbFieldAction.ActionNotificationError) throw (new DuplicateNameException(newfield.DbFieldName));
-                else if (newfield.DuplicateFieldAction == DuplicateDbFieldAction.ActionSilently) duplicatefield = newfield;
+                if (newfield.DuplicateFieldAction == DuplicateDbFieldAction.ThrowException) throw (new DuplicateNameException(newfield.DbFieldName));
+                else if (newfield.DuplicateFieldAction == DuplicateDbFieldAction.AlterIfDifferent) duplicatefield = newfield;
             }
             else
                 base.Add(newfield);

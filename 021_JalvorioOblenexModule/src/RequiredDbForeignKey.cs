@@ -51,8 +51,8 @@ namespace Jalvorio.Oblenex.Module
         //
         public RequiredDbForeignKey()
         {
-            this.onUpdate = ForeignKeyEvent.Restrict;
-            this.onDelete = ForeignKeyEvent.Restrict;
+            this.onUpdate = ForeignKeyEvent.NoAction;
+            this.onDelete = ForeignKeyEvent.NoAction;
         }
         /// <summary>
         /// All names are stored exactly as passed. Unlike the other Required classes, no case rule

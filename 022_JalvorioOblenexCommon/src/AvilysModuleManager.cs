@@ -71,7 +71,7 @@ namespace Jalvorio.Oblenex.Common
         /// <summary>
         /// Updates are either downloaded from server of local folder
         /// </summary>
-        private UpdateSource updateSource = UpdateSource.HTTPServer;
+        private UpdateSource updateSource = UpdateSource.Web;
 
         /// <summary>
         /// URL of Avilys update folder
@@ -360,7 +360,7 @@ namespace Jalvorio.Oblenex.Common
             avilysFiles = new List<AvilysLibrary>();
             downloadList = new List<DownloadListItem>();
             localLangName = "";
-            updateSource = UpdateSource.HTTPServer;
+            updateSource = UpdateSource.Web;
             updateURL = "";
             updateFolder = "";
         }
@@ -430,7 +430,7 @@ namespace Jalvorio.Oblenex.Common
         {
             XmlDocument myDoc = null;
 
-            if (updateSource == UpdateSource.HTTPServer)
+            if (updateSource == UpdateSource.Web)
             {
                 Uri modUri = new Uri(updateURL + _xmlFolder + "/" + _modulesXML);
 
@@ -496,7 +496,7 @@ namespace Jalvorio.Oblenex.Common
         {
             XmlDocument myDoc = null;
 
-            if (updateSource == UpdateSource.HTTPServer)
+            if (updateSource == UpdateSource.Web)
             {
                 Uri modUri = new Uri(updateURL + _xmlFolder + "/" + _modulegroupsXML);
 
@@ -885,7 +885,7 @@ namespace Jalvorio.Oblenex.Common
                             File.Delete(tempFile);
                         }
 
-                        if (updateSource == UpdateSource.HTTPServer)
+                        if (updateSource == UpdateSource.Web)
                         {
                             modWebClient.CachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.Reload);
                             modWebClient.DownloadFile(updateURL + myModule.Versions[0].IconURL.TrimStart('/'), tempFile);
@@ -961,7 +961,7 @@ namespace Jalvorio.Oblenex.Common
                             av.LocalVersion.FileVersionBuild = myClientModule.AssemblyInfo.Version.Build;
                             av.LocalVersion.FileVersionRevision = myClientModule.AssemblyInfo.Version.Revision;
                             av.LocalVersion.FilePath = myClientModule.ModulePath;
-                            av.LocalVersion.IsJalvorioCertified = (!(myClientModule.JalvorioCertified == JalvorioCertification.NotCertified));
+                            av.LocalVersion.IsJalvorioCertified = (!(myClientModule.JalvorioCertified == JalvorioCertification.None));
                             FileInfo myInfo = new FileInfo(myClientModule.ModulePath);
                             av.LocalVersion.Size = myInfo.Length;
                             av.ModuleIcon = myModule.Placement.ButtonPlacement.ButtonImage;
@@ -982,7 +982,7 @@ namespace Jalvorio.Oblenex.Common
                             myVersion.FileVersionBuild = myClientModule.AssemblyInfo.Version.Build;
                             myVersion.FileVersionRevision = myClientModule.AssemblyInfo.Version.Revision;
                             myVersion.FilePath = myClientModule.ModulePath;
-                            myVersion.IsJalvorioCertified = (!(myClientModule.JalvorioCertified == JalvorioCertification.NotCertified));
+                            myVersion.IsJalvorioCertified = (!(myClientModule.JalvorioCertified == JalvorioCertification.None));
 
                             availableModules[i].LocalVersion = myVersion;
                             av = availableModules[i];
@@ -1332,7 +1332,7 @@ namespace Jalvorio.Oblenex.Common
                      continue;
                 }
                 {
-                    if (updateSource == UpdateSource.HTTPServer)
+                    if (updateSource == UpdateSource.Web)
                     {
                         d = GetDownloadListItem(updateURL + modversion.FileURL.TrimStart('/'));
                     }
@@ -1381,7 +1381,7 @@ namespace Jalvorio.Oblenex.Common
                     {
                         foreach (AvilysAvailableModuleVersionLanguage myLang in modversion.AvailableLanguages)
                         {
-                            if (updateSource == UpdateSource.HTTPServer)
+                            if (updateSource == UpdateSource.Web)
                             {
                                 d = GetDownloadListItem(updateURL + myLang.FileURL.TrimStart('/'));
                             }
@@ -1402,7 +1402,7 @@ namespace Jalvorio.Oblenex.Common
                         foreach (AvilysModuleLibrary myLib in modversion.LibraryDependencies)
                         {
 
-                            if (updateSource == UpdateSource.HTTPServer)
+                            if (updateSource == UpdateSource.Web)
                             {
                                 d = GetDownloadListItem(updateURL + myLib.FileURL.TrimStart('/'));
                             }
@@ -1440,7 +1440,7 @@ namespace Jalvorio.Oblenex.Common
                             continue;
                         }
 
-                        if (updateSource == UpdateSource.HTTPServer)
+                        if (updateSource == UpdateSource.Web)
                         {
                             d = GetDownloadListItem(updateURL + myIcoLib.LatestIcoLibrary.FileURL.TrimStart('/'));
                         }
@@ -1498,7 +1498,7 @@ namespace Jalvorio.Oblenex.Common
                         }
                     }
 
-                    if (updateSource == UpdateSource.HTTPServer)
+                    if (updateSource == UpdateSource.Web)
                     {
                         d = GetDownloadListItem(updateURL + myLib.LatestLibrary.FileURL.TrimStart('/'));
                     }
@@ -1515,7 +1515,7 @@ namespace Jalvorio.Oblenex.Common
                     // languages?
                     foreach (AvilysAvailableModuleVersionLanguage myLang in myLib.LatestLibrary.AvailableLanguages)
                     {
-                        if (updateSource == UpdateSource.HTTPServer)
+                        if (updateSource == UpdateSource.Web)
                         {
                             d = GetDownloadListItem(System.IO.Path.Combine(updateURL, myLang.FileURL.TrimStart('/')));
                         }
@@ -1541,7 +1541,7 @@ namespace Jalvorio.Oblenex.Common
                             continue;
                         }
 
-                        if (updateSource == UpdateSource.HTTPServer)
+                        if (updateSource == UpdateSource.Web)
                         {
                             d = GetDownloadListItem(updateURL + myLib.LatestLibrary.FileURL.TrimStart('/'));
                         }
@@ -1559,7 +1559,7 @@ namespace Jalvorio.Oblenex.Common
                         // languages?
                         foreach (AvilysAvailableModuleVersionLanguage myLang in myLib.LatestLibrary.AvailableLanguages)
                         {
-                            if (updateSource == UpdateSource.HTTPServer)
+                            if (updateSource == UpdateSource.Web)
                             {
                                 d = GetDownloadListItem(System.IO.Path.Combine(updateURL, myLang.FileURL.TrimStart('/')));
                             }
@@ -1596,7 +1596,7 @@ namespace Jalvorio.Oblenex.Common
             }
 
             DownloadListItem wDLLItem;
-            if (updateSource == UpdateSource.HTTPServer)
+            if (updateSource == UpdateSource.Web)
             {
                 WebClient wClient;
                 foreach (DownloadListItem wDL in downloadList)

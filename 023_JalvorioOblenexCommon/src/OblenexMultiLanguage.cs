@@ -1146,7 +1146,7 @@ namespace Jalvorio.Oblenex.Common
         /// </summary>
         private bool IsWebControlExportable(Object control, PropertyInfo[] propertyInfoList, MultiLangExportFlag flag)
         {
-            if (flag == MultiLangExportFlag.ALL)
+            if (flag == MultiLangExportFlag.None)
                 return true;
 
             PropertyInfo[] webControlProperties = control.GetType().GetProperties();
@@ -1164,10 +1164,10 @@ namespace Jalvorio.Oblenex.Common
                             return key == _Exportable;
                         }
                     }
-                    return flag == MultiLangExportFlag.OPTIN;
+                    return flag == MultiLangExportFlag.Exportable;
                 }
             }
-            return flag == MultiLangExportFlag.OPTIN;
+            return flag == MultiLangExportFlag.Exportable;
         }
 
         public void MarkExportable(System.Web.UI.Control control)

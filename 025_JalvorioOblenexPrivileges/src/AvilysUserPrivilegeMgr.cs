@@ -72,10 +72,10 @@ namespace Jalvorio.Oblenex.Privileges
             }
 
             List<AvilysDbParam> addParameters = new List<AvilysDbParam>();
-            AvilysDbParam userId_Param = new AvilysDbParam("UserId", AvilysDbType.suInt, userId);
+            AvilysDbParam userId_Param = new AvilysDbParam("UserId", AvilysDbType.Int, userId);
             addParameters.Add(userId_Param);
             
-            DataSet ds = dataManager.Execute(procedure, DataCommandType.StoredProc, addParameters, 0);
+            DataSet ds = dataManager.Execute(procedure, DataCommandType.QueryByGuid, addParameters, 0);
 
             if (ds != null && ds.Tables.Count > 0)
             {
@@ -90,7 +90,7 @@ namespace Jalvorio.Oblenex.Privileges
                         // level wins. A direct row replaces it whenever its level is above zero.
                         // Example: a group gives 3, a direct row gives 1, the result is 1; a
                         // direct row of 0 leaves the 3.
-                        if (foundPrivilege.PrivilegeLevel_Value > Convert.ToInt32(row.Field<object>("PrivilegeLevel")) || (privilegeType == PrivilegeType.User && Convert.ToInt32(row.Field<object>("PrivilegeLevel")) > 0))
+                        if ((int)foundPrivilege.PrivilegeLevel_Value > Convert.ToInt32(row.Field<object>("PrivilegeLevel")) || (privilegeType == PrivilegeType.User && Convert.ToInt32(row.Field<object>("PrivilegeLevel")) > 0))
                         {
                             foundPrivilege.PrivilegeLevel_Value = (PrivilegeLevel)Convert.ToInt32(row.Field<object>("PrivilegeLevel"));
                         }
@@ -115,8 +115,8 @@ namespace Jalvorio.Oblenex.Privileges
         {
             List<AvilysDbParam> addParameters = new List<AvilysDbParam>();
             // Groups are listed by the partner of the managed user, not by a user ID.
-            addParameters.Add(new AvilysDbParam("PartnerId", AvilysDbType.suInt, user.PartnerId_Value));
-            DataSet ds = dataManager.Execute("95B9E27F-DAAE-434E-ADDD-F52886904589", DataCommandType.StoredProc, addParameters, 0);
+            addParameters.Add(new AvilysDbParam("PartnerId", AvilysDbType.Int, user.PartnerId_Value));
+            DataSet ds = dataManager.Execute("95B9E27F-DAAE-434E-ADDD-F52886904589", DataCommandType.QueryByGuid, addParameters, 0);
             return ds;
         }
 
@@ -128,9 +128,9 @@ namespace Jalvorio.Oblenex.Privileges
         public DataSet GetSelectedUserGroups(int userId)
         {
             List<AvilysDbParam> addParameters = new List<AvilysDbParam>();
-            AvilysDbParam userId_Param = new AvilysDbParam("UserId", AvilysDbType.suInt, userId);
+            AvilysDbParam userId_Param = new AvilysDbParam("UserId", AvilysDbType.Int, userId);
             addParameters.Add(userId_Param);
-            DataSet ds = dataManager.Execute("08EE52C1-C55C-44F5-8380-9BC6A325ED2F", DataCommandType.StoredProc, addParameters, 0);
+            DataSet ds = dataManager.Execute("08EE52C1-C55C-44F5-8380-9BC6A325ED2F", DataCommandType.QueryByGuid, addParameters, 0);
             return ds;
         }
 
@@ -160,13 +160,13 @@ namespace Jalvorio.Oblenex.Privileges
         public void AssignGroupPrivileges(int userId, int userGroupId)
         {
             List<AvilysDbParam> addParameters = new List<AvilysDbParam>();
-            AvilysDbParam userId_Param = new AvilysDbParam("UserId", AvilysDbType.suInt, userId);
-            AvilysDbParam userGroupId_Param = new AvilysDbParam("UserGroupId", AvilysDbType.suInt, userGroupId);
+            AvilysDbParam userId_Param = new AvilysDbParam("UserId", AvilysDbType.Int, userId);
+            AvilysDbParam userGroupId_Param = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
 
             addParameters.Add(userId_Param);
             addParameters.Add(userGroupId_Param);
 
-            DataSet ds = dataManager.Execute("B7463E85-E252-418D-A0BC-083784CF76BC", DataCommandType.StoredProc, addParameters, 0);
+            DataSet ds = dataManager.Execute("B7463E85-E252-418D-A0BC-083784CF76BC", DataCommandType.QueryByGuid, addParameters, 0);
 
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
@@ -174,7 +174,7 @@ namespace Jalvorio.Oblenex.Privileges
                 // assignment does nothing. An empty result also skips the insert.
                 if (Convert.ToInt32(ds.Tables[0].Rows[0].Field<object>("RecCount")) == 0)
                 {
-                    dataManager.Execute("C164BC4A-2C5F-4C00-9D72-2B83B39222B4", DataCommandType.NonQuery, addParameters, 0);
+                    dataManager.Execute("C164BC4A-2C5F-4C00-9D72-2B83B39222B4", DataCommandType.NonQueryByGuid, addParameters, 0);
 
                     if (!dataManager.Result)
                     {
@@ -194,12 +194,12 @@ namespace Jalvorio.Oblenex.Privileges
         public void RevokeGroupPrivileges(int userId, int userGroupId)
         {
             List<AvilysDbParam> addParameters = new List<AvilysDbParam>();
-            AvilysDbParam userId_Param = new AvilysDbParam("UserId", AvilysDbType.suInt, userId);
-            AvilysDbParam userGroupId_Param = new AvilysDbParam("UserGroupId", AvilysDbType.suInt, userGroupId);
+            AvilysDbParam userId_Param = new AvilysDbParam("UserId", AvilysDbType.Int, userId);
+            AvilysDbParam userGroupId_Param = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
             addParameters.Add(userId_Param);
             addParameters.Add(userGroupId_Param);
 
-            dataManager.Execute("1EBF789E-78D1-411E-A109-FCA01899E958", DataCommandType.NonQuery, addParameters, 0);
+            dataManager.Execute("1EBF789E-78D1-411E-A109-FCA01899E958", DataCommandType.NonQueryByGuid, addParameters, 0);
 
             if (!dataManager.Result)
             {
@@ -218,7 +218,7 @@ namespace Jalvorio.Oblenex.Privileges
             // loaded.
             if (user.IsAdmin_Value)
             {
-                return PrivilegeLevel.FullAccess;
+                return PrivilegeLevel.Administrator;
             }
 
             // Entries whose user ID differs from the current user are ignored, so a list set from
@@ -242,9 +242,9 @@ namespace Jalvorio.Oblenex.Privileges
             // user and are neither saved nor cached.
             List<Privilege> privilegeList = new List<Privilege>();
             List<AvilysDbParam> addParameters = new List<AvilysDbParam>();
-            AvilysDbParam userGroupId_Param = new AvilysDbParam("UserGroupId", AvilysDbType.suInt, userGroupId);
+            AvilysDbParam userGroupId_Param = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
             addParameters.Add(userGroupId_Param);
-            DataSet ds = dataManager.Execute("276086FC-50AD-4BF7-80F4-BEE1645558BC", DataCommandType.StoredProc, addParameters, 0);
+            DataSet ds = dataManager.Execute("276086FC-50AD-4BF7-80F4-BEE1645558BC", DataCommandType.QueryByGuid, addParameters, 0);
 
             // A failed call or an empty result gives an empty list, not null.
             if (dataManager.Result && ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)

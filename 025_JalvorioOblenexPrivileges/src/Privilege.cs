@@ -13,19 +13,19 @@ namespace Jalvorio.Oblenex.Privileges
         /// <summary>
         /// User ID
         /// </summary>
-        [DatabaseField("USERID", AvilysDbType.suInt, true, true, false)]
+        [DatabaseField("USERID", AvilysDbType.Int, true, true, false)]
         public int UserId;
 
         /// <summary>
         /// Module ID.
         /// </summary>
-        [DatabaseField("MODULEID", AvilysDbType.suInt, true, true, false)]
+        [DatabaseField("MODULEID", AvilysDbType.Int, true, true, false)]
         public string ModuleId;
 
         /// <summary>
         /// Privilege level.
         /// </summary>
-        [DatabaseField("PRIVILEGELEVEL", AvilysDbType.suInt)]
+        [DatabaseField("PRIVILEGELEVEL", AvilysDbType.Int)]
         public PrivilegeLevel PrivilegeLevel;
 
 
@@ -61,10 +61,10 @@ namespace Jalvorio.Oblenex.Privileges
             // Insert and update run stored procedures whose names come from ProcDefinitions rather
             // than being written inline.
             insertSql.CommandText = ProcDefinitions.InsertUserPrivilege;
-            insertSql.CommandType = DataCommandType.StoredProc;
+            insertSql.CommandType = DataCommandType.NonQueryByGuid;
 
             updateSql.CommandText = ProcDefinitions.EditUserPrivilege;
-            updateSql.CommandType = DataCommandType.StoredProc;
+            updateSql.CommandType = DataCommandType.NonQueryByGuid;
         }
 
         /// <summary>
@@ -73,10 +73,10 @@ namespace Jalvorio.Oblenex.Privileges
         public override void Load()
         {
             dataParamList.Clear();
-            dataParamList.Add(new AvilysDbParam("UserId",AvilysDbType.suInt,UserId));
+            dataParamList.Add(new AvilysDbParam("UserId",AvilysDbType.Int,UserId));
             // The key is user plus module, matching the two key fields marked on UserId and
             // ModuleId.
-            dataParamList.Add(new AvilysDbParam("ModuleId",AvilysDbType.suInt,ModuleId));
+            dataParamList.Add(new AvilysDbParam("ModuleId",AvilysDbType.Int,ModuleId));
                         
             base.Load(dataParamList);
         }

@@ -38,11 +38,11 @@ namespace LogReader
         {
             if (cmbActionType.Items.Count < 1)
             {
-                AvilysDbParam pModule = new AvilysDbParam("@module_name", AvilysDbType.varchar, (object)module.ExecParam.UserParams.User.PartnerId);
+                AvilysDbParam pModule = new AvilysDbParam("@module_name", AvilysDbType.VarChar, (object)module.ExecParam.UserParams.User.PartnerId);
                 List<AvilysDbParam> pList = new List<AvilysDbParam>();
                 pList.Add(pModule);
 
-                DataSet dsList = base.dataManager.Execute("logreader_getLogActionTypes", DataCommandType.Reader, pList);
+                DataSet dsList = base.dataManager.Execute("logreader_getLogActionTypes", DataCommandType.QueryByGuid, pList);
 
                 if (dsList != null && dsList.Tables.Count > 0 && dsList.Tables[0].Rows.Count > 0)
                 {
@@ -64,7 +64,7 @@ namespace LogReader
             {
                 List<AvilysDbParam> pList = new List<AvilysDbParam>();
 
-                DataSet dsList = base.dataManager.Execute("logreader_getModulePackageNames", DataCommandType.Reader, pList);
+                DataSet dsList = base.dataManager.Execute("logreader_getModulePackageNames", DataCommandType.QueryByGuid, pList);
 
                 if (dsList != null && dsList.Tables.Count > 0 && dsList.Tables[0].Rows.Count > 0)
                 {
@@ -88,11 +88,11 @@ namespace LogReader
         {
             if (cmbUsers.Items.Count < 1)
             {
-                AvilysDbParam pModule = new AvilysDbParam("@module_name", AvilysDbType.varchar, (object)module.ExecParam.UserParams.User.PartnerId);
+                AvilysDbParam pModule = new AvilysDbParam("@module_name", AvilysDbType.VarChar, (object)module.ExecParam.UserParams.User.PartnerId);
                 List<AvilysDbParam> pList = new List<AvilysDbParam>();
                 pList.Add(pModule);
 
-                DataSet dsList = base.dataManager.Execute("logreader_getLogUsers", DataCommandType.Reader, pList);
+                DataSet dsList = base.dataManager.Execute("logreader_getLogUsers", DataCommandType.QueryByGuid, pList);
 
                 if (dsList != null && dsList.Tables.Count > 0 && dsList.Tables[0].Rows.Count > 0)
                 {

@@ -161,10 +161,10 @@ namespace LogReader
 
             // Every value is wrapped in '%' for LIKE matching. An empty text gives "%%", and a
             // marker gives "%#NO_FILTER#%".
-            AvilysDbParam adbParam_ModuleGuid = new AvilysDbParam("ModuleGuid_both", AvilysDbType.StringFixedLength, "%" + sModuleGuid + "%");
-            AvilysDbParam adbParam_UserGuid = new AvilysDbParam("UserGuid_both", AvilysDbType.StringFixedLength, "%" + sUserGuid + "%");
-            AvilysDbParam adbParam_ActionType = new AvilysDbParam("ActionType", AvilysDbType.StringFixedLength, "%" + sActionType + "%");
-            AvilysDbParam adbParam_Text = new AvilysDbParam("LIKE_Text", AvilysDbType.StringFixedLength, "%" + t + "%");
+            AvilysDbParam adbParam_ModuleGuid = new AvilysDbParam("ModuleGuid_both", AvilysDbType.NChar, "%" + sModuleGuid + "%");
+            AvilysDbParam adbParam_UserGuid = new AvilysDbParam("UserGuid_both", AvilysDbType.NChar, "%" + sUserGuid + "%");
+            AvilysDbParam adbParam_ActionType = new AvilysDbParam("ActionType", AvilysDbType.NChar, "%" + sActionType + "%");
+            AvilysDbParam adbParam_Text = new AvilysDbParam("LIKE_Text", AvilysDbType.NChar, "%" + t + "%");
 
             AvilysDbParam adbParam_Begin = new AvilysDbParam("SINCE", AvilysDbType.DateTime, (object)null);
             // An unset picker reads as DateTime.MinValue or as its own minimum date. In either
@@ -181,7 +181,7 @@ namespace LogReader
                 SetDbParamValue(adbParam_End, GetNullableDateValue(dtpEnd).AddDays(1.0));
 
             // PartnerId is built from the module's exec parameters via the user params.
-            AvilysDbParam adbParam_PartnerId = new AvilysDbParam("PartnerId", AvilysDbType.Int32, GetPartnerId(GetParamsUser(GetUserParams(GetModuleExecParam(module)))));
+            AvilysDbParam adbParam_PartnerId = new AvilysDbParam("PartnerId", AvilysDbType.Int, GetPartnerId(GetParamsUser(GetUserParams(GetModuleExecParam(module)))));
 
             avilysDbParams.Add(adbParam_ModuleGuid);
             avilysDbParams.Add(adbParam_UserGuid);
@@ -193,7 +193,7 @@ namespace LogReader
 
             // Columns get display aliases and rows come back newest first. First and last name are
             // joined with a space into one user column.
-            dsMain = dataManager.Execute("SELECT [UTC_DATEOF] as [Dátum],[USERACTION] as [Typ akcie],[DESCRIPTION] as [Popis],[MODULENAME] as [Názov modulu],[FIRSTNAME] || ' ' || [LASTNAME] as [Užívateľ] FROM [LOGDOESNOTSYNC] WHERE ([LASTNAME] LIKE :LIKE_Text or [FIRSTNAME] LIKE :LIKE_Text or [DESCRIPTION] LIKE :LIKE_Text or [MODULENAME] LIKE :LIKE_Text or [USERACTION] LIKE :LIKE_Text or [USERNAME] LIKE :LIKE_Text) and ([UTC_DATEOF] >= :SINCE or :SINCE is null) and ([UTC_DATEOF] <= :UNTIL or :UNTIL is null) ORDER BY [UTC_DATEOF] DESC", DataCommandType.Text, avilysDbParams, 0);
+            dsMain = dataManager.Execute("SELECT [UTC_DATEOF] as [Dátum],[USERACTION] as [Typ akcie],[DESCRIPTION] as [Popis],[MODULENAME] as [Názov modulu],[FIRSTNAME] || ' ' || [LASTNAME] as [Užívateľ] FROM [LOGDOESNOTSYNC] WHERE ([LASTNAME] LIKE :LIKE_Text or [FIRSTNAME] LIKE :LIKE_Text or [DESCRIPTION] LIKE :LIKE_Text or [MODULENAME] LIKE :LIKE_Text or [USERACTION] LIKE :LIKE_Text or [USERNAME] LIKE :LIKE_Text) and ([UTC_DATEOF] >= :SINCE or :SINCE is null) and ([UTC_DATEOF] <= :UNTIL or :UNTIL is null) ORDER BY [UTC_DATEOF] DESC", DataCommandType.Query, avilysDbParams, 0);
 
             // When no table comes back, the grid keeps its previous data. Only a non-blank error
             // message is shown in the refresh label.

@@ -126,7 +126,7 @@ namespace ChangePassword
     {
       // The user record is looked up by the signed-in user's name, upper-cased and trimmed, so
       // case or stray spaces in the session name still find the same row.
-      AvilysDbParam parameter = new AvilysDbParam(ResourceLookup.ResourceStrings.PlLbzrj1S9(2760), AvilysDbType.varchar, (object)((IModuleUserParams) GetUserParams(module.ModuleExecParam)).User.UserName_Value.ToUpper().Trim());
+      AvilysDbParam parameter = new AvilysDbParam(ResourceLookup.ResourceStrings.PlLbzrj1S9(2760), AvilysDbType.VarChar, (object)((IModuleUserParams) GetUserParams(module.ModuleExecParam)).User.UserName_Value.ToUpper().Trim());
       List<AvilysDbParam> paramList = new List<AvilysDbParam>();
       paramList.Add(parameter);
       try
@@ -252,9 +252,9 @@ namespace ChangePassword
       int minLength = 4;
       // The partner id of the signed-in user selects which minimum length applies.
       List<AvilysDbParam> paramList = new List<AvilysDbParam>();
-      paramList.Add(new AvilysDbParam(ResourceLookup.ResourceStrings.PlLbzrj1S9(2780), AvilysDbType.integer, (object)((IModuleUserParams) GetUserParams(module.ModuleExecParam)).User.PartnerId_Value));
+      paramList.Add(new AvilysDbParam(ResourceLookup.ResourceStrings.PlLbzrj1S9(2780), AvilysDbType.Int, (object)((IModuleUserParams) GetUserParams(module.ModuleExecParam)).User.PartnerId_Value));
 
-      DataSet resultSet = dataManager.Execute(ResourceLookup.ResourceStrings.PlLbzrj1S9(2802), DataCommandType.Stored_Procedure, paramList, 0);
+      DataSet resultSet = dataManager.Execute(ResourceLookup.ResourceStrings.PlLbzrj1S9(2802), DataCommandType.QueryByGuid, paramList, 0);
       // A successful call that returns no table or no row keeps the default minimum of 4 instead
       // of failing.
       if (dataManager.Result && resultSet != null && resultSet.Tables.Count > 0)

@@ -56,7 +56,7 @@ namespace GroupPrivileges
         {
             // A missing key or a null value leaves NotSet, which is treated as Unchanged. Only
             // Changed returns true.
-            ModuleCertifiedStateChoice state = ModuleCertifiedStateChoice.NotSet;
+            ModuleCertifiedStateChoice state = ModuleCertifiedStateChoice.NotSelected;
 
             if (module.ModuleExecParam.DataParams.GlobalVarList.ContainsKey("CompanyStore_ModuleCertifiedState"))
             {
@@ -67,11 +67,11 @@ namespace GroupPrivileges
                 }
             }
 
-            if (state == ModuleCertifiedStateChoice.NotSet)
+            if (state == ModuleCertifiedStateChoice.NotSelected)
             {
-                state = ModuleCertifiedStateChoice.Unchanged;
+                state = ModuleCertifiedStateChoice.CertifiedOnly;
             }
-            return state == ModuleCertifiedStateChoice.Changed;
+            return state == ModuleCertifiedStateChoice.All;
         }
 
         /// <summary>
@@ -113,14 +113,14 @@ namespace GroupPrivileges
 
             dbParams = new List<AvilysDbParam>();
             // The trimmed search text is wrapped in % wildcards. An empty box gives "%%".
-            AvilysDbParam dbParam1 = new AvilysDbParam("SearchText", AvilysDbType.String, "%" + txtSearch.Text.Trim() + "%");
+            AvilysDbParam dbParam1 = new AvilysDbParam("SearchText", AvilysDbType.NVarChar, "%" + txtSearch.Text.Trim() + "%");
             AvilysDbParam dbParam2 = new AvilysDbParam("PartnerId", AvilysDbType.Int, module.ModuleExecParam.UserParams.User.PartnerId_Value);
             dbParams.Add(dbParam1);
             dbParams.Add(dbParam2);
 
             // Only the first returned table is shown. If no table comes back, the grid keeps its
             // previous source.
-            dsMain = dataManager.Execute("Usermgmt_GetUserGroups", DataCommandType.StoredProcedure, dbParams, 0);
+            dsMain = dataManager.Execute("Usermgmt_GetUserGroups", DataCommandType.QueryByGuid, dbParams, 0);
 
             if (dsMain == null || dsMain.Tables.Count <= 0) return;
 
@@ -367,11 +367,11 @@ namespace GroupPrivileges
                 // time.
                 dbParams.Clear();
                 AvilysDbParam dbParam1 = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
-                AvilysDbParam dbParam2 = new AvilysDbParam("ModuleId", AvilysDbType.String, m.Module.Id.ToString());
+                AvilysDbParam dbParam2 = new AvilysDbParam("ModuleId", AvilysDbType.NVarChar, m.Module.Id.ToString());
                 dbParams.Add(dbParam1);
                 dbParams.Add(dbParam2);
 
-                ds = dataManager.Execute("Usermgmt_GetUserGroupPrivilege", DataCommandType.StoredProcedure, dbParams, 0);
+                ds = dataManager.Execute("Usermgmt_GetUserGroupPrivilege", DataCommandType.QueryByGuid, dbParams, 0);
 
                 AvilysDbParam dbParam3 = new AvilysDbParam("PrivilegeLevel", AvilysDbType.Int, privilegeLevel);
                 // Added after the lookup, so the query gets only UserGroupId and ModuleId while
@@ -413,7 +413,7 @@ namespace GroupPrivileges
 
                 if (execute)
                 {
-                    dataManager.Execute(stmt, DataCommandType.StoredProcedureNonQuery, dbParams, 0);
+                    dataManager.Execute(stmt, DataCommandType.NonQueryByGuid, dbParams, 0);
 
                     if (dataManager.ResultCode != AvilysDataResultCode.Success)
                     {
@@ -436,7 +436,7 @@ namespace GroupPrivileges
             List<AvilysDbParam> dbParams = new List<AvilysDbParam>();
             AvilysDbParam dbParam = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
             dbParams.Add( dbParam );
-            dataManager.Execute( "Usermgmt_DeleteUserGroupPrivilege", DataCommandType.StoredProcedureNonQuery, dbParams, 0 );
+            dataManager.Execute( "Usermgmt_DeleteUserGroupPrivilege", DataCommandType.NonQueryByGuid, dbParams, 0 );
         }
 
         protected virtual void BuildPrivilegeDisplayList()
@@ -463,10 +463,10 @@ namespace GroupPrivileges
                 p = new PrivilegeControl.PrivilegeControl();
 
                 p.ModuleId = m.Module.Id.ToString();
-                p.DisplayName = module.ModuleExecParam.UiParams.Translator.Translate(m.Module.GetType(), m.Module.Placement.ButtonPlacement.ButtonName, m.Module.Placement.ButtonPlacement.ButtonText, false);
+                p.DisplayName = module.ModuleExecParam.UiParams.Translator.Translate(m.Module.GetType(), ((IAvilysModule)m.Module).Placement.ButtonPlacement.ButtonName, ((IAvilysModule)m.Module).Placement.ButtonPlacement.ButtonText, false);
                 // Each control starts at level 0 until LoadPrivilegeValues fills it.
                 p.UserPrivilegeLevel = 0;
-                p.ModuleIcon = m.Module.Placement.ButtonPlacement.ButtonImage;
+                p.ModuleIcon = ((IAvilysModule)m.Module).Placement.ButtonPlacement.ButtonImage;
                 p.EditingColor = this.GetDataColor(false);
                 p.ForeColor = Color.MidnightBlue;
                 p.ArrowToolTip = TT_PrivArrow;
@@ -512,7 +512,7 @@ namespace GroupPrivileges
             List<AvilysDbParam> dbParams = new List<AvilysDbParam>();
             AvilysDbParam dbParam = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
             dbParams.Add(dbParam);
-            ds = dataManager.Execute("Usermgmt_GetUserGroupPrivilege", DataCommandType.StoredProcedure, dbParams, 0);
+            ds = dataManager.Execute("Usermgmt_GetUserGroupPrivilege", DataCommandType.QueryByGuid, dbParams, 0);
 
             if (dataManager.ResultCode != AvilysDataResultCode.Success) return;
 
@@ -682,7 +682,7 @@ namespace GroupPrivileges
                         AvilysClientModule acm = listOfModules.Find(match);
                         if (acm != null)
                         {
-                            string translated = base.module.ModuleExecParam.UiParams.Translator.Translate(acm.Module.GetType(), acm.Module.Placement.ButtonPlacement.ButtonName, acm.Module.Placement.ButtonPlacement.ButtonText, false);
+                            string translated = base.module.ModuleExecParam.UiParams.Translator.Translate(acm.Module.GetType(), ((IAvilysModule)acm.Module).Placement.ButtonPlacement.ButtonName, ((IAvilysModule)acm.Module).Placement.ButtonPlacement.ButtonText, false);
 
                             (( privCtrl as PrivilegeControl.PrivilegeControl )).DisplayName = translated;
 

@@ -200,7 +200,7 @@ namespace UserMgmt
             p.Add(ope);
             p.Add(locPartId);
 
-            dsMain = dataManager.Execute("hi.spUsers_Get2", DataCommandType.StoredProcedure, p, 0);
+            dsMain = dataManager.Execute("hi.spUsers_Get2", DataCommandType.QueryByGuid, p, 0);
 
             if (dsMain != null && dsMain.Tables.Count > 0)
             {
@@ -235,7 +235,7 @@ namespace UserMgmt
             p.Add(filterName);
             p.Add(locationPartnerId);
 
-            personPositionTree = dataManager.Execute("hi.spPartnerHierarchyChildrenGet_ShortName", DataCommandType.StoredProcedure, p, 0);
+            personPositionTree = dataManager.Execute("hi.spPartnerHierarchyChildrenGet_ShortName", DataCommandType.QueryByGuid, p, 0);
 
             if (personPositionTree != null && personPositionTree.Tables.Count > 0)
             {
@@ -563,7 +563,7 @@ namespace UserMgmt
             p = new List<AvilysDbParam>();
             m = new AvilysDbParam("@ApplicationID", AvilysDbType.SmallInt, module.ModuleExecParam.UserParams.User.PartnerId_Value);
             p.Add(m);
-            dsAdmins = dataManager.Execute("hi.spAdminUsers_Get2", DataCommandType.StoredProcedure, p, 0);
+            dsAdmins = dataManager.Execute("hi.spAdminUsers_Get2", DataCommandType.QueryByGuid, p, 0);
 
             // A failed query is raised as an exception carrying the data manager's message. It is
             // never read as "not last admin".
@@ -698,7 +698,7 @@ namespace UserMgmt
             p = new List<AvilysDbParam>();
             p.Add(new AvilysDbParam("@Operator", AvilysDbType.SmallInt, (Object)module.ModuleExecParam.UserParams.User.PartnerId_Value));
 
-            dsSettings = dataManager.Execute("hi.spPasswordSettings_Get", DataCommandType.StoredProcedure, p, 0);
+            dsSettings = dataManager.Execute("hi.spPasswordSettings_Get", DataCommandType.QueryByGuid, p, 0);
 
             // A failed settings lookup blocks the save instead of falling back to the default
             // length.
@@ -757,14 +757,14 @@ namespace UserMgmt
             // FutureUse enables every menu item. Otherwise New needs Normal, Edit needs FullAccess
             // and Delete needs DisableEdit or higher. Edit and Delete also need at least one
             // loaded row.
-            mnuNew.Enabled = module.ModuleExecParam.UserParams.PrivilegeLevel == PrivilegeLevel.FutureUse ||
-                             module.ModuleExecParam.UserParams.PrivilegeLevel >= PrivilegeLevel.Normal;
-            mnuEdit.Enabled = (module.ModuleExecParam.UserParams.PrivilegeLevel == PrivilegeLevel.FutureUse ||
-                               module.ModuleExecParam.UserParams.PrivilegeLevel >= PrivilegeLevel.FullAccess) &&
+            mnuNew.Enabled = module.ModuleExecParam.UserParams.PrivilegeLevel == PrivilegeLevel.Administrator ||
+                             module.ModuleExecParam.UserParams.PrivilegeLevel >= PrivilegeLevel.Insert;
+            mnuEdit.Enabled = (module.ModuleExecParam.UserParams.PrivilegeLevel == PrivilegeLevel.Administrator ||
+                               module.ModuleExecParam.UserParams.PrivilegeLevel >= PrivilegeLevel.Administrator) &&
                               dsMain != null && dsMain.Tables.Count > 0 &&
                               dsMain.Tables[0].Rows.Count > 0;
-            mnuDelete.Enabled = (module.ModuleExecParam.UserParams.PrivilegeLevel == PrivilegeLevel.FutureUse ||
-                                 module.ModuleExecParam.UserParams.PrivilegeLevel >= PrivilegeLevel.DisableEdit) &&
+            mnuDelete.Enabled = (module.ModuleExecParam.UserParams.PrivilegeLevel == PrivilegeLevel.Administrator ||
+                                 module.ModuleExecParam.UserParams.PrivilegeLevel >= PrivilegeLevel.InsertEditDelete) &&
                                 dsMain != null && dsMain.Tables.Count > 0 &&
                                 dsMain.Tables[0].Rows.Count > 0;
         }

@@ -101,7 +101,7 @@ namespace UserPrivileges
                 commandText = "ums_get_user_list";
             }
 
-            dsMain = dataManager.Execute(commandText, DataCommandType.StoredProcedure, parameters, 0);
+            dsMain = dataManager.Execute(commandText, DataCommandType.QueryByGuid, parameters, 0);
 
             bool hideObject = (dsMain == null) ? true : (dsMain.Tables.Count <= 0);
             if (hideObject)
@@ -214,11 +214,11 @@ namespace UserPrivileges
 
                 // get module name from translator
                 priv.DisplayName = module.ModuleExecParam.UiParams.Translator.Translate(cm.Module.GetType(), 
-                                        cm.Module.Placement.ButtonPlacement.ButtonName, 
-                                        cm.Module.Placement.ButtonPlacement.ButtonText,
+                                        ((IAvilysModule)cm.Module).Placement.ButtonPlacement.ButtonName, 
+                                        ((IAvilysModule)cm.Module).Placement.ButtonPlacement.ButtonText,
                                         false);
 
-                priv.ModuleIcon = cm.Module.Placement.ButtonPlacement.ButtonImage;
+                priv.ModuleIcon = ((IAvilysModule)cm.Module).Placement.ButtonPlacement.ButtonImage;
 
                 priv.EditingColor = GetDataColor(false);
                 priv.ForeColor = Color.MidnightBlue;
@@ -430,7 +430,7 @@ namespace UserPrivileges
                         : ((PrivilegeControl.PrivilegeControl)ctrl).PrivilegeLevel == 0)
                     {
                         strProc = "ums_clear_user_privilege";
-                        dataManager.Execute(strProc, DataCommandType.StoredProcedureNonQuery, parameters, 0);
+                        dataManager.Execute(strProc, DataCommandType.NonQueryByGuid, parameters, 0);
                         continue;
                     }
 
@@ -445,7 +445,7 @@ namespace UserPrivileges
                     // The same three parameters are passed to the existence check, so it sees the
                     // current module id and level; a non-empty first table selects update,
                     // anything else (null, no tables, no rows) selects insert.
-                    DataSet ds = dataManager.Execute("UMS_CommandExist", DataCommandType.StoredProcedure, parameters, 0);
+                    DataSet ds = dataManager.Execute("UMS_CommandExist", DataCommandType.QueryByGuid, parameters, 0);
                     if (ds != null && ds.Tables.Count > 0 ? ds.Tables[0].Rows.Count > 0 : false)
                     {
                         strProc = "ums_update_user_privilege";
@@ -454,7 +454,7 @@ namespace UserPrivileges
                     {
                         strProc = "ums_insert_user_privilege";
                     }
-                    dataManager.Execute(strProc, DataCommandType.StoredProcedureNonQuery, parameters, 0);
+                    dataManager.Execute(strProc, DataCommandType.NonQueryByGuid, parameters, 0);
                 }
             }
         }

@@ -62,8 +62,8 @@ namespace Jalvorio.Oblenex.Data
             this.connectionStr = connectionStr;
             this.remoteAddress = remoteAddress;
 
-            // Starts as UnknownError, so Result is false until a command has run.
-            this.resultCode = AvilysDataResultCode.UnknownError;
+            // Starts as None, so Result is false until a command has run.
+            this.resultCode = AvilysDataResultCode.None;
             this.errMsg = "";
             this.useTransactions = true;
 
@@ -72,8 +72,8 @@ namespace Jalvorio.Oblenex.Data
 
 
         /// <summary>
-        /// Exact, case-sensitive match on the enum member name, e.g. "OK" gives OK; null or any
-        /// unknown name gives UnknownError.
+        /// Exact, case-sensitive match on the enum member name, e.g. "Success" gives Success; null or any
+        /// unknown name gives None.
         /// </summary>
         private AvilysDataResultCode StringToAvilysDataResultCode(string resCode)
         {
@@ -84,7 +84,7 @@ namespace Jalvorio.Oblenex.Data
                     return code;
             }
 
-            return AvilysDataResultCode.UnknownError;
+            return AvilysDataResultCode.None;
         }
 
 
@@ -136,7 +136,7 @@ namespace Jalvorio.Oblenex.Data
 
             // Network and Internet connect straight to the database; every other connection type
             // goes through the web service at remoteAddress.
-            if (this.dbConnectType == DatabaseConnectionType.Network || this.dbConnectType == DatabaseConnectionType.Internet)
+            if (this.dbConnectType == DatabaseConnectionType.Direct || this.dbConnectType == DatabaseConnectionType.DirectWithSsl)
             {
                 AvilysDbHandler dbh = new AvilysDbHandler(connectionStr, UserID, TimeZoneInfo.Local.Id);
                 try
@@ -218,7 +218,7 @@ namespace Jalvorio.Oblenex.Data
                     catch (Exception ex)
                     {
                         self.ResultDataSet = null;
-                        this.resultCode = AvilysDataResultCode.CommunicationError;
+                        this.resultCode = AvilysDataResultCode.WebServiceConnectError;
                         this.errMsg = ex.Message;
                         return;
                     }
@@ -230,7 +230,7 @@ namespace Jalvorio.Oblenex.Data
                 if (webServiceVersion > webServiceClientVersion)
                 {
                     self.ResultDataSet = null;
-                    this.resultCode = AvilysDataResultCode.CommunicationError;
+                    this.resultCode = AvilysDataResultCode.WebServiceConnectError;
                     this.errMsg = "Module version too old";
                     return;
                 }
@@ -247,7 +247,7 @@ namespace Jalvorio.Oblenex.Data
                 catch (Exception ex)
                 {
                     self.ResultDataSet = null;
-                    this.resultCode = AvilysDataResultCode.CommunicationError;
+                    this.resultCode = AvilysDataResultCode.WebServiceConnectError;
                     this.errMsg = ex.Message;
                 }
 
@@ -378,7 +378,7 @@ namespace Jalvorio.Oblenex.Data
 
                 // Status is reset before every run so a failed call never reports the previous
                 // call's code, id or row count.
-                this.resultCode = AvilysDataResultCode.UnknownError;
+                this.resultCode = AvilysDataResultCode.None;
                 this.errMsg = "";
                 this.newId = null;
                 this.rowsAffected = 0;
@@ -579,7 +579,7 @@ namespace Jalvorio.Oblenex.Data
         {
             get
             {
-                return this.resultCode == AvilysDataResultCode.OK;
+                return this.resultCode == AvilysDataResultCode.Success;
             }
         }
         public string ErrMsg
@@ -703,9 +703,9 @@ namespace Jalvorio.Oblenex.Data
         /// </summary>
         public static string GetDatabaseProviderString(DatabaseProvider provider)
         {
-            if (provider == DatabaseProvider.MySQL)
+            if (provider == DatabaseProvider.MySql)
                 return "MySQL";
-            else if (provider == DatabaseProvider.SQLServer)
+            else if (provider == DatabaseProvider.MsSql)
                 return "SQL Server";
             else
                 return "";
