@@ -8,6 +8,9 @@ using Jalvorio.Oblenex.Common.Settings;
 using DevComponents.DotNetBar;
 using Jalvorio.Oblenex.KeyMaker;
 using Jalvorio.Oblenex.MessageBox;
+using AvilysDbParam = Jalvorio.Oblenex.Common.Types.AvilysDbParam;
+using AvilysDbType = Jalvorio.Oblenex.Common.Types.AvilysDbType;
+using DataCommandType = Jalvorio.Oblenex.Common.Types.DataCommandType;
 
 namespace Jalvorio.Oblenex
 {

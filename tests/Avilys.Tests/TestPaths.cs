@@ -1,24 +1,14 @@
+using System;
 using System.IO;
 
 namespace Avilys.Tests
 {
-    /// <summary>Where the build lays out the application folder (out/app at the repository root).</summary>
+    /// <summary>The build lays out the application folder beside the tests' own output (out/app, out/tests).</summary>
     public static class TestPaths
     {
-        public static string RepositoryRoot
-        {
-            get
-            {
-                string dir = System.AppDomain.CurrentDomain.BaseDirectory;
-                while (dir != null && !File.Exists(Path.Combine(dir, "Avilys.sln")))
-                    dir = Path.GetDirectoryName(dir);
-                return dir;
-            }
-        }
-
         public static string AppFolder
         {
-            get { return Path.Combine(RepositoryRoot, "out", "app"); }
+            get { return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "app")); }
         }
     }
 }
