@@ -506,8 +506,16 @@ namespace Jalvorio.Oblenex.Common
         private JalvorioCertification VerifyCertificate(Assembly assembly)
         {
             bool wasVerified = false;
-            if (!StrongNameSignatureVerificationEx(assembly.Location, true, ref wasVerified))
+            try
+            {
+                if (!StrongNameSignatureVerificationEx(assembly.Location, true, ref wasVerified))
+                    return JalvorioCertification.None;
+            }
+            catch (DllNotFoundException)
+            {
+                // mscoree.dll exists only on Windows; elsewhere no signature counts as verified.
                 return JalvorioCertification.None;
+            }
 
             try
             {

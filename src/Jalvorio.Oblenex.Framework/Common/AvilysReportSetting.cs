@@ -17,17 +17,17 @@ namespace Jalvorio.Oblenex.Common
         // This is a definition of the columns in table avilysreportsettings. Although
         // they are public, they should be treated as read-only. The 
         // reason for the columns to be public is to simplify scripting.
-        [DatabaseField("ID", AvilysDbType.Int, true, false, false)]
+        [DatabaseField("ID", AvilysDbType.BigInt, true, false, false)]
         public Int32 Id;
-        [DatabaseField("PARTNERID", AvilysDbType.Int, false, true, true)]
+        [DatabaseField("PARTNERID", AvilysDbType.BigInt, false, true, true)]
         public Int32 PartnerId;
         [DatabaseField("REPORTTYPENAME", AvilysDbType.NVarChar, false, true, true)]
         public String ReportTypeName;
         [DatabaseField("NAME", AvilysDbType.NVarChar, false, true, true)]
         public String Name;
-        [DatabaseField("DESCRIPTION", AvilysDbType.NVarChar, false, true, true)]
+        [DatabaseField("DESCRIPTION", AvilysDbType.Clob, false, true, true)]
         public String Description;
-        [DatabaseField("REPORTOBJECT", AvilysDbType.NVarChar, false, true, true)]
+        [DatabaseField("REPORTOBJECT", AvilysDbType.Clob, false, true, true)]
         public String ReportObject;
         [DatabaseField("OPTION1", AvilysDbType.NVarChar, false, true, true)]
         public String Option1;
@@ -50,7 +50,8 @@ namespace Jalvorio.Oblenex.Common
         /// </summary>
         public AvilysReportSetting(IAvilysDataMgr dataManager) : base(dataManager)
         {
-            // Init all default properties
+            // Init all default properties ("" for the texts: an empty report object stands for
+            // the template built into the report)
             Clear();
 
             // Set sql commands
@@ -62,27 +63,6 @@ namespace Jalvorio.Oblenex.Common
             updateSql.CommandType = DataCommandType.NonQueryByGuid;
             deleteSql.CommandText = "B64A6208-B8A6-4134-B918-D6803646C3C0";
             deleteSql.CommandType = DataCommandType.NonQueryByGuid;
-        }
-
-        /// <summary>
-        /// Clears the data to its default values.
-        /// </summary>
-        public override void Clear()
-        {
-            Id = 0;
-            PartnerId = 0;
-            ReportTypeName = String.Empty;
-            Name = String.Empty;
-            Description = String.Empty;
-            // An empty report object stands for the template built into the report.
-            ReportObject = String.Empty;
-            Option1 = String.Empty;
-            Option2 = String.Empty;
-            Option3 = String.Empty;
-            Option4 = String.Empty;
-            Option5 = String.Empty;
-            IsDefault = false;
-            UTC_Updated = DateTime.MinValue;
         }
     }
 }
