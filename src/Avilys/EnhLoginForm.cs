@@ -90,7 +90,10 @@ namespace Jalvorio.Oblenex
             }
 
             // Connecting, the schema update and the check for a first company run once per
-            // chosen profile.
+            // chosen profile. A company is registered together with its administrator, so a
+            // database without a company is one without an administrator too. (AdminAccountsExist
+            // cannot tell before a login: its command counts the administrators of @PartnerId,
+            // which it is not given.)
             try
             {
                 Cursor = Cursors.WaitCursor;
@@ -100,7 +103,7 @@ namespace Jalvorio.Oblenex
                     avilysManager.SelectDatabase(cbDatabase.SelectedIndex);
                     selectedDbIndex = cbDatabase.SelectedIndex;
                 }
-                if (!avilysManager.PartnersExist() || !avilysManager.AdminAccountsExist())
+                if (!avilysManager.PartnersExist())
                 {
                     if (!RegisterFirstPartner())
                         return;
