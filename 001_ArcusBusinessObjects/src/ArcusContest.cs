@@ -107,6 +107,9 @@ namespace Arcus.BusinessObjects
 				usedBusinessObjects.Add(typeof(RegisteredArchers));
 				usedBusinessObjects.Add(typeof(ArcusScore));
 				usedBusinessObjects.Add(typeof(ArcusCategory));
+				usedBusinessObjects.Add(typeof(ArcusPlayerGroup));
+				usedBusinessObjects.Add(typeof(ArcusBracketing));
+				usedBusinessObjects.Add(typeof(ArcusShoopUp));
                 return usedBusinessObjects;
             }
         }

@@ -47,7 +47,7 @@ namespace Arcus.BusinessObjects
 				// The types listed here are the entities this relation depends on. Its foreign
 				// keys point at the arcuscontest and arcuscategory tables.
 				ret.Add(typeof(ArcusContest));
-				ret.Add(typeof(ArcusDivision));;return ret;
+				ret.Add(typeof(ArcusCategory));;return ret;
 			}
 		}
 		
@@ -73,7 +73,7 @@ namespace Arcus.BusinessObjects
 			// decide what the database does when a referenced row changes or is removed. The
 			// unique index allows each contest and category pair only once, so inserting a second
 			// link for the same pair fails.
-			ret.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "CATEGORYID", "arcuscategory", "ID", "fk_categoryid", ForeignKeyEvent.NoAction, ForeignKeyEvent.SetNull)); ret.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "CONTESTID", "arcuscontest", "ID", "fk_contestid", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction)); ret.RequiredDbIndexList.Add(new RequiredDbIndex(tbl.DbTableName, "CONTESTID, CATEGORYID", true, "idx_cat_con_unique"));
+			ret.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "CATEGORYID", "arcuscategory", "ID", "fk_categoryid", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction)); ret.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(tbl.DbTableName, "CONTESTID", "arcuscontest", "ID", "fk_cat_contestid", ForeignKeyEvent.NoAction, ForeignKeyEvent.NoAction)); ret.RequiredDbIndexList.Add(new RequiredDbIndex(tbl.DbTableName, "CONTESTID, CATEGORYID", true, "idx_cat_con_unique"));
 
 			ret.RequiredDbTableList.Add(tbl);
 			// The stored insert binds @ContestId and @CategoryId. Renaming the CategoryID field

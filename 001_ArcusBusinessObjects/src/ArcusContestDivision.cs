@@ -57,7 +57,7 @@ namespace Arcus.BusinessObjects
 
 			// Deleting a division removes its link rows; updates of the division id take no
 			// action.
-			aMyDbUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(ArcusContestDivisionDbTable.DbTableName, "DIVISIONID", "arcusdivision", "ID", "fk_divisionid", ForeignKeyEvent.Cascade, ForeignKeyEvent.NoAction));
+			aMyDbUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(ArcusContestDivisionDbTable.DbTableName, "DIVISIONID", "arcusdivision", "ID", "fk_divisionid", ForeignKeyEvent.NoAction, ForeignKeyEvent.Cascade));
 		// Deleting or renumbering a contest cascades to its link rows, so links never outlive
 		// their contest.
 		aMyDbUpdate.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(ArcusContestDivisionDbTable.DbTableName, "CONTESTID", "arcuscontest", "ID", "fk_contestid", ForeignKeyEvent.Cascade, ForeignKeyEvent.Cascade));

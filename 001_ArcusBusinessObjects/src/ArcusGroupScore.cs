@@ -52,9 +52,6 @@ namespace Arcus.BusinessObjects
             Clear();
             //assing sql statement id's to the commands
             selectSql.CommandText = "0982D0D6-22D1-4D0B-93CE-20401C25C14D";
-            // Only the select id is ever written by this class's update; these three ids get no
-            // command rows from BuildDbUpdate1, so the store must already hold them before insert,
-            // update or delete can run.
             insertSql.CommandText = "C0FCB17E-5FB5-4BEB-9115-18FF0CE4C9FC";
             updateSql.CommandText = "8AAC84B0-79B9-4ED5-ACF6-E2060326381B";
             deleteSql.CommandText = "13A2150B-7817-4EBA-AF86-69ED7CCB513C";
@@ -114,6 +111,16 @@ namespace Arcus.BusinessObjects
             arcusGroupScoresDbTable.RequiredDbFieldList.Add(new RequiredDbField("WINNER", AvilysDbType.Boolean, false, false, "\0"));
             ldbu.RequiredDbTableList.Add(arcusGroupScoresDbTable);
             #endregion
+            // Each command row is deleted before it is inserted, so the script can run again.
+            ldbu.MiscDbUpdateScriptMsSql = ldbu.MiscDbUpdateScriptMySql =
+            "DELETE FROM avilysdbcommands WHERE ID ='0982D0D6-22D1-4D0B-93CE-20401C25C14D'; " +
+            "INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('0982D0D6-22D1-4D0B-93CE-20401C25C14D','SELECT * FROM arcusgroupscores WHERE CONTESTID = @ContestId; '); " +
+            "DELETE FROM avilysdbcommands WHERE ID ='C0FCB17E-5FB5-4BEB-9115-18FF0CE4C9FC'; " +
+            "INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('C0FCB17E-5FB5-4BEB-9115-18FF0CE4C9FC','INSERT INTO arcusgroupscores (CONTESTID,ARCHERID1,ARCHERID2,ROUND,SCORE1,SCORE2,DIVISION,CATEGORY,SEX,SHOOTOFF1,SHOOTOFF2,WINNER) VALUES (@ContestId,@ArcherId1,@ArcherId2,@Round,@Score1,@Score2,@Division,@Category,@Sex,@ShootOff1,@ShootOff2,@Winner); '); " +
+            "DELETE FROM avilysdbcommands WHERE ID ='8AAC84B0-79B9-4ED5-ACF6-E2060326381B'; " +
+            "INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('8AAC84B0-79B9-4ED5-ACF6-E2060326381B','UPDATE arcusgroupscores SET CONTESTID = @ContestId , ARCHERID1 = @ArcherId1, ARCHERID2 = @ArcherId2 , ROUND = @Round , SCORE1 = @Score1 , SCORE2 = @Score2 ,DIVISION = @Division,CATEGORY = @Category, SEX = @Sex , SHOOTOFF1 = @ShootOff1, SHOOTOFF2 = @ShootOff2, WINNER = @Winner WHERE ID = @Id; '); " +
+            "DELETE FROM avilysdbcommands WHERE ID ='13A2150B-7817-4EBA-AF86-69ED7CCB513C'; " +
+            "INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('13A2150B-7817-4EBA-AF86-69ED7CCB513C','DELETE FROM arcusgroupscores WHERE ID = @Id; '); ";
             // Revision 1 means this runs once when the table is first brought up to this schema.
             ldbu.ExecuteAtRevisionNo = 1;
             return ldbu;

@@ -30,9 +30,8 @@ namespace Arcus.BusinessObjects
         public ArcusLocation(IAvilysDataMgr Mgr) : base(Mgr)
         {
             Clear();
+            // The select lists the locations of one contest, given as @ContestId.
             selectSql.CommandText = "B189EB9D-81C2-4AAB-A882-CC74DE79876D";
-            // The select id gets no command row in the script below, while insert, update and
-            // delete do.
             insertSql.CommandText = "F911B3E1-715B-4670-83A4-DC03437B1FD9";
             updateSql.CommandText = "C2DC065D-3E67-49EB-A284-8B03A841F1E9";
             deleteSql.CommandText = "899BE691-9C1F-4D89-8E5D-95A887EA98D8";
@@ -71,7 +70,7 @@ namespace Arcus.BusinessObjects
             arcusLocationDbTable.RequiredDbFieldList.Add(new RequiredDbField("USERID", AvilysDbType.Int, false, false));
             // Deleting or renumbering a contest cascades to its locations, so arcuscontest must
             // exist before this update runs.
-            ldbu.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(arcusLocationDbTable.DbTableName, "CONTESTID", "arcuscontest", "ID", "fk_contestid", ForeignKeyEvent.Cascade, ForeignKeyEvent.Cascade));
+            ldbu.RequiredDbForeignKeyList.Add(new RequiredDbForeignKey(arcusLocationDbTable.DbTableName, "CONTESTID", "arcuscontest", "ID", "fk_loc_contestid", ForeignKeyEvent.Cascade, ForeignKeyEvent.Cascade));
             // One contest can hold a given location name only once; a duplicate insert fails on
             // this index.
             ldbu.RequiredDbIndexList.Add(new RequiredDbIndex(arcusLocationDbTable.DbTableName, "CONTESTID, LOCATION", true, "idx_loc_con_unique"));
@@ -80,7 +79,7 @@ namespace Arcus.BusinessObjects
             // Each command row is deleted before it is inserted so the script can rerun without a
             // duplicate id. The same text serves both MS SQL and MySQL, so it must stay portable;
             // ID is left out of the insert because the key fills it.
-            ldbu.MiscDbUpdateScriptMsSql = ldbu.MiscDbUpdateScriptMySql = "DELETE FROM avilysdbcommands WHERE ID ='F911B3E1-715B-4670-83A4-DC03437B1FD9'; INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('F911B3E1-715B-4670-83A4-DC03437B1FD9','INSERT INTO arcuslocation (CONTESTID,LOCATION,USERID) VALUES (@ContestId,@Location,@UserId); '); DELETE FROM avilysdbcommands WHERE ID ='C2DC065D-3E67-49EB-A284-8B03A841F1E9'; INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('C2DC065D-3E67-49EB-A284-8B03A841F1E9','UPDATE arcuslocation SET CONTESTID = @ContestId , LOCATION = @Location , USERID = @UserId WHERE ID = @Id; '); DELETE FROM avilysdbcommands WHERE ID ='899BE691-9C1F-4D89-8E5D-95A887EA98D8'; INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('899BE691-9C1F-4D89-8E5D-95A887EA98D8','DELETE FROM arcuslocation WHERE ID = @Id; '); ";
+            ldbu.MiscDbUpdateScriptMsSql = ldbu.MiscDbUpdateScriptMySql = "DELETE FROM avilysdbcommands WHERE ID ='B189EB9D-81C2-4AAB-A882-CC74DE79876D'; INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('B189EB9D-81C2-4AAB-A882-CC74DE79876D','SELECT * FROM arcuslocation WHERE CONTESTID = @ContestId; '); DELETE FROM avilysdbcommands WHERE ID ='F911B3E1-715B-4670-83A4-DC03437B1FD9'; INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('F911B3E1-715B-4670-83A4-DC03437B1FD9','INSERT INTO arcuslocation (CONTESTID,LOCATION,USERID) VALUES (@ContestId,@Location,@UserId); '); DELETE FROM avilysdbcommands WHERE ID ='C2DC065D-3E67-49EB-A284-8B03A841F1E9'; INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('C2DC065D-3E67-49EB-A284-8B03A841F1E9','UPDATE arcuslocation SET CONTESTID = @ContestId , LOCATION = @Location , USERID = @UserId WHERE ID = @Id; '); DELETE FROM avilysdbcommands WHERE ID ='899BE691-9C1F-4D89-8E5D-95A887EA98D8'; INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('899BE691-9C1F-4D89-8E5D-95A887EA98D8','DELETE FROM arcuslocation WHERE ID = @Id; '); ";
             ldbu.ExecuteAtRevisionNo = 1;
             return ldbu;
         }

@@ -115,6 +115,8 @@ namespace Arcus.BusinessObjects
       // stored values with whatever the fields hold. The delete-then-insert pairs keep the script
       // repeatable.
       Current.MiscDbUpdateScriptMsSql = Current.MiscDbUpdateScriptMySql = 
+      "DELETE FROM avilysdbcommands WHERE ID ='128F6E0D-1304-4F5D-ACA0-4EF7B6DF1F52'; " +
+      "INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('128F6E0D-1304-4F5D-ACA0-4EF7B6DF1F52','SELECT * FROM arcusshootup WHERE CONTESTID = @ContestId; '); " +
       "DELETE FROM avilysdbcommands WHERE ID ='51C2BAF6-188F-4380-86E0-0335A046ACF6'; " +
       "INSERT INTO avilysdbcommands (ID,COMMANDTEXT) VALUES ('51C2BAF6-188F-4380-86E0-0335A046ACF6','INSERT INTO arcusshootup (CONTESTID,ARCHERID1,ARCHERID2,ROUND,SCORE1,SCORE2,DIVISION,CATEGORY,SEX,SHOOTOFF1,SHOOTOFF2,WINNER) VALUES (@ContestId,@ArcherId1,@ArcherId2,@Round,@Score1,@Score2,@Division,@Category,@Sex,@ShootOff1,@ShootOff2,@Winner); '); " +
       "DELETE FROM avilysdbcommands WHERE ID ='F4821951-7131-420C-AFCD-BC9F328A138E'; " +

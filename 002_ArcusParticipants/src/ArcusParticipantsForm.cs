@@ -12,7 +12,6 @@ using System.ComponentModel;
 using Jalvorio.Oblenex.MessageBox;
 using Jalvorio.Oblenex.Common.Interfaces;
 using System.Data.SqlTypes;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 
 
@@ -385,7 +384,9 @@ namespace ArcusParticipants
             base.Translator_LanguageChanged(Language);
 
             DataTable dtSex = new DataTable();
-            dtSex.Columns.Add(new DataColumn("ID"));
+            // ID is typed int like the SEX and STATUS columns, so the bound SelectedValue finds its
+            // item (here and in dtStatus).
+            dtSex.Columns.Add(new DataColumn("ID", typeof(int)));
             dtSex.Columns.Add(new DataColumn("NAME"));
 
             // 0 = male, 1 = female. The report code prints Female only for SEX 1, so keep these
@@ -398,7 +399,7 @@ namespace ArcusParticipants
             cbSex.ValueMember = "ID";
 
             DataTable dtStatus = new DataTable();
-            dtStatus.Columns.Add(new DataColumn("ID"));
+            dtStatus.Columns.Add(new DataColumn("ID", typeof(int)));
             dtStatus.Columns.Add(new DataColumn("NAME"));
 
             // Status values 0/1/2 must match the numbers passed to ChangeStatusTo by the three
@@ -551,6 +552,13 @@ namespace ArcusParticipants
             btnExport_Click(sender, e);
         }
 
+        private void tsmiExportToExcel_click(object sender, EventArgs e)
+        {
+            // The listed archers go to the clipboard as tab-separated text, ready to paste into a
+            // spreadsheet.
+            CopyDataToClipboard(dsMain.Tables[0]);
+        }
+
         private void btnPrint_Click(object sender, EventArgs e)
         {
             //printSelect is set as false for the button, so we get every info, if you click on popup, its set as true, exception is ScoreSheet button printing
@@ -565,13 +573,13 @@ namespace ArcusParticipants
 
             ParticipantReportForm report = new ParticipantReportForm(this.module);
 
-            // baseReport is the default layout; only the int sender switches to ScoreSheet.
-            report.Report = report.baseReport;
+            // baseReport is the default layout; only the int sender switches to ScoreSheet. The
+            // Report setter takes the first report only, so it is set once.
             // Only tsmiPrintScoreSheets_Click passes an int.
+            report.Report = sender is int ? report.ScoreSheet : report.baseReport;
             if (sender is int)
             {
                 report.ReportTypeName = "ScoreSheet";
-                report.Report = report.ScoreSheet;
             }
 
             // Month and day are not zero-padded, so the title length varies.

@@ -125,8 +125,11 @@ namespace ArcusScore
                         // The save loop writes only rows whose state is Modified, so the first
                         // series row is forced to Modified here. Ctrl+S then always reaches the
                         // database path, even when no cell value changed. This throws if the score
-                        // grid has no rows.
-                        dsScore.Tables[0].Rows[grdScore.SelectedCells[0].RowIndex].SetModified();
+                        // grid has no rows. The grid shows the sorted view, so its row is reached
+                        // through the grid row; a row already Modified stays so.
+                        DataRow firstRow = ((DataRowView)grdScore.Rows[grdScore.SelectedCells[0].RowIndex].DataBoundItem).Row;
+                        if (firstRow.RowState == DataRowState.Unchanged)
+                            firstRow.SetModified();
                         // Lets the queued grid and binding messages run so the committed value is
                         // in dsScore before btnSave_Click reads it.
                         Application.DoEvents();

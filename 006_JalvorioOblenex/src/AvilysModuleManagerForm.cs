@@ -860,6 +860,7 @@ namespace Jalvorio.Oblenex
                         nodeLabelPrice.Parent = nodePanel;
                         nodeLabelPrice.Enabled = true;
                         nodeLabelPrice.AutoSize = false;
+                        nodeLabelPrice.Text = string.Format("{0:0.00} {1}", priceinfo.NetPrice, priceinfo.CurrencyAbbr);
                         nodeLabelPrice.Left = nodePanel.Width - 320;
                         nodeLabelPrice.Click += new EventHandler(OnModuleLicenceTreeControlClick);
 
@@ -2461,9 +2462,7 @@ namespace Jalvorio.Oblenex
                     {
                         if (moduleNode.Checked)
                         {
-                            // Matched through Node.Tag, not TagString. Modules whose Tag does not
-                            // equal their Guid string are left out.
-                            AvilysAvailableModule module = avilysManager.ModuleManager.AvailableModules.Find(delegate(AvilysAvailableModule c) { return c.Id.ToString() == moduleNode.Tag.ToString(); });
+                            AvilysAvailableModule module = avilysManager.ModuleManager.AvailableModules.Find(delegate(AvilysAvailableModule c) { return c.Id.ToString() == moduleNode.TagString; });
                             if (module != null)
                                 modules.Add(module);
                         }

@@ -38,6 +38,11 @@ namespace Jalvorio.Oblenex
         /// SelectPartner runs, which looks the ID up in the first table of dsMain.
         /// </summary>
         public int selectedPartner;
+        /// <summary>
+        /// The order the purchase sends: one row per module, its id and the number of licences.
+        /// The caller fills it before the dialog is shown.
+        /// </summary>
+        public DataSet dsLicenses = new DataSet();
 
         #region Local Variables
 
@@ -344,10 +349,10 @@ namespace Jalvorio.Oblenex
         /// <summary>
         /// Asks the service for the account state of the address in the main email box and moves to
         /// the page for that state. When the account is locked, it closes the dialog with Cancel.
-        /// Any other status leaves the page as it is. If the call does not change status, status
-        /// stays NotRegistered and the register page is shown.
+        /// Any other status leaves the page as it is. When the call fails (no connection, or the
+        /// service's own error) the error is shown, the page stays and false is returned.
         /// </summary>
-        private void CheckUser()
+        private bool CheckUser()
         {
             KeyMaker.KeyMaker wsKeyMaker = new KeyMaker.KeyMaker(avilysManager.ModuleManager.KeyMakerURL, avilysManager.ModuleManager.KeyMakerConnectionStr);
 
@@ -361,6 +366,12 @@ namespace Jalvorio.Oblenex
                 avilysManager.MultiLanguage.SelectedLanguage,
                 this.txtMainEmail.Text,
                 ref status);
+
+            if (errorMessage != "")
+            {
+                MessageBoxAvilys.Show(errorMessage, Msg_ConnectionError);
+                return false;
+            }
 
             switch (status)
             {
@@ -391,7 +402,7 @@ namespace Jalvorio.Oblenex
                         break;
                     }
             }
-
+            return true;
         }
 
         #endregion
@@ -417,7 +428,7 @@ namespace Jalvorio.Oblenex
                         // The account state is checked again before logging in. This can switch
                         // FormMode, but LoginWebStoreUser still runs afterwards with the login
                         // page's fields.
-                        this.CheckUser();
+                        if (!this.CheckUser()) { break; }
 
                         if (this.LoginWebStoreUser())
                         {
@@ -806,7 +817,7 @@ namespace Jalvorio.Oblenex
             // unknown ID, which makes ItemArray throw.
             DataSet DsPartner = dsMain.Clone();
             DsPartner.Tables[0].Rows.Add(dsMain.Tables[0].Rows.Find(selectedPartner).ItemArray);
-            DataSet rsltDSLicense = new DataSet();
+            DataSet rsltDSLicense = this.dsLicenses;
             bool bl = wsKeyMaker.PurchaseLicenses(
                 ref errorMessage,
                 ref header,
@@ -817,6 +828,11 @@ namespace Jalvorio.Oblenex
                 ref partnerId,
                 ref status,
                 DsPartner);
+            // An order that is not completed (e.g. not paid) comes back with the service's text.
+            if (!bl)
+            {
+                MessageBoxAvilys.Show(errorMessage);
+            }
             return bl;
         }
 

@@ -88,6 +88,9 @@ namespace Jalvorio.Oblenex.Common.Settings
         }
 
         #region SMTP authentication properties
+        // .NET Framework keeps ReadOnlyAttribute's value in "isReadOnly", Mono in its auto-property's field.
+        private static readonly string readOnlyFieldName = typeof(ReadOnlyAttribute).GetField("isReadOnly",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) != null ? "isReadOnly" : "<IsReadOnly>k__BackingField";
         private bool authenticationRequired = false;
         /// <summary>
         /// RefreshProperties.All makes the grid re-read every property descriptor after this value
@@ -118,7 +121,7 @@ namespace Jalvorio.Oblenex.Common.Settings
                 // only this one.
                 PropertyDescriptor smtpAccountPropDesc = TypeDescriptor.GetProperties(GetType())["SmtpAccount"];
                 ReadOnlyAttribute smtpAccountAtt = (ReadOnlyAttribute)smtpAccountPropDesc.Attributes[typeof(ReadOnlyAttribute)];
-                System.Reflection.FieldInfo isReadOnlyUsernameProper = smtpAccountAtt.GetType().GetField("isReadOnly",
+                System.Reflection.FieldInfo isReadOnlyUsernameProper = smtpAccountAtt.GetType().GetField(readOnlyFieldName,
                                                 System.Reflection.BindingFlags.NonPublic |
                                                 System.Reflection.BindingFlags.Instance);
                 // The private isReadOnly field is written by reflection because ReadOnlyAttribute
@@ -130,7 +133,7 @@ namespace Jalvorio.Oblenex.Common.Settings
                 // grid masks the value.
                 PropertyDescriptor smtpPasswordPropDesc = TypeDescriptor.GetProperties(GetType())["SmtpPassword"];
                 ReadOnlyAttribute smtpPasswordAtt = (ReadOnlyAttribute)smtpPasswordPropDesc.Attributes[typeof(ReadOnlyAttribute)];
-                System.Reflection.FieldInfo isReadOnlyPasswordProper = smtpPasswordAtt.GetType().GetField("isReadOnly",
+                System.Reflection.FieldInfo isReadOnlyPasswordProper = smtpPasswordAtt.GetType().GetField(readOnlyFieldName,
                                                 System.Reflection.BindingFlags.NonPublic |
                                                 System.Reflection.BindingFlags.Instance);
                 isReadOnlyPasswordProper.SetValue(smtpPasswordAtt, !AuthenticationRequired);
@@ -139,7 +142,7 @@ namespace Jalvorio.Oblenex.Common.Settings
                 // read-only state.
                 PropertyDescriptor useSPAuthPropDesc = TypeDescriptor.GetProperties(GetType())["UseSecurePassAuthentication"];
                 ReadOnlyAttribute useSPAuthAtt = (ReadOnlyAttribute)useSPAuthPropDesc.Attributes[typeof(ReadOnlyAttribute)];
-                System.Reflection.FieldInfo isReadOnlyUseSPAuthProper = useSPAuthAtt.GetType().GetField("isReadOnly",
+                System.Reflection.FieldInfo isReadOnlyUseSPAuthProper = useSPAuthAtt.GetType().GetField(readOnlyFieldName,
                                                 System.Reflection.BindingFlags.NonPublic |
                                                 System.Reflection.BindingFlags.Instance);
                 isReadOnlyUseSPAuthProper.SetValue(useSPAuthAtt, !AuthenticationRequired);

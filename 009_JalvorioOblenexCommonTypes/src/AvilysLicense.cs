@@ -299,9 +299,18 @@ namespace Jalvorio.Oblenex.Common.Types
             {
                 if (Equals(lic.licenseHardwareId, MachineHardwareId()))
                 {
-                    lic.LoadChecks();
-                    lic.isValidLicense = !lic.isExpired;
-                    lic.SaveChecks(false);
+                    try
+                    {
+                        lic.LoadChecks();
+                        lic.isValidLicense = !lic.isExpired;
+                        lic.SaveChecks(false);
+                    }
+                    catch
+                    {
+                        // The registry could not be read or written: the licence is not valid.
+                        lic.isExpired = true;
+                        lic.isValidLicense = false;
+                    }
                 }
                 else
                 {
@@ -368,9 +377,18 @@ namespace Jalvorio.Oblenex.Common.Types
 
             AvilysLicense lic = null;
             lic = new AvilysLicense(myGuid);
-            lic.LoadChecks();
-            lic.isValidLicense = !lic.isExpired;
-            lic.SaveChecks(false);
+            try
+            {
+                lic.LoadChecks();
+                lic.isValidLicense = !lic.isExpired;
+                lic.SaveChecks(false);
+            }
+            catch
+            {
+                // The registry could not be read or written: the licence is not valid.
+                lic.isExpired = true;
+                lic.isValidLicense = false;
+            }
 
 
             return lic;

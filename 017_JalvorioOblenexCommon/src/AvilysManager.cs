@@ -18,7 +18,7 @@ using Jalvorio.Oblenex.Privileges;
 
 namespace Jalvorio.Oblenex.Common
 {
-	public class AvilysManager
+	public partial class AvilysManager
 	{
 		private const string _masterDbName = "master";
 		private AvilysStartUpHandler avilysStartupHandler;
@@ -138,6 +138,7 @@ namespace Jalvorio.Oblenex.Common
 			{
 				moduleManager = new AvilysModuleManager();
 				moduleManager.MultiLanguage = this.multiLang;
+				moduleManager.AvilysModuleManagerDownloadFinished += new AvilysModuleManagerDownloadFinishedEventHandler(moduleManager_DownloadFinished);
 				// An update address containing "http" is treated as a web URL. Anything else is
 				// treated as a folder path.
 				if (AvilysGlobal.UpdateURL.ToLower().Contains("http"))

@@ -65,7 +65,7 @@ namespace Jalvorio.Oblenex.Common
             // reference them.
             reqTbl.RequiredDbFieldList.Add(new RequiredDbField("WEBSITE", AvilysDbType.VarChar, 64, false, false));
             reqTbl.RequiredDbFieldList.Add(new RequiredDbField("CATEGORY", AvilysDbType.Int, false, false));
-            reqTbl.RequiredDbFieldList.Add(new RequiredDbField("OBS", AvilysDbType.Boolean, false, false));
+            reqTbl.RequiredDbFieldList.Add(new RequiredDbField("OBS", AvilysDbType.Clob, false, false));
             u.RequiredDbTableList.Add(reqTbl);
             #endregion
             #region Script

@@ -310,7 +310,7 @@ namespace Jalvorio.Oblenex.Common
             // and so on) are the contract with the code that runs them, so renaming one here
             // breaks its callers.
             thisUpdate.MiscDbUpdateScriptMsSql =
-                "DELETE FROM avilysdbcommands WHERE ID = 'BB3BB9F8-4F76-4802-AFFC-1EEE31E6DED4'; INSERT INTO avilysdbcommands (ID, COMMANDTEXT) VALUES ('BB3BB9F8-4F76-4802-AFFC-1EEE31E6DED4', 'INSERT INTO avilysuserprivileges (USERID, MODULEID, PRIVILEGELEVEL, PARTNERID) VALUES (@UserId, @ModuleId, @PrivilegeLevel, @PartnerId)');" +
+                "DELETE FROM avilysdbcommands WHERE ID = 'BB3BB9F8-4F76-4802-AFFC-1EEE31E6DED4'; INSERT INTO avilysdbcommands (ID, COMMANDTEXT) VALUES ('BB3BB9F8-4F76-4802-AFFC-1EEE31E6DED4', 'INSERT INTO avilysuserprivileges (USERID, MODULEID, PRIVILEGELEVEL) VALUES (@UserId, @ModuleId, @PrivilegeLevel)');" +
                 "DELETE FROM avilysdbcommands WHERE ID = '5AE6A41B-5F69-446B-8F4A-58021AC5E77D'; INSERT INTO avilysdbcommands (ID, COMMANDTEXT) VALUES ('5AE6A41B-5F69-446B-8F4A-58021AC5E77D', 'INSERT INTO avilysusergroups (NAME, PARTNERID) VALUES (@Name, @PartnerId)');" +
                 "DELETE FROM avilysdbcommands WHERE ID = 'C164BC4A-2C5F-4C00-9D72-2B83B39222B4'; INSERT INTO avilysdbcommands (ID, COMMANDTEXT) VALUES ('C164BC4A-2C5F-4C00-9D72-2B83B39222B4', 'INSERT INTO avilysusergroupprivileges (USERID, USERGROUPID) VALUES (@UserId, @UserGroupId)');" +
                 "DELETE FROM avilysdbcommands WHERE ID = 'EBD89E13-03A2-4EF6-8C7B-B60A57F7BBB4'; INSERT INTO avilysdbcommands (ID, COMMANDTEXT) VALUES ('EBD89E13-03A2-4EF6-8C7B-B60A57F7BBB4', 'INSERT INTO avilysmodules (MODULEID, MODULEDBVERSION) VALUES (@ModuleId, @ModuleDbVersion)');" +

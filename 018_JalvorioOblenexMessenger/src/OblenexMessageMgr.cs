@@ -228,7 +228,7 @@ namespace Jalvorio.Oblenex.Messenger
                 throw new Exception(this.dataManager.ErrMsg);
             }
 
-            TimeSpan currentDayTime = DateTime.UtcNow.TimeOfDay;
+            TimeSpan currentDayTime = DateTime.Now.TimeOfDay;
             for (int i = 0; i < result.Tables[0].Rows.Count; i++)
             {
                 OblenexMessage message = new OblenexMessage(this.dataManager, MessageLocation.Queue);
@@ -238,8 +238,8 @@ namespace Jalvorio.Oblenex.Messenger
                 TimeSpan messageDailyFrameEndHour = message.UTC_DaylyFrameNotAfter.TimeOfDay;
 
                 // A daily frame counts as set when either bound has a non-zero time of day; both
-                // at midnight means send at any hour. The comparison uses the UTC time of day
-                // against the stored times' TimeOfDay.
+                // at midnight means send at any hour. The data layer hands UTC_ fields back in
+                // local time, so the local time of day is compared with the stored times' TimeOfDay.
                 if ((messageDailyFrameBeginHour != TimeSpan.Zero) ||
                     (messageDailyFrameEndHour != TimeSpan.Zero))
                 {
@@ -264,11 +264,11 @@ namespace Jalvorio.Oblenex.Messenger
                 // from entry to that attempt. Entered at 10:00 and last tried at 11:00 means the
                 // next try is due from 12:00.
                 TimeSpan messagePreviousTimeSpan = message.UTC_LastAttempt - message.UTC_Entered;
-                TimeSpan timeSinceLastTry = DateTime.UtcNow - message.UTC_LastAttempt;
-                TimeSpan timeUntilExpiration = message.UTC_NotAfter - DateTime.UtcNow;
+                TimeSpan timeSinceLastTry = DateTime.Now - message.UTC_LastAttempt;
+                TimeSpan timeUntilExpiration = message.UTC_NotAfter - DateTime.Now;
                 // A message is picked when it was never tried, when fewer than 5 hours remain
                 // before it expires, or when the spacing above has passed.
-                if ((message.UTC_LastAttempt == DateTime.MinValue) || (timeUntilExpiration.TotalHours < 5) || (timeSinceLastTry >= messagePreviousTimeSpan))
+                if ((message.UTC_LastAttempt <= SqlDateTime.MinValue) || (timeUntilExpiration.TotalHours < 5) || (timeSinceLastTry >= messagePreviousTimeSpan))
                 {
                     // Find returns null when no settings row matches the message's partner.
                     message.PartnerSettings = this.partnerSettingsList.Find(ps => ps.PartnerId == message.PartnerId);

@@ -393,6 +393,8 @@ namespace Jalvorio.Oblenex.Module
                 return false;
             }
 
+            // A permitted start is written to the users' activity log (as ModuleStart).
+            LogUserAction(AvilysModuleActionLogType.Execute, String.Empty);
             return true;
         }
 

@@ -1642,9 +1642,9 @@ namespace Jalvorio.Oblenex.Module
 
             try
             {
-                // The option to clear the table first is always offered. Its effect is handled
-                // below through DeleteBeforeImport.
-                form.cbClearBeforeImport.Visible = true;
+                // The option to clear the table first is offered only where the form allows it.
+                // Its effect is handled below through DeleteBeforeImport.
+                form.cbClearBeforeImport.Visible = CanImportTruncateTable;
 
                 foreach (string f in this.ImportFieldList)
                 {
@@ -1678,7 +1678,7 @@ namespace Jalvorio.Oblenex.Module
                     if (form.DeleteBeforeImport)
                     {
                         string deletecmd = @"delete from " + this.ImportTableName +
-                                              " where PARTNERID = :PARTNERID";
+                                              " where PARTNERID = @PARTNERID";
                         List<AvilysDbParam> parambag = new List<AvilysDbParam>();
                         AvilysDbParam param1 = new AvilysDbParam("PARTNERID", AvilysDbType.Double, this.module.ModuleExecParam.UserParams.User.PartnerId_Value);
                         parambag.Add(param1);
@@ -1800,11 +1800,11 @@ namespace Jalvorio.Oblenex.Module
                 sb.Append("PARTNERID) VALUES(");
                 for (int i = importdata.Columns.Count - 1; i >= 0; i--)
                 {
-                    sb.Append(":");
+                    sb.Append("@");
                     sb.Append(importdata.Columns[i].ColumnName);
                     sb.Append(", ");
                 }
-                sb.Append(":PARTNERID);");
+                sb.Append("@PARTNERID);");
 
                 List<AvilysDbParam> parambag = new List<AvilysDbParam>();
                 AvilysDbParam param = null;

@@ -233,6 +233,8 @@ namespace Jalvorio.Oblenex.Module
 			// 
 			this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+			// No image stream is shipped (no art in the tree): blank images keep the indexes named below.
+			if (this.imageList1.Images.Count == 0) this.imageList1.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
 			this.imageList1.Images.SetKeyName(0, "Add.ico");
 			this.imageList1.Images.SetKeyName(1, "Edit.ico");
 			this.imageList1.Images.SetKeyName(2, "Delete.ico");

@@ -356,7 +356,9 @@ namespace Jalvorio.Oblenex.Module {
                     dataEntityEx.LoadFromDataSet(dsMain, GetDataSetCurrentRowIndex(GetCurrentId(), GetIdFieldName()));
                 }
                 ((AvilysReportSetting)dataEntityEx).PartnerId = this.module.ModuleExecParam.UserParams.User.PartnerId_Value;
-                ((AvilysReportSetting)dataEntityEx).ReportObject = ReportObject;
+                // An edit keeps the stored template unless a template file was loaded for it.
+                if (newRecord || ReportObject != null)
+                    ((AvilysReportSetting)dataEntityEx).ReportObject = ReportObject;
                 ((AvilysReportSetting)dataEntityEx).ReportTypeName = ReportTypeName;
                 ((AvilysReportSetting)dataEntityEx).Name = txtName.Text;
                 ((AvilysReportSetting)dataEntityEx).Description = txtDescription.Text;
@@ -371,7 +373,8 @@ namespace Jalvorio.Oblenex.Module {
         protected override void btnEdit_Click(object sender, EventArgs e) {
             // Edit and delete do nothing on an empty list.
             if (dsMain != null && dsMain.Tables.Count > 0 && dsMain.Tables[0].Rows.Count > 0) {
-
+                // A plain edit starts with no template loaded; updating from a file sets one after this.
+                ReportObject = null;
                 base.btnEdit_Click(sender, e);
 
                 if (txtName.CanFocus) {

@@ -469,6 +469,12 @@ namespace Jalvorio.Oblenex.Common
                                                 clientModule.Module.OnLicenseRequested += new Common.Types.LicenseRequestedEventHandler(AvilysModuleBase_OnLicenseRequested);
                                                 clientModule.Module.OnLicenseRequestedEx += new Common.Types.LicenseRequestedEventHandlerEx(AvilysModuleBase_OnLicenseRequestedEx);
                                                 clientModule.Module.OnHelpRequested += new Common.Types.HelpRequestedEventHandler(AvilysModuleBase_OnHelpRequested);
+                                                // A module asks for another one through RequestModule; the host starts it for that module's user.
+                                                AvilysModuleBase requestingModule = clientModule.Module as AvilysModuleBase;
+                                                if (requestingModule != null)
+                                                {
+                                                    requestingModule.AvilysModuleRequested += delegate(string requestedModuleId) { return ExecuteRequestedModule(requestingModule, requestedModuleId); };
+                                                }
                                                 modules.Add(clientModule);
                                             }
                                         }
@@ -1263,6 +1269,35 @@ namespace Jalvorio.Oblenex.Common
                 return OnLicenseRequested(moduleId, silent);
             }
             return LicenseRequestResultType.UndefinedError;
+        }
+
+        /// <summary>
+        /// Starts the module another module asked for, for the user, data manager, global variables
+        /// and window settings the asking module runs with, as a referenced call: the started module
+        /// refreshes its data and finds the request the asking module left in the global variables.
+        /// The user's own privilege for the requested module applies. Nothing is started, and false
+        /// returned, when the asking module is not running, no such module is loaded or the user has
+        /// no privilege for it.
+        /// </summary>
+        private bool ExecuteRequestedModule(AvilysModuleBase requestingModule, string moduleId)
+        {
+            IAvilysModuleExecParam execParam = requestingModule.ModuleExecParam;
+            AvilysClientModule client = modules.Find(mod => mod.Module.Id.ToString().ToUpper() == moduleId.ToUpper());
+            if (execParam == null || client == null)
+                return false;
+
+            IAvilysDataMgr dataManager = execParam.DataParams.DataManager;
+            PrivilegeLevel privilegeLevel = new AvilysUserPrivilegeMgr(dataManager, execParam.UserParams.User, true).GetPrivilege(client.Module.Id.ToString());
+            if (privilegeLevel == PrivilegeLevel.None)
+                return false;
+
+            AvilysUiSettings uiSettings = (AvilysUiSettings)execParam.UiParams.UiSettings;
+            ExecuteModule(client.Module.Id.ToString(), execParam.UserParams.User, privilegeLevel, execParam.LogUserActivity,
+                execParam.UiParams.Translator, uiSettings.MdiParent, uiSettings.OwnerForm, null, uiSettings.ShowFormsInTaskbar,
+                uiSettings.WindowState, uiSettings.StartupPos, uiSettings.ApplyThemeToForms, uiSettings.Theme, uiSettings.ThemeColor,
+                uiSettings.MaximizeOverMainMenu, execParam.DataParams.GlobalVarList, null, AvilysModuleStartupMode.ReferencedCall,
+                uiSettings.InstantHelpAsTooltip, dataManager);
+            return true;
         }
 
         private void AvilysModuleBase_OnHelpRequested(System.Guid moduleId, string moduleFileName, object contextInfo)

@@ -18,13 +18,13 @@ namespace LogReader
         {
             base.Translator_LanguageChanged(Language);
 
-            translator.Translate(this, dtpEnd, "", Hint_dtpEnd);
-            translator.Translate(this, dtpBegin, "", Hint_dtpBegin);
-            translator.Translate(this, grdMain, "", Hint_grdMain);
-            translator.Translate(this, cmbUsers, "", Hint_cmbUsers);
-            translator.Translate(this, cmbActionType, "", Hint_cmbActionType);
-            translator.Translate(this, cmbModule, "", Hint_cmbModule);
-            translator.Translate(this, btnReset, "", Hint_btnReset);
+            AddSuperTooltip(dtpEnd, "", Hint_dtpEnd);
+            AddSuperTooltip(dtpBegin, "", Hint_dtpBegin);
+            AddSuperTooltip(grdMain, "", Hint_grdMain);
+            AddSuperTooltip(cmbUsers, "", Hint_cmbUsers);
+            AddSuperTooltip(cmbActionType, "", Hint_cmbActionType);
+            AddSuperTooltip(cmbModule, "", Hint_cmbModule);
+            AddSuperTooltip(btnReset, "", Hint_btnReset);
         }
 
         #endregion
@@ -38,7 +38,7 @@ namespace LogReader
         {
             if (cmbActionType.Items.Count < 1)
             {
-                AvilysDbParam pModule = new AvilysDbParam("@module_name", AvilysDbType.VarChar, (object)module.ExecParam.UserParams.User.PartnerId);
+                AvilysDbParam pModule = new AvilysDbParam("@module_name", AvilysDbType.VarChar, (object)module.ModuleExecParam.UserParams.User.PartnerId_Value);
                 List<AvilysDbParam> pList = new List<AvilysDbParam>();
                 pList.Add(pModule);
 
@@ -88,7 +88,7 @@ namespace LogReader
         {
             if (cmbUsers.Items.Count < 1)
             {
-                AvilysDbParam pModule = new AvilysDbParam("@module_name", AvilysDbType.VarChar, (object)module.ExecParam.UserParams.User.PartnerId);
+                AvilysDbParam pModule = new AvilysDbParam("@module_name", AvilysDbType.VarChar, (object)module.ModuleExecParam.UserParams.User.PartnerId_Value);
                 List<AvilysDbParam> pList = new List<AvilysDbParam>();
                 pList.Add(pModule);
 
@@ -102,9 +102,9 @@ namespace LogReader
                     {
                         DevComponents.Editors.ComboItem item = new DevComponents.Editors.ComboItem();
                         item.Text = drowData.Field<string>("username");
-                        // Field<int> throws if id_user is null in a row, which would stop the
-                        // whole list from loading.
-                        item.Tag = drowData.Field<int>("id_user");
+                        // id_user comes back as a 64-bit integer (the user table's ID column);
+                        // a null in a row would throw and stop the whole list from loading.
+                        item.Tag = Convert.ToInt32(drowData["id_user"]);
 
                         cmbUsers.Items.Add(item);
                     }
@@ -135,6 +135,11 @@ namespace LogReader
         /// </summary>
         private void txtSearch_TextChanged(object sender, EventArgs e)
         {
+            // Emptied, as a combo choice empties it through Clear, the box drops no combo choice
+            // (else the choice that cleared it would be undone at once).
+            if (txtSearch.Text.Length == 0)
+                return;
+
             string SearchText = txtSearch.Text;
             int CaretIndex = txtSearch.SelectionStart;
             int SelectionLength = txtSearch.SelectionLength;

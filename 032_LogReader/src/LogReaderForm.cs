@@ -168,7 +168,7 @@ namespace LogReader
 
             AvilysDbParam adbParam_Begin = new AvilysDbParam("SINCE", AvilysDbType.DateTime, (object)null);
             // An unset picker reads as DateTime.MinValue or as its own minimum date. In either
-            // case SINCE stays null, and the query's ":SINCE is null" branch then drops the lower
+            // case SINCE stays null, and the query's "@SINCE IS NULL" branch then drops the lower
             // bound.
             if (DateTime.MinValue != GetNullableDateValue(dtpBegin) && GetMinDate(dtpBegin) != GetNullableDateValue(dtpBegin))
                 SetDbParamValue(adbParam_Begin, GetNullableDateValue(dtpBegin));
@@ -191,9 +191,10 @@ namespace LogReader
             avilysDbParams.Add(adbParam_Begin);
             avilysDbParams.Add(adbParam_End);
 
-            // Columns get display aliases and rows come back newest first. First and last name are
-            // joined with a space into one user column.
-            dsMain = dataManager.Execute("SELECT [UTC_DATEOF] as [Dátum],[USERACTION] as [Typ akcie],[DESCRIPTION] as [Popis],[MODULENAME] as [Názov modulu],[FIRSTNAME] || ' ' || [LASTNAME] as [Užívateľ] FROM [LOGDOESNOTSYNC] WHERE ([LASTNAME] LIKE :LIKE_Text or [FIRSTNAME] LIKE :LIKE_Text or [DESCRIPTION] LIKE :LIKE_Text or [MODULENAME] LIKE :LIKE_Text or [USERACTION] LIKE :LIKE_Text or [USERNAME] LIKE :LIKE_Text) and ([UTC_DATEOF] >= :SINCE or :SINCE is null) and ([UTC_DATEOF] <= :UNTIL or :UNTIL is null) ORDER BY [UTC_DATEOF] DESC", DataCommandType.Query, avilysDbParams, 0);
+            // The stored command (LogReaderDbUpdate, revision 11) reads avilysactionlogs with the
+            // user and module names, newest first, under the column names the grid and the export
+            // list use. A condition whose value is the "%#NO_FILTER#%" marker is left out.
+            dsMain = dataManager.Execute("B3EA97D7-E4DF-4FF6-A2CD-9E9A0748E736", DataCommandType.QueryByGuid, avilysDbParams, 0);
 
             // When no table comes back, the grid keeps its previous data. Only a non-blank error
             // message is shown in the refresh label.

@@ -5,14 +5,13 @@ using Jalvorio.Oblenex.Module;
 using UserPrivileges;
 using DbUpdates3;
 
-internal partial class UserPrivilegesModule : AvilysModuleBase
+public partial class UserPrivilegesModule : AvilysModuleBase
 {
     public UserPrivilegesModule()
     {
         moduleUserSettings = new UserPrivilegesSettings();
 
-        // Registers the database update that adds the two access-level columns to the privilege
-        // table.
+        // Registers the database update that stores the commands of the privileges form.
         s_create_db_scripts();
 
         InitModuleInfo(this);

@@ -90,6 +90,14 @@ namespace Jalvorio.Oblenex
         {
             using (WebStoreLoginForm2 webStore = new WebStoreLoginForm2(avilysManager))
             {
+                // The order: one licence of each module listed here.
+                System.Data.DataTable order = webStore.dsLicenses.Tables.Add("ModuleCodeQty");
+                order.Columns.Add("MODULEID", typeof(string));
+                order.Columns.Add("QTY", typeof(int));
+                foreach (AvilysAvailableModule module in modules)
+                {
+                    order.Rows.Add(module.Id.ToString(), 1);
+                }
                 if (webStore.ShowDialog(this) == DialogResult.OK)
                 {
                     this.DialogResult = DialogResult.OK;

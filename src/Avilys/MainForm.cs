@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Jalvorio.Oblenex.Common;
@@ -21,7 +22,7 @@ namespace Jalvorio.Oblenex
     /// as good in the settings file and keeps a copy of the program files that the launcher
     /// restores from.
     /// </summary>
-    public class MainForm : Form
+    public partial class MainForm : Form
     {
         #region Translatable members
 
@@ -64,8 +65,8 @@ namespace Jalvorio.Oblenex
         private AvilysManager avilysManager;
         private AvilysTheme theme;
         /// <summary>
-        /// The answer given when not certified modules were loaded; such a module is then started
-        /// without asking again.
+        /// Set once the user has allowed not certified modules; they are then loaded (after each
+        /// login) and started without asking again.
         /// </summary>
         private bool notCertifiedAllowed = false;
         private FormWindowState lastWindowState = FormWindowState.Normal;
@@ -94,6 +95,7 @@ namespace Jalvorio.Oblenex
                 new AvilysModuleHost.NotCertifiedModuleLoadingHandler(NotCertifiedModuleExecuting),
                 new AvilysManager.UpdateCopyErrorEventHandler(UpdateCopyError));
             avilysManager.MultiLanguage.LanguageChanged += new LanguageChangedEventHandler(MultiLanguage_LanguageChanged);
+            HookModuleManager();
             this.Text = AvilysGlobal.AppName;
         }
 
@@ -123,7 +125,10 @@ namespace Jalvorio.Oblenex
 
         private bool NotCertifiedModuleLoading()
         {
-            notCertifiedAllowed = MessageBoxAvilys.Show(Msg_NotCertifiedModule, Msg_Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
+            if (!notCertifiedAllowed)
+            {
+                notCertifiedAllowed = MessageBoxAvilys.Show(Msg_NotCertifiedModule, Msg_Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
+            }
             return notCertifiedAllowed;
         }
 
@@ -313,7 +318,7 @@ namespace Jalvorio.Oblenex
         private void BuildThemeMenu()
         {
             miTheme.DropDownItems.Clear();
-            foreach (AvilysTheme value in Enum.GetValues(typeof(AvilysTheme)))
+            foreach (AvilysTheme value in Enum.GetValues(typeof(AvilysTheme)).Cast<AvilysTheme>().Distinct())
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(value.ToString());
                 item.Tag = value;

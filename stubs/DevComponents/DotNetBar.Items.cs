@@ -335,7 +335,7 @@ namespace DevComponents.DotNetBar
     /// <summary>
     /// A toolbar holding items.
     /// </summary>
-    public class Bar : ToolStrip, IItemContainer
+    public class Bar : ToolStrip, IItemContainer, ISupportInitialize
     {
         private readonly SubItemsCollection items;
 
@@ -358,6 +358,16 @@ namespace DevComponents.DotNetBar
         void IItemContainer.ItemsChanged()
         {
             BaseItem.FillToolStripItems(base.Items, items);
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+            SuspendLayout();
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+            ResumeLayout();
         }
     }
 

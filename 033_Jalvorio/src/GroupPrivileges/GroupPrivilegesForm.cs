@@ -14,7 +14,7 @@ using PrivilegeControl;
 
 namespace GroupPrivileges
 {
-    public class GroupPrivilegesForm : ModuleBaseDataGridViewX2Form2
+    public partial class GroupPrivilegesForm : ModuleBaseDataGridViewX2Form2
     {
         [Translatable]
         public string Msg_GroupNameNeeded;
@@ -120,7 +120,7 @@ namespace GroupPrivileges
 
             // Only the first returned table is shown. If no table comes back, the grid keeps its
             // previous source.
-            dsMain = dataManager.Execute("Usermgmt_GetUserGroups", DataCommandType.QueryByGuid, dbParams, 0);
+            dsMain = dataManager.Execute("5FCA0182-3FC3-41FD-A4DA-510819EB6207", DataCommandType.QueryByGuid, dbParams, 0);
 
             if (dsMain == null || dsMain.Tables.Count <= 0) return;
 
@@ -371,7 +371,7 @@ namespace GroupPrivileges
                 dbParams.Add(dbParam1);
                 dbParams.Add(dbParam2);
 
-                ds = dataManager.Execute("Usermgmt_GetUserGroupPrivilege", DataCommandType.QueryByGuid, dbParams, 0);
+                ds = dataManager.Execute("A6156D54-367C-4EC4-ADA8-AC72054BEC06", DataCommandType.QueryByGuid, dbParams, 0);
 
                 AvilysDbParam dbParam3 = new AvilysDbParam("PrivilegeLevel", AvilysDbType.Int, privilegeLevel);
                 // Added after the lookup, so the query gets only UserGroupId and ModuleId while
@@ -387,11 +387,11 @@ namespace GroupPrivileges
 
                 execute = false;
 
-                // A row already exists. The update is sent with PrivilegeLevel and CreatedById
+                // A row already exists. The update is sent with PrivilegeLevel and the row's Id
                 // only, and only when the stored level differs.
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    stmt = "Usermgmt_ModifyUserGroupPrivilege";
+                    stmt = "FE6A6F72-EE2B-465A-B457-8BE32151B743";
                     tempId = 0;
                     dbParams.Remove(dbParam1);
                     dbParams.Remove(dbParam2);
@@ -401,13 +401,13 @@ namespace GroupPrivileges
                         execute = true;
                         // The control's Id is the record id set by LoadPrivilegeValues. It is 0 if
                         // no load filled it.
-                        AvilysDbParam dbParam4 = new AvilysDbParam("CreatedById", AvilysDbType.Int, GetPrivilegeControlForm(m.Module.Id.ToString()).Id);
+                        AvilysDbParam dbParam4 = new AvilysDbParam("Id", AvilysDbType.Int, GetPrivilegeControlForm(m.Module.Id.ToString()).Id);
                         dbParams.Add(dbParam4);
                     }
                 }
                 else
                 {
-                    stmt = "Usermgmt_InsertUserGroupPrivilege";
+                    stmt = "C604B857-8559-4754-A6EF-BE1DBD16B880";
                     execute = true;
                 }
 
@@ -436,7 +436,7 @@ namespace GroupPrivileges
             List<AvilysDbParam> dbParams = new List<AvilysDbParam>();
             AvilysDbParam dbParam = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
             dbParams.Add( dbParam );
-            dataManager.Execute( "Usermgmt_DeleteUserGroupPrivilege", DataCommandType.NonQueryByGuid, dbParams, 0 );
+            dataManager.Execute( "D5881385-AB28-4DC5-A1F6-CD261361D0C4", DataCommandType.NonQueryByGuid, dbParams, 0 );
         }
 
         protected virtual void BuildPrivilegeDisplayList()
@@ -512,7 +512,7 @@ namespace GroupPrivileges
             List<AvilysDbParam> dbParams = new List<AvilysDbParam>();
             AvilysDbParam dbParam = new AvilysDbParam("UserGroupId", AvilysDbType.Int, userGroupId);
             dbParams.Add(dbParam);
-            ds = dataManager.Execute("Usermgmt_GetUserGroupPrivilege", DataCommandType.QueryByGuid, dbParams, 0);
+            ds = dataManager.Execute("276086FC-50AD-4BF7-80F4-BEE1645558BC", DataCommandType.QueryByGuid, dbParams, 0);
 
             if (dataManager.ResultCode != AvilysDataResultCode.Success) return;
 
@@ -848,6 +848,8 @@ namespace GroupPrivileges
             // imageList1
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            // No image stream is shipped (no art in the tree): blank images keep the indexes named below.
+            if (this.imageList1.Images.Count == 0) this.imageList1.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this.imageList1.Images.SetKeyName(0, "EditMaster_Search_16x16.gif");
             this.imageList1.Images.SetKeyName(1, "group-info.png");
             this.imageList1.Images.SetKeyName(2, "privileges.png");
@@ -896,7 +898,7 @@ namespace GroupPrivileges
             this.colUserGroupId.DataPropertyName = "UserGroupId";
             this.colUserGroupId.Frozen = true;
             this.colUserGroupId.HeaderText = "Column1";
-            this.colUserGroupId.Name = "colUserGroupId";
+            this.colUserGroupId.Name = "UserGroupId";
             this.colUserGroupId.ReadOnly = true;
             this.colUserGroupId.Visible = false;
             // 

@@ -14,7 +14,7 @@ using Jalvorio.Oblenex.Module;
 
 namespace UserMgmt
 {
-    public class UserMgmtForm : ModuleBaseDataGridViewX2Form2
+    public partial class UserMgmtForm : ModuleBaseDataGridViewX2Form2
     {
         #region Fields
 
@@ -152,7 +152,7 @@ namespace UserMgmt
                 // that is not flagged IsSystemUser. No selection (ID -1) always disables the
                 // button.
                 btnPrivileges.Enabled = !txtUsername.Enabled && dsMain != null && dsMain.Tables.Count > 0 &&
-                                        dsMain.Tables[0].Rows.Count > 0 && dsMain.Tables[0].Rows[GetDataSetCurrentRowIndex(GetCurrentId(), GetIdFieldName())].Field<Boolean>("IsSystemUser") == false;
+                                        dsMain.Tables[0].Rows.Count > 0 && Convert.ToBoolean(dsMain.Tables[0].Rows[GetDataSetCurrentRowIndex(GetCurrentId(), GetIdFieldName())]["IsSystemUser"]) == false;
             }
             else
             {
@@ -200,7 +200,7 @@ namespace UserMgmt
             p.Add(ope);
             p.Add(locPartId);
 
-            dsMain = dataManager.Execute("hi.spUsers_Get2", DataCommandType.QueryByGuid, p, 0);
+            dsMain = dataManager.Execute("435FF6F6-43FC-4C2E-A5A5-4AE787998DB9", DataCommandType.QueryByGuid, p, 0);
 
             if (dsMain != null && dsMain.Tables.Count > 0)
             {
@@ -235,7 +235,7 @@ namespace UserMgmt
             p.Add(filterName);
             p.Add(locationPartnerId);
 
-            personPositionTree = dataManager.Execute("hi.spPartnerHierarchyChildrenGet_ShortName", DataCommandType.QueryByGuid, p, 0);
+            personPositionTree = dataManager.Execute("D114504F-D7C5-4696-9FA0-B6BCEF299099", DataCommandType.QueryByGuid, p, 0);
 
             if (personPositionTree != null && personPositionTree.Tables.Count > 0)
             {
@@ -503,7 +503,7 @@ namespace UserMgmt
                 // match means the username already exists and gets its own message. Any other save
                 // failure shows the generic message. Either way focus returns to the username and
                 // the method stops before reselecting a row.
-                if (!er.Message.ToLower().Contains(("_users_UserName").ToLower()) && !er.Message.ToLower().Contains(("UN_Users").ToLower()))
+                if (!er.Message.ToLower().Contains(("users_UserName").ToLower()) && !er.Message.ToLower().Contains(("UN_Users").ToLower()))
                 {
                     MessageBox.Show(Msg_UnableToSaveProfile, Msg_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -563,7 +563,7 @@ namespace UserMgmt
             p = new List<AvilysDbParam>();
             m = new AvilysDbParam("@ApplicationID", AvilysDbType.SmallInt, module.ModuleExecParam.UserParams.User.PartnerId_Value);
             p.Add(m);
-            dsAdmins = dataManager.Execute("hi.spAdminUsers_Get2", DataCommandType.QueryByGuid, p, 0);
+            dsAdmins = dataManager.Execute("043D3182-962E-4572-AF09-24ADE54A165D", DataCommandType.QueryByGuid, p, 0);
 
             // A failed query is raised as an exception carrying the data manager's message. It is
             // never read as "not last admin".
@@ -580,7 +580,7 @@ namespace UserMgmt
             // The current user is the last admin only when the admin query returns exactly one row
             // and that row's ID equals the current grid row's ID. With two or more admins any one
             // of them can be demoted. An empty result counts as not last.
-            return dsAdmins.Tables[0].Rows.Count == 1 && Convert.ToInt32(dsAdmins.Tables[0].Rows[0].Field<Object>("ID")) == (Int32)grdMain.CurrentRow.Cells[0].Value;
+            return dsAdmins.Tables[0].Rows.Count == 1 && Convert.ToInt32(dsAdmins.Tables[0].Rows[0].Field<Object>("ID")) == Convert.ToInt32(grdMain.CurrentRow.Cells[0].Value);
         }
         
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -592,11 +592,11 @@ namespace UserMgmt
 
             this.Cursor = Cursors.AppStarting;
             key = new Guid("9EB93A5C-40B5-4903-BF54-C91B52F387A4").ToString();
-            moduleUID = new Guid("C983497E-8ABE-420F-B19A-47A53BF0B286").ToString();
+            moduleUID = new Guid("7cd4403b-2555-4c7a-b1b6-86b56f919562").ToString();
 
             request = new ModuleRequestParam("Biller.UserMgmt.PrivilegeMgr.StartParam", key, moduleUID);
             // The privilege editor receives the selected user's ID from the first grid cell.
-            request.StartParamValues.Add((Int32)grdMain.CurrentRow.Cells[0].Value);
+            request.StartParamValues.Add(Convert.ToInt32(grdMain.CurrentRow.Cells[0].Value));
             ((IAvilysModuleExecParamBase)module.ModuleExecParam).DataParams.GlobalVarList.Add(request.Id, request);
             ExecuteModule(moduleUID);
 
@@ -698,7 +698,7 @@ namespace UserMgmt
             p = new List<AvilysDbParam>();
             p.Add(new AvilysDbParam("@Operator", AvilysDbType.SmallInt, (Object)module.ModuleExecParam.UserParams.User.PartnerId_Value));
 
-            dsSettings = dataManager.Execute("hi.spPasswordSettings_Get", DataCommandType.QueryByGuid, p, 0);
+            dsSettings = dataManager.Execute("DD76F4C0-75F7-4A51-BCA0-D502E72C856B", DataCommandType.QueryByGuid, p, 0);
 
             // A failed settings lookup blocks the save instead of falling back to the default
             // length.

@@ -54,7 +54,7 @@ namespace UserPrivileges
             if ((grdMain.SelectedRows.Count > 0) && (dsMain.Tables.Count > 0) && (GetGridCurrentRowIndex() > -1)
                 && (dsMain.Tables[0].Rows.Count > GetGridCurrentRowIndex()))
             {
-                selectedUserId = (int)grdMain.SelectedRows[0].Cells[0].Value;
+                selectedUserId = Convert.ToInt32(grdMain.SelectedRows[0].Cells[0].Value);
             }
             else
             {
@@ -76,13 +76,13 @@ namespace UserPrivileges
             ModuleRequestParam mrParam = new ModuleRequestParam();
             string commandText = "";
             // When a request aimed at this module is found among the global variables, its first
-            // start value is used as a user group id and the list shows that group's users; the
-            // search box and status filter are then not used.
+            // start value is used as a user id and the list shows that user; the search box and
+            // status filter are then not used.
             if (GetInstanceRequestParam(ref mrParam))
             {
-                AvilysDbParam param = new AvilysDbParam(AvilysGlobalVarConstants.USERGROUP_ID_GLOBALVAR, AvilysDbType.Int, (int)mrParam.StartParamValues[0]);
+                AvilysDbParam param = new AvilysDbParam(AvilysGlobalVarConstants.USERID_GLOBALVAR, AvilysDbType.Int, (int)mrParam.StartParamValues[0]);
                 parameters.Add(param);
-                commandText = "ums_get_partner_users_by_usergroup";
+                commandText = "A08AA551-FF3F-41AE-B9DF-54AEC7CB344E";
             }
             else
             {
@@ -98,7 +98,7 @@ namespace UserPrivileges
                 parameters.Add(param3);
                 parameters.Add(param4);
 
-                commandText = "ums_get_user_list";
+                commandText = "F98AED34-7930-4D99-AC0A-AA6D0AEFD936";
             }
 
             dsMain = dataManager.Execute(commandText, DataCommandType.QueryByGuid, parameters, 0);
@@ -114,7 +114,7 @@ namespace UserPrivileges
             {
                 // Only these columns stay visible after binding; any other column the procedure
                 // returns is hidden.
-                col.Visible = (col.Name == "Id" || col.Name == "PartnerName" || col.Name == "DepartmentName" || col.Name == "Name");
+                col.Visible = (col.DataPropertyName == "Id" || col.DataPropertyName == "PartnerName" || col.DataPropertyName == "DepartmentName" || col.DataPropertyName == "Name");
             }
 
             if (saved)
@@ -172,7 +172,7 @@ namespace UserPrivileges
                 return;
             }
 
-            selUsrGrpDs = privMgr.GetSelectedUserGroups((int)grdMain.SelectedRows[0].Cells[0].Value);
+            selUsrGrpDs = privMgr.GetSelectedUserGroups(Convert.ToInt32(grdMain.SelectedRows[0].Cells[0].Value));
 
             if (selUsrGrpDs != null && selUsrGrpDs.Tables.Count > 0 && selUsrGrpDs.Tables[0].Rows.Count > 0)
             {
@@ -180,8 +180,8 @@ namespace UserPrivileges
                 {
                     // List indices line up with userGroupList because FillUserGroups adds to both
                     // in the same order; a group id the user holds that is not in the list is
-                    // ignored.
-                    int index = userGroupList.FindIndex(ug => ug.Id_Value == Convert.ToInt32(row.Field<object>("Id")));
+                    // ignored. The rows are memberships, so the group is in USERGROUPID.
+                    int index = userGroupList.FindIndex(ug => ug.Id_Value == Convert.ToInt32(row.Field<object>("UserGroupId")));
                     if (index > -1)
                     {
                         clbUserGroups.SetItemChecked(index, true);
@@ -386,7 +386,7 @@ namespace UserPrivileges
                 {
                     if (grdMain.SelectedRows.Count > 0 && dsMain.Tables.Count > 0 ? dsMain.Tables[0].Rows.Count > grdMain.SelectedRows[0].Index : false)
                     {
-                        privMgr.SetGroupPrivilege((int)grdMain.SelectedRows[0].Cells[0].Value, userGroupList[i].Id_Value, clbUserGroups.GetItemChecked(i));
+                        privMgr.SetGroupPrivilege(Convert.ToInt32(grdMain.SelectedRows[0].Cells[0].Value), userGroupList[i].Id_Value, clbUserGroups.GetItemChecked(i));
                     }
                 }
             }
@@ -400,9 +400,9 @@ namespace UserPrivileges
             privMgr.LoadPrivileges(PrivilegeType.Group, selectedUserId);
 
             List<AvilysDbParam> parameters = new List<AvilysDbParam>();
-            AvilysDbParam paramUserId = new AvilysDbParam(AvilysGlobalVarConstants.USERID_GLOBALVAR, AvilysDbType.Int, selectedUserId);
-            AvilysDbParam paramModuleId = new AvilysDbParam("p_module_id", AvilysDbType.VarChar, "");
-            AvilysDbParam paramPrivilegeLevel = new AvilysDbParam("p_privilege_level", AvilysDbType.Int, 0);
+            AvilysDbParam paramUserId = new AvilysDbParam("UserId", AvilysDbType.Int, selectedUserId);
+            AvilysDbParam paramModuleId = new AvilysDbParam("ModuleId", AvilysDbType.VarChar, "");
+            AvilysDbParam paramPrivilegeLevel = new AvilysDbParam("PrivilegeLevel", AvilysDbType.Int, 0);
             string strProc;
 
             parameters.Add(paramUserId);
@@ -429,7 +429,7 @@ namespace UserPrivileges
                         (((int)groupPriv.PrivilegeLevel_Value) == ((PrivilegeControl.PrivilegeControl)ctrl).PrivilegeLevel) && ((PrivilegeControl.PrivilegeControl)ctrl).PrivilegeLevel == ((PrivilegeControl.PrivilegeControl)ctrl).GroupPrivilegeLevel
                         : ((PrivilegeControl.PrivilegeControl)ctrl).PrivilegeLevel == 0)
                     {
-                        strProc = "ums_clear_user_privilege";
+                        strProc = "E7F9AB92-D708-408A-9AC8-35C4C96CA373";
                         dataManager.Execute(strProc, DataCommandType.NonQueryByGuid, parameters, 0);
                         continue;
                     }
@@ -445,14 +445,14 @@ namespace UserPrivileges
                     // The same three parameters are passed to the existence check, so it sees the
                     // current module id and level; a non-empty first table selects update,
                     // anything else (null, no tables, no rows) selects insert.
-                    DataSet ds = dataManager.Execute("UMS_CommandExist", DataCommandType.QueryByGuid, parameters, 0);
+                    DataSet ds = dataManager.Execute("4989DE42-5A66-4D9E-81B4-AF2DD102CF31", DataCommandType.QueryByGuid, parameters, 0);
                     if (ds != null && ds.Tables.Count > 0 ? ds.Tables[0].Rows.Count > 0 : false)
                     {
-                        strProc = "ums_update_user_privilege";
+                        strProc = ProcDefinitions.EditUserPrivilege;
                     }
                     else
                     {
-                        strProc = "ums_insert_user_privilege";
+                        strProc = ProcDefinitions.InsertUserPrivilege;
                     }
                     dataManager.Execute(strProc, DataCommandType.NonQueryByGuid, parameters, 0);
                 }

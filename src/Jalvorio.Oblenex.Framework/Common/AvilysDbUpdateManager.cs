@@ -128,10 +128,6 @@ namespace Jalvorio.Oblenex.Common
             IAvilysModuleBase module = clientModule.Module;
             List<IAvilysDbUpdate> moduleUpdates = module.ModuleInfo.DbUpdate ?? new List<IAvilysDbUpdate>();
             List<Type> businessObjectTypes = GetBusinessObjectTypes(module);
-            if (moduleUpdates.Count == 0 && businessObjectTypes.Count == 0)
-            {
-                return;
-            }
 
             tableList = null;
             deferredForeignKeys = new List<IRequiredDbForeignKey>();
@@ -166,15 +162,16 @@ namespace Jalvorio.Oblenex.Common
 
         private void UpdateModule(IAvilysModuleBase module, List<IAvilysDbUpdate> updates)
         {
-            if (updates.Count == 0)
-            {
-                return;
-            }
-
             string moduleId = module.Id.ToString().ToUpper();
             string moduleName = module.ModuleInfo.Product ?? "";
             bool found;
             int version = GetModuleDbVersion(moduleId, out found);
+            // A module without updates of its own is recorded at revision 0 all the same, so that
+            // its name is there for the action log (LogReader shows MODULENAME).
+            if (!found && updates.Count == 0)
+            {
+                SaveModuleDbVersion(moduleId, moduleName, 0, false);
+            }
 
             foreach (IAvilysDbUpdate update in GetPendingUpdates(updates, version, found))
             {

@@ -258,9 +258,9 @@ namespace Jalvorio.Oblenex.Data
 
                     Jalvorio.Oblenex.Net.OblenexWSHeader myHead = CastSoapHeader(header);
                     string challenge = "";
-                    // When HeaderOk rejects the response header, the result code and message come
-                    // from the encrypted Field4 and Field5 of that header.
-                    if (!OblenexWSCommHelper.HeaderOk(myHead, ref challenge, ref errMsg))
+                    // When HeaderOk accepts the response header (signed by the service), the result
+                    // code and message come from the encrypted Field4 and Field5 of that header.
+                    if (OblenexWSCommHelper.HeaderOk(myHead, ref challenge, ref errMsg))
                     {
                         DateTime ctx = new DateTime().ToUniversalTime();
                         this.resultCode = StringToAvilysDataResultCode(OblenexWSCommHelper.Decrypt(myHead.Field4, ref ctx));

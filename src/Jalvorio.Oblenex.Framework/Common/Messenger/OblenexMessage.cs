@@ -141,7 +141,10 @@ namespace Jalvorio.Oblenex.Messenger
             {
                 if ((MessageDeliveryMethod)DeliveryMethod == MessageDeliveryMethod.TextSms)
                 {
-                    sent = new OblenexSMSSender().SendSMS(SplitAddresses(Recipients), MessageBody, ref errMsg);
+                    List<string> numbers = SplitAddresses(Recipients);
+                    sent = new OblenexSMSSender().SendSMS(numbers, MessageBody, ref errMsg);
+                    // With no number the sender answers true and sets its error text: nothing went out.
+                    sent = sent && numbers.Count > 0;
                     if (!sent && string.IsNullOrEmpty(errMsg))
                     {
                         errMsg = "The SMS was not sent";
@@ -161,7 +164,8 @@ namespace Jalvorio.Oblenex.Messenger
 
             UTC_LastAttempt = DateTime.Now;
             DeliveryStatus = (int)(sent ? MessageDeliveryStatus.Success : MessageDeliveryStatus.Fail);
-            FailureMessage = sent ? string.Empty : errMsg;
+            // An SMS to several numbers counts as sent when one went out; the others' errors stay.
+            FailureMessage = errMsg;
             Save();
             return sent;
         }

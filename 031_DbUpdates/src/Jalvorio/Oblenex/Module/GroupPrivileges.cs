@@ -11,7 +11,7 @@ namespace Jalvorio.Oblenex.Module
     /// Module entry for department privileges; the base class reads the fields set in
     /// InitModuleParams to place its button, bar and tab.
     /// </summary>
-    public class GroupPrivileges : AvilysModuleBase
+    public partial class GroupPrivileges : AvilysModuleBase
     {
         protected override void InitModuleParams()
         {

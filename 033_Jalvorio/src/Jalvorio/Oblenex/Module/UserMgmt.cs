@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Jalvorio.Oblenex.Module
 {
-    public class UserMgmt : AvilysModuleBase
+    public partial class UserMgmt : AvilysModuleBase
     { 
 		//Change these parameters as necessary
 		protected override void InitModuleParams()
