@@ -774,10 +774,11 @@ namespace Jalvorio.Oblenex
                         nodeLabelPrice.Text = Msg_PriceNotFound;
                         // Price labels are placed 320px in from the panel's right edge and are
                         // 130px wide.
+                        // They are 20px high: Mono draws no text line that does not fit a label's height.
                         nodeLabelPrice.Left = nodePanel.Width - 320;
                         nodeLabelPrice.Tag = myMod.Id.ToString();
                         nodeLabelPrice.Click += new EventHandler(OnModuleLicenceTreeControlClick);
-                        nodeLabelPrice.Size = new System.Drawing.Size(130, 15);
+                        nodeLabelPrice.Size = new System.Drawing.Size(130, 20);
                         nodeLabelPrice.TextAlign = ContentAlignment.MiddleRight;
                         nodePanel.Size = panelSizeNoIcon;
                         priceinfo = new priceinfo();
@@ -864,7 +865,7 @@ namespace Jalvorio.Oblenex
                         nodeLabelPrice.Left = nodePanel.Width - 320;
                         nodeLabelPrice.Click += new EventHandler(OnModuleLicenceTreeControlClick);
 
-                        nodeLabelPrice.Size = new System.Drawing.Size(130, 15);
+                        nodeLabelPrice.Size = new System.Drawing.Size(130, 20);
                         nodeLabelPrice.TextAlign = ContentAlignment.MiddleRight;
 
                         //Add discount link if it is Promotion
@@ -918,7 +919,7 @@ namespace Jalvorio.Oblenex
                         nodeLabelPrice.Text = Msg_PriceNotFound;
                         nodeLabelPrice.Left = nodePanel.Width - 320;
                         nodeLabelPrice.Tag = myMod.Id.ToString();
-                        nodeLabelPrice.Size = new System.Drawing.Size(130, 15);
+                        nodeLabelPrice.Size = new System.Drawing.Size(130, 20);
                         nodeLabelPrice.TextAlign = ContentAlignment.MiddleRight;
                         nodeLabelPrice.Click += new EventHandler(OnModuleLicenceTreeControlClick);
                     }

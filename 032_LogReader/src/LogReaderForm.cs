@@ -121,8 +121,8 @@ namespace LogReader
             if (dataManager == null)
                 return;
 
-            // Columns are generated from the result, so the aliases in the query become the grid
-            // headers.
+            // A column is generated only for a result column the designer has no grid column
+            // for (bound by DataPropertyName).
             grdMain.AutoGenerateColumns = true;
 
             List<AvilysDbParam> avilysDbParams = new List<AvilysDbParam>();

@@ -5,7 +5,6 @@
 // and the error text (Field5), the result DataSet and initParams with NewId and RowsAffected.
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.ServiceModel;
 using System.Threading.Tasks;

@@ -169,6 +169,12 @@ namespace DevComponents.Editors.DateTimeAdv
             {
                 if (ButtonClearClick != null) ButtonClearClick(this, new CancelEventArgs());
             });
+            // Followed through the event: Mono raises DropDown without calling OnDropDown.
+            DropDown += delegate
+            {
+                droppedDown = true;
+                pickedInDropDown = false;
+            };
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -198,13 +204,6 @@ namespace DevComponents.Editors.DateTimeAdv
         public void ResetValue()
         {
             Value = DateTime.Now;
-        }
-
-        protected override void OnDropDown(EventArgs eventargs)
-        {
-            droppedDown = true;
-            pickedInDropDown = false;
-            base.OnDropDown(eventargs);
         }
 
         protected override void OnValueChanged(EventArgs eventargs)

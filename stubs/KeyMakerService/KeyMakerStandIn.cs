@@ -55,7 +55,7 @@ namespace KeyMakerService
             this.catalogueFolder = catalogueFolder;
         }
 
-        /// <summary>Opens the service at the given address (e.g. http://127.0.0.1:8731/KeyMaker).</summary>
+        /// <summary>Opens the service at the given address (e.g. http://127.0.0.1:8732/KeyMaker).</summary>
         public ServiceHost Open(string address)
         {
             ServiceHost host = new ServiceHost(this, new Uri(address));

@@ -3,7 +3,7 @@
 // profile's KeyMakerUrl.
 //
 // usage: mono KeyMakerService.exe [address] [updateFolder]
-//   address       default http://127.0.0.1:8731/KeyMaker
+//   address       default http://127.0.0.1:8732/KeyMaker
 //   updateFolder  the update folder (profile's UpdateUrl) whose modules.xml lists the vendor's modules
 using System;
 using System.ServiceModel;
@@ -15,7 +15,7 @@ namespace KeyMakerService
     {
         static int Main(string[] args)
         {
-            string address = args.Length > 0 ? args[0] : "http://127.0.0.1:8731/KeyMaker";
+            string address = args.Length > 0 ? args[0] : "http://127.0.0.1:8732/KeyMaker";
             string updateFolder = args.Length > 1 ? args[1] : null;
             ServiceHost host = new KeyMakerStandIn(updateFolder).Open(address);
             Console.WriteLine("KeyMaker stand-in listening at " + address);

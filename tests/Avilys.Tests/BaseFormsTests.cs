@@ -50,6 +50,12 @@ namespace Avilys.Tests
             module = (AvilysModuleBase)manager.ModuleHost.Modules.First(c => c.Module.Id == new Guid(ArcusScoreId)).Module;
             manager.ExecuteModule(ArcusScoreId);
 
+            // Mono's file dialog opens in the folder it remembers per user; that folder may be gone.
+            Type dialogConfig = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
+            if (dialogConfig != null)
+                dialogConfig.GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { "FileDialog", "LastFolder", db.AppFolder });
+
             frx = Path.Combine(db.AppFolder, "clublist.frx");
             File.WriteAllText(frx, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><Dictionary><Parameter Name=\"pMyCompanyName\"/><Parameter Name=\"pPrintedBy\"/></Dictionary>"
                 + "<ReportPage Name=\"Page1\"><ReportTitleBand Name=\"Title\"><TextObject Name=\"Text1\" Top=\"0\" Text=\"Club list of [pMyCompanyName]\"/>"
@@ -102,21 +108,29 @@ namespace Avilys.Tests
 
         /// <summary>
         /// Answers the dialogs that open while an action runs, in order: each step waits for a new
-        /// form it matches, and acts on it once it is ready (act returns false until then).
+        /// form it matches, and acts on it once it is ready (act returns false until then). The
+        /// checks are posted to the UI thread from a worker, so they run inside any modal loop.
+        /// A message box the file dialog raises on its own (a remembered folder that is gone) is
+        /// answered with OK.
         /// </summary>
         private sealed class Dialogs : IDisposable
         {
             private readonly List<KeyValuePair<Func<Form, bool>, Func<Form, bool>>> steps = new List<KeyValuePair<Func<Form, bool>, Func<Form, bool>>>();
             private readonly HashSet<Form> known;
-            private readonly Timer timer = new Timer();
+            private readonly Control anchor = new Control();
+            private readonly System.Threading.Timer timer;
+            private readonly DateTime started = DateTime.Now;
+            private bool busy;
             public readonly List<string> Seen = new List<string>();
 
             public Dialogs()
             {
                 known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-                timer.Interval = 100;
-                timer.Tick += Tick;
-                timer.Start();
+                anchor.CreateControl();
+                timer = new System.Threading.Timer(_ =>
+                {
+                    try { anchor.BeginInvoke((MethodInvoker)Tick); } catch (InvalidOperationException) { }
+                }, null, 100, 100);
             }
 
             public Dialogs On(Func<Form, bool> match, Func<Form, bool> act)
@@ -128,19 +142,25 @@ namespace Avilys.Tests
             /// <summary>A message box: its caption is noted and it is answered with the button.</summary>
             public Dialogs Message(string button)
             {
-                return On(f => FindButton(f, button) != null && !(f is ModuleBaseForm), f => { Seen.Add(f.Text); FindButton(f, button).PerformClick(); return true; });
+                return On(f => FindButton(f, button) != null && !(f is ModuleBaseForm), f => { Seen.Add(f.Text); Press(f, button); return true; });
             }
 
             /// <summary>A file dialog: the file name is typed and the button pressed.</summary>
             public Dialogs File(string path, string button)
             {
-                return On(f => FindButton(f, button) != null && !(f is ModuleBaseForm), f =>
+                return On(f => FindButton(f, button) != null && FindFileNameBox(f) != null && !(f is ModuleBaseForm), f =>
                 {
                     if (path != null)
                         FindFileNameBox(f).Text = path;
-                    FindButton(f, button).PerformClick();
+                    Press(f, button);
                     return true;
                 });
+            }
+
+            private static void Press(Form f, string button)
+            {
+                Button b = FindButton(f, button);
+                f.BeginInvoke((MethodInvoker)(() => b.PerformClick()));
             }
 
             private static ComboBox FindFileNameBox(Control parent)
@@ -157,23 +177,49 @@ namespace Avilys.Tests
                 return null;
             }
 
-            private void Tick(object sender, EventArgs e)
+            private void Tick()
             {
-                if (steps.Count == 0) return;
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (busy || steps.Count == 0) return;
+                busy = true;
+                try
                 {
-                    if (known.Contains(f) || !f.Visible || steps.Count == 0) continue;
-                    if (steps[0].Key(f) && steps[0].Value(f))
+                    List<Form> open = Application.OpenForms.Cast<Form>().Where(f => !known.Contains(f) && f.Visible).ToList();
+                    if (DateTime.Now - started > TimeSpan.FromSeconds(30))
                     {
-                        known.Add(f);
-                        steps.RemoveAt(0);
+                        // A dialog that never got ready is closed, so the test fails instead of hanging.
+                        foreach (Form f in open)
+                            f.Close();
+                        return;
                     }
+                    bool inFileDialog = open.Any(f => FindFileNameBox(f) != null && !(f is ModuleBaseForm));
+                    foreach (Form f in open)
+                    {
+                        if (steps.Count == 0) break;
+                        if (steps[0].Key(f))
+                        {
+                            if (steps[0].Value(f))
+                            {
+                                known.Add(f);
+                                steps.RemoveAt(0);
+                            }
+                        }
+                        else if (inFileDialog && FindFileNameBox(f) == null && FindButton(f, "OK") != null && !(f is ModuleBaseForm))
+                        {
+                            known.Add(f);
+                            Press(f, "OK");
+                        }
+                    }
+                }
+                finally
+                {
+                    busy = false;
                 }
             }
 
             public void Dispose()
             {
                 timer.Dispose();
+                anchor.Dispose();
                 Assert.True(steps.Count == 0, steps.Count + " dialog(s) never came");
             }
         }
@@ -240,7 +286,10 @@ namespace Avilys.Tests
         {
             ModuleBaseX2ReportSettingsForm form = OpenSettings();
             AddTemplate(form, "Club list");
+            form.Close();
 
+            // Renamed later, in a window of its own: a plain edit keeps the stored template.
+            form = OpenSettings();
             Select(form, "Club list");
             Menu(form, "toolStripMenuItem2");
             Assert.Equal(Color.FromArgb(225, 255, 225), Get<TextBox>(form, "txtName").BackColor);
@@ -336,12 +385,19 @@ namespace Avilys.Tests
         public void ImportedFileAddsItsRowsToTheTable()
         {
             ModuleBaseX2ReportSettingsForm form = OpenForImport("REPORTTYPENAME,NAME,ISDEFAULT\r\nClubList,Imported one,0\r\nClubList,Imported two,0\r\n");
+            bool emptyingOffered = true;
 
-            using (new Dialogs().File(Path.Combine(db.AppFolder, "import.csv"), "Open").On(f => f is frmImport, f => ClickWhenEnabled(f, "Import")))
+            using (new Dialogs().File(Path.Combine(db.AppFolder, "import.csv"), "Open").On(f => f is frmImport, f =>
+            {
+                // The form does not allow emptying the table first, so the option is not offered.
+                emptyingOffered = Get<Control>(f, "cbClearBeforeImport").Visible;
+                return ClickWhenEnabled(f, "Import");
+            }))
             {
                 Run(form, "btnImport_Click");
             }
 
+            Assert.False(emptyingOffered);
             Assert.Equal("", Get<TextBox>(form, "tbErrors").Text);
             DataTable rows = Rows("SELECT NAME, PARTNERID FROM avilysreportsettings WHERE REPORTTYPENAME = @ReportType AND NAME LIKE 'Imported%' ORDER BY NAME");
             Assert.Equal(new[] { "Imported one", "Imported two" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["NAME"]));
@@ -358,6 +414,13 @@ namespace Avilys.Tests
 
             using (new Dialogs().File(Path.Combine(db.AppFolder, "import.csv"), "Open").On(f => f is frmImport, f =>
             {
+                // The user reads the file with the comma separator it was written with.
+                RadioButton comma = Get<RadioButton>(f, "rbComma");
+                if (!comma.Checked)
+                {
+                    comma.PerformClick();
+                    return false;
+                }
                 errors = Get<Control>(f, "lblErrors").Text;
                 if (string.IsNullOrEmpty(errors)) return false;
                 importOffered = Get<Button>(f, "btnSave").Enabled;

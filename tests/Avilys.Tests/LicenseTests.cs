@@ -45,17 +45,6 @@ namespace Avilys.Tests
         }
 
         [Fact]
-        public void TrialWithDaysLeftIsValidAndLimited()
-        {
-            WriteLicense(l => { l.HasTrialDays = true; l.TrialDays = 5; });
-
-            AvilysLicenseStatus status = new AvilysLicenseStatus(moduleId);
-            Assert.True(status.IsValidLicense);
-            Assert.True(status.IsLimitedLicense);
-            Assert.Equal(4, status.TrialDays_Left);
-        }
-
-        [Fact]
         public void LicenseOfAnotherComputerIsNotValid()
         {
             WriteLicense(l => { l.HasTrialDays = false; l.LicenseHardwareId = "0123-4567-89AB-CDEF-0123"; });

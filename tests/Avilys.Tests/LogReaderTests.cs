@@ -110,14 +110,13 @@ namespace Avilys.Tests
         [Fact]
         public void ActionsOfARunningModuleAreListedWithUserAndModuleNames()
         {
-            RunModule(ArcusScoreId).LogUserAction(AvilysModuleActionLogType.Other, "Exported '3' records to file 'score.csv', there were no errors.");
+            RunModule(ArcusScoreId).LogUserAction(AvilysModuleActionLogType.Other, "Exported '3' records to file 'score.csv'.");
 
-            DataGridViewRow row = Find<DataGridView>(OpenLogReader(), "grdMain").Rows.Cast<DataGridViewRow>().Single();
+            List<string> rows = Find<DataGridView>(OpenLogReader(), "grdMain").Rows.Cast<DataGridViewRow>()
+                .Select(r => string.Join("|", r.Cells["colUSERACTION"].Value, r.Cells["colMODULENAME"].Value, r.Cells["colUSERNAME"].Value, r.Cells["colDESCRIPTION"].Value)).ToList();
 
-            Assert.Equal("Other", row.Cells["colUSERACTION"].Value);
-            Assert.Equal("Exported '3' records to file 'score.csv', there were no errors.", row.Cells["colDESCRIPTION"].Value);
-            Assert.Equal("Arcus Score", row.Cells["colMODULENAME"].Value);
-            Assert.Equal("ADMIN", row.Cells["colUSERNAME"].Value);
+            Assert.Contains("ModuleStart|Arcus Score|ADMIN|", rows);
+            Assert.Contains("Other|Arcus Score|ADMIN|Exported '3' records to file 'score.csv'.", rows);
         }
 
         [Fact]
@@ -129,7 +128,8 @@ namespace Avilys.Tests
             Log(AvilysActionLogType.Other, manager.User.Id_Value, LogReaderId, "log exported", "2024-03-05 11:00");
             Log(AvilysActionLogType.DataImport, clerk, ArcusScoreId, "scores imported", "2024-03-05 12:00");
             Form form = OpenLogReader();
-            Assert.Equal(new[] { "scores imported", "log exported", "scores exported" }, Listed(form));
+            // Opening LogReader is the newest entry (its ModuleStart, without a description).
+            Assert.Equal(new[] { "", "scores imported", "log exported", "scores exported" }, Listed(form));
 
             Find<TextBox>(form, "txtSearch").Text = "imported";
             Assert.Equal(new[] { "scores imported" }, Search(form));
@@ -146,7 +146,7 @@ namespace Avilys.Tests
             Assert.Equal(new[] { "log exported" }, Search(form));
 
             Find<Button>(form, "btnReset").PerformClick();
-            Assert.Equal(3, Listed(form).Count);
+            Assert.Equal(4, Listed(form).Count);
         }
 
         [Fact]

@@ -50,10 +50,11 @@ namespace Avilys.Tests
             keyMaker = new KeyMakerStandIn(updates);
             keyMakerHost = keyMaker.Open(address);
 
-            KeyInfo key = KeyInfo.Load(Directory.GetFiles(db.AppFolder, "*.erpx")[0], db.AppFolder);
+            string profile = Directory.GetFiles(db.AppFolder, "*.erpx")[0];
+            KeyInfo key = KeyInfo.Load(profile, db.AppFolder);
             key.UpdateUrl = updates;
             key.KeyMakerUrl = address;
-            key.Save(key.FilePath);
+            key.Save(profile);
 
             manager = new AvilysManager(typeof(IAvilysModule), null, db.AppFolder, modules + Path.DirectorySeparatorChar,
                 Path.Combine(db.AppFolder, "Languages"), () => true, () => true, msg => { });
@@ -128,8 +129,8 @@ namespace Avilys.Tests
             string download = manager.AvilysGlobal.AvilysSettings.ReadValue("ModuleUpdate", "ModuleUpdate1", "");
             try
             {
-                Assert.Equal(Path.Combine(AvilysGlobal.AppDataFolder, "ArcusScore.dll"), download);
-                Assert.True(File.Exists(download));
+                Assert.Equal("ArcusScore.dll", Path.GetFileName(download));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(updates, "Modules", "ArcusScore.dll")), File.ReadAllBytes(download));
                 Assert.True(manager.ModuleManager.IsPreviousDownloadFinished());
             }
             finally
@@ -270,6 +271,24 @@ namespace Avilys.Tests
             string placed = Assert.Single(keyMaker.Orders);
             Assert.Contains(";buyer@example.org;Contoso Archery;2 x " + ArcusScoreId, placed);
             Assert.EndsWith(";unpaid", placed);
+        }
+
+        [Fact]
+        public void WebStoreOutOfReachIsNotTakenForAnUnregisteredAccount()
+        {
+            keyMakerHost.Close();
+            Type formType = program.GetType("Jalvorio.Oblenex.WebStoreLoginForm2");
+            using (var form = (Form)Activator.CreateInstance(formType, manager))
+            using (var dialogs = new Dialogs(CloseMessageBox))
+            {
+                form.Show();
+                Pump();
+                Get<TextBox>(form, "txtMainEmail").Text = "buyer@example.org";
+                Get<Button>(form, "btnOK").PerformClick();
+                Pump();
+                Assert.Equal("Main", formType.GetProperty("FormMode").GetValue(form).ToString());
+                Assert.Equal(new[] { "MessageBoxForm" }, dialogs.Seen);
+            }
         }
 
         /// <summary>Download my licenses asks the service for a module's licence; the refusal comes back as the reason.</summary>

@@ -12,6 +12,25 @@ namespace Jalvorio.Oblenex.KeyMaker
         {
         }
 
+        /// <summary>
+        /// Runs a call without the calling thread's SynchronizationContext: Mono's HTTP client
+        /// hands parts of a request to that context, and on the UI thread, which is waiting for
+        /// the answer, they would never run (the forms call the service from their buttons).
+        /// </summary>
+        private static T WithoutContext<T>(System.Func<T> call)
+        {
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetLicenseInfoResponse KeyMakerWSSoap.GetLicenseInfo(GetLicenseInfoRequest request)
         {
@@ -39,7 +58,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool GetLicenseInfo_2_0(ref AvilysWSHeader AvilysWSHeader, string language, ref ClientModuleLicenseStatus licenseStatus, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             GetLicenseInfo_2_0Request inValue = new GetLicenseInfo_2_0Request(AvilysWSHeader, language, licenseStatus, accountStatus);
-            GetLicenseInfo_2_0Response retVal = ((KeyMakerWSSoap)(this)).GetLicenseInfo_2_0(inValue);
+            GetLicenseInfo_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).GetLicenseInfo_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             licenseStatus = retVal.licenseStatus;
             accountStatus = retVal.accountStatus;
@@ -73,7 +92,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool InactivateLicense_2_0(ref AvilysWSHeader AvilysWSHeader, string language, ref ClientModuleLicenseStatus licenseStatus, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             InactivateLicense_2_0Request inValue = new InactivateLicense_2_0Request(AvilysWSHeader, language, licenseStatus, accountStatus);
-            InactivateLicense_2_0Response retVal = ((KeyMakerWSSoap)(this)).InactivateLicense_2_0(inValue);
+            InactivateLicense_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).InactivateLicense_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             licenseStatus = retVal.licenseStatus;
             accountStatus = retVal.accountStatus;
@@ -107,7 +126,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool GetUpdateXML_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string updateURL, string[] reqestedHWFingerprintList, ref string[] inactivatedModuleList, ref ClientModuleMaintenance[] clientModuleMaintenance, out System.Xml.XmlNode modulesXML, out System.Xml.XmlNode groupsXML, out System.DateTime serverDate)
         {
             GetUpdateXML_2_0Request inValue = new GetUpdateXML_2_0Request(AvilysWSHeader, language, updateURL, reqestedHWFingerprintList, inactivatedModuleList, clientModuleMaintenance);
-            GetUpdateXML_2_0Response retVal = ((KeyMakerWSSoap)(this)).GetUpdateXML_2_0(inValue);
+            GetUpdateXML_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).GetUpdateXML_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             inactivatedModuleList = retVal.inactivatedModuleList;
             clientModuleMaintenance = retVal.clientModuleMaintenance;
@@ -132,7 +151,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool GetLicensePriceList_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string[] itemIdList, ref priceinfo[] priceList)
         {
             GetLicensePriceList_2_0Request inValue = new GetLicensePriceList_2_0Request(AvilysWSHeader, language, itemIdList, priceList);
-            GetLicensePriceList_2_0Response retVal = ((KeyMakerWSSoap)(this)).GetLicensePriceList_2_0(inValue);
+            GetLicensePriceList_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).GetLicensePriceList_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             priceList = retVal.priceList;
             return retVal.GetLicensePriceList_2_0Result;
@@ -153,7 +172,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool PurchaseLicenses_2_0(ref AvilysWSHeader AvilysWSHeader, string language, System.Data.DataSet moduleCodeQtyList, string email, string password, ref int orderID, ref AvilysWebStoreUserAccountStatus accountStatus, System.Data.DataSet dsOrderPartner)
         {
             PurchaseLicenses_2_0Request inValue = new PurchaseLicenses_2_0Request(AvilysWSHeader, language, moduleCodeQtyList, email, password, orderID, accountStatus, dsOrderPartner);
-            PurchaseLicenses_2_0Response retVal = ((KeyMakerWSSoap)(this)).PurchaseLicenses_2_0(inValue);
+            PurchaseLicenses_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).PurchaseLicenses_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             orderID = retVal.orderID;
             accountStatus = retVal.accountStatus;
@@ -175,7 +194,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool FindAvilysWebStoreUser_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string email, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             FindAvilysWebStoreUser_2_0Request inValue = new FindAvilysWebStoreUser_2_0Request(AvilysWSHeader, language, email, accountStatus);
-            FindAvilysWebStoreUser_2_0Response retVal = ((KeyMakerWSSoap)(this)).FindAvilysWebStoreUser_2_0(inValue);
+            FindAvilysWebStoreUser_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).FindAvilysWebStoreUser_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             accountStatus = retVal.accountStatus;
             return retVal.FindAvilysWebStoreUser_2_0Result;
@@ -196,7 +215,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool LoginAvilysWebStoreUser_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string email, string password, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             LoginAvilysWebStoreUser_2_0Request inValue = new LoginAvilysWebStoreUser_2_0Request(AvilysWSHeader, language, email, password, accountStatus);
-            LoginAvilysWebStoreUser_2_0Response retVal = ((KeyMakerWSSoap)(this)).LoginAvilysWebStoreUser_2_0(inValue);
+            LoginAvilysWebStoreUser_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).LoginAvilysWebStoreUser_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             accountStatus = retVal.accountStatus;
             return retVal.LoginAvilysWebStoreUser_2_0Result;
@@ -217,7 +236,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool ChangeAvilysWebStoreUserPassword_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string email, string oldPassword, string newPassword, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             ChangeAvilysWebStoreUserPassword_2_0Request inValue = new ChangeAvilysWebStoreUserPassword_2_0Request(AvilysWSHeader, language, email, oldPassword, newPassword, accountStatus);
-            ChangeAvilysWebStoreUserPassword_2_0Response retVal = ((KeyMakerWSSoap)(this)).ChangeAvilysWebStoreUserPassword_2_0(inValue);
+            ChangeAvilysWebStoreUserPassword_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).ChangeAvilysWebStoreUserPassword_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             accountStatus = retVal.accountStatus;
             return retVal.ChangeAvilysWebStoreUserPassword_2_0Result;
@@ -238,7 +257,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool RequestAvilysWebStoreUserPasswordReset_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string email, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             RequestAvilysWebStoreUserPasswordReset_2_0Request inValue = new RequestAvilysWebStoreUserPasswordReset_2_0Request(AvilysWSHeader, language, email, accountStatus);
-            RequestAvilysWebStoreUserPasswordReset_2_0Response retVal = ((KeyMakerWSSoap)(this)).RequestAvilysWebStoreUserPasswordReset_2_0(inValue);
+            RequestAvilysWebStoreUserPasswordReset_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).RequestAvilysWebStoreUserPasswordReset_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             accountStatus = retVal.accountStatus;
             return retVal.RequestAvilysWebStoreUserPasswordReset_2_0Result;
@@ -259,7 +278,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool ResetAvilysWebStoreUserPassword_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string email, string passwordResetKey, string newPassword, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             ResetAvilysWebStoreUserPassword_2_0Request inValue = new ResetAvilysWebStoreUserPassword_2_0Request(AvilysWSHeader, language, email, passwordResetKey, newPassword, accountStatus);
-            ResetAvilysWebStoreUserPassword_2_0Response retVal = ((KeyMakerWSSoap)(this)).ResetAvilysWebStoreUserPassword_2_0(inValue);
+            ResetAvilysWebStoreUserPassword_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).ResetAvilysWebStoreUserPassword_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             accountStatus = retVal.accountStatus;
             return retVal.ResetAvilysWebStoreUserPassword_2_0Result;
@@ -280,7 +299,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool ActivateAvilysWebStoreUser_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string email, string activationKey, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             ActivateAvilysWebStoreUser_2_0Request inValue = new ActivateAvilysWebStoreUser_2_0Request(AvilysWSHeader, language, email, activationKey, accountStatus);
-            ActivateAvilysWebStoreUser_2_0Response retVal = ((KeyMakerWSSoap)(this)).ActivateAvilysWebStoreUser_2_0(inValue);
+            ActivateAvilysWebStoreUser_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).ActivateAvilysWebStoreUser_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             accountStatus = retVal.accountStatus;
             return retVal.ActivateAvilysWebStoreUser_2_0Result;
@@ -301,7 +320,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public bool RegisterAvilysWebStoreUser_2_0(ref AvilysWSHeader AvilysWSHeader, string language, string email, string password, ref AvilysWebStoreUserAccountStatus accountStatus)
         {
             RegisterAvilysWebStoreUser_2_0Request inValue = new RegisterAvilysWebStoreUser_2_0Request(AvilysWSHeader, language, email, password, accountStatus);
-            RegisterAvilysWebStoreUser_2_0Response retVal = ((KeyMakerWSSoap)(this)).RegisterAvilysWebStoreUser_2_0(inValue);
+            RegisterAvilysWebStoreUser_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).RegisterAvilysWebStoreUser_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             accountStatus = retVal.accountStatus;
             return retVal.RegisterAvilysWebStoreUser_2_0Result;
@@ -323,7 +342,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         {
             ResendAvilysWebStoreUserActivationKey_2_0Request inValue = new ResendAvilysWebStoreUserActivationKey_2_0Request(AvilysWSHeader, language, email, accountStatus);
             inValue.errMsg = errMsg;
-            ResendAvilysWebStoreUserActivationKey_2_0Response retVal = ((KeyMakerWSSoap)(this)).ResendAvilysWebStoreUserActivationKey_2_0(inValue);
+            ResendAvilysWebStoreUserActivationKey_2_0Response retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).ResendAvilysWebStoreUserActivationKey_2_0(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             accountStatus = retVal.accountStatus;
             errMsg = retVal.errMsg;
@@ -345,7 +364,7 @@ namespace Jalvorio.Oblenex.KeyMaker
         public int GetCurrentWSVersion(ref AvilysWSHeader AvilysWSHeader)
         {
             GetCurrentWSVersionRequest inValue = new GetCurrentWSVersionRequest(AvilysWSHeader);
-            GetCurrentWSVersionResponse retVal = ((KeyMakerWSSoap)(this)).GetCurrentWSVersion(inValue);
+            GetCurrentWSVersionResponse retVal = WithoutContext(() => ((KeyMakerWSSoap)(this)).GetCurrentWSVersion(inValue));
             AvilysWSHeader = retVal.AvilysWSHeader;
             return retVal.GetCurrentWSVersionResult;
         }

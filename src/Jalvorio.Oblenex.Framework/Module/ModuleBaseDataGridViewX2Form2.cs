@@ -108,6 +108,17 @@ namespace Jalvorio.Oblenex.Module
             row.Selected = true;
         }
 
+        /// <summary>
+        /// GetData binds the list and shows or hides its columns; the grid is laid out again
+        /// afterwards, so that Fill columns share the room the shown columns leave (Mono's grid
+        /// does not redo that when a column is hidden).
+        /// </summary>
+        protected override void RefreshData()
+        {
+            base.RefreshData();
+            grdMain.PerformLayout();
+        }
+
         protected override void Translator_LanguageChanged(string Language)
         {
             base.Translator_LanguageChanged(Language);

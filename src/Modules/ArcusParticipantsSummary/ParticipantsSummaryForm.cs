@@ -55,7 +55,9 @@ namespace ArcusParticipantsSummary
 
             Controls.Add(grdSummary);
             Controls.Add(pnlContest);
-            // The grid fills what the contest panel and the button strip leave.
+            // The button strip keeps the full height, the contest panel takes the top of the rest
+            // and the grid fills what is left.
+            pnlContest.BringToFront();
             grdSummary.BringToFront();
 
             DataSet dsContest = dataManager.Execute("SELECT ID,NAME FROM arcuscontest WHERE ISACTIVE = 1 ORDER BY CONTESTSTART DESC;", DataCommandType.Query);

@@ -101,21 +101,19 @@ namespace LogReader
             this.pnlSearch.Controls.Add(this.lblTo);
             this.pnlSearch.Controls.Add(this.dtpEnd);
             this.pnlSearch.Controls.Add(this.btnReset);
-            this.pnlSearch.Size = new System.Drawing.Size(734, 118);
-            // 
-            // btnSearch
-            // 
-            this.btnSearch.Location = new System.Drawing.Point(225, 49);
+            this.pnlSearch.Size = new System.Drawing.Size(314, 220);
             // 
             // txtSearch
             // 
-            this.txtSearch.Location = new System.Drawing.Point(17, 51);
-            this.txtSearch.Size = new System.Drawing.Size(202, 20);
             this.txtSearch.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
             // 
-            // pnlLeft
+            // btnAdd
             // 
-            this.pnlLeft.Size = new System.Drawing.Size(760, 600);
+            this.btnAdd.Visible = false;
+            // 
+            // btnDelete
+            // 
+            this.btnDelete.Visible = false;
             // 
             // pnlRight
             // 
@@ -146,7 +144,7 @@ namespace LogReader
             // lbxModuleName
             // 
             this.lbxModuleName.BackColor = System.Drawing.Color.Transparent;
-            this.lbxModuleName.Location = new System.Drawing.Point(320, 30);
+            this.lbxModuleName.Location = new System.Drawing.Point(17, 80);
             this.lbxModuleName.Name = "lbxModuleName";
             this.lbxModuleName.Size = new System.Drawing.Size(70, 20);
             this.lbxModuleName.TabIndex = 4;
@@ -154,9 +152,11 @@ namespace LogReader
             // 
             // cmbModule
             // 
-            this.cmbModule.Location = new System.Drawing.Point(395, 30);
+            this.cmbModule.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.cmbModule.Location = new System.Drawing.Point(90, 80);
             this.cmbModule.Name = "cmbModule";
-            this.cmbModule.Size = new System.Drawing.Size(180, 21);
+            this.cmbModule.Size = new System.Drawing.Size(210, 21);
             this.cmbModule.TabIndex = 5;
             this.cmbModule.DropDown += new System.EventHandler(this.cmbModule_DropDown);
             this.cmbModule.TextChanged += new System.EventHandler(this.cmbModule_TextChanged);
@@ -165,7 +165,7 @@ namespace LogReader
             // lbxUserName
             // 
             this.lbxUserName.BackColor = System.Drawing.Color.Transparent;
-            this.lbxUserName.Location = new System.Drawing.Point(320, 57);
+            this.lbxUserName.Location = new System.Drawing.Point(17, 107);
             this.lbxUserName.Name = "lbxUserName";
             this.lbxUserName.Size = new System.Drawing.Size(70, 20);
             this.lbxUserName.TabIndex = 6;
@@ -173,9 +173,11 @@ namespace LogReader
             // 
             // cmbUsers
             // 
-            this.cmbUsers.Location = new System.Drawing.Point(395, 57);
+            this.cmbUsers.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.cmbUsers.Location = new System.Drawing.Point(90, 107);
             this.cmbUsers.Name = "cmbUsers";
-            this.cmbUsers.Size = new System.Drawing.Size(180, 21);
+            this.cmbUsers.Size = new System.Drawing.Size(210, 21);
             this.cmbUsers.TabIndex = 7;
             this.cmbUsers.DropDown += new System.EventHandler(this.cmbUsers_DropDown);
             this.cmbUsers.TextChanged += new System.EventHandler(this.cmbUsers_TextChanged);
@@ -184,7 +186,7 @@ namespace LogReader
             // lbxActionType
             // 
             this.lbxActionType.BackColor = System.Drawing.Color.Transparent;
-            this.lbxActionType.Location = new System.Drawing.Point(320, 84);
+            this.lbxActionType.Location = new System.Drawing.Point(17, 134);
             this.lbxActionType.Name = "lbxActionType";
             this.lbxActionType.Size = new System.Drawing.Size(70, 20);
             this.lbxActionType.TabIndex = 8;
@@ -192,9 +194,11 @@ namespace LogReader
             // 
             // cmbActionType
             // 
-            this.cmbActionType.Location = new System.Drawing.Point(395, 84);
+            this.cmbActionType.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.cmbActionType.Location = new System.Drawing.Point(90, 134);
             this.cmbActionType.Name = "cmbActionType";
-            this.cmbActionType.Size = new System.Drawing.Size(180, 21);
+            this.cmbActionType.Size = new System.Drawing.Size(210, 21);
             this.cmbActionType.TabIndex = 9;
             this.cmbActionType.DropDown += new System.EventHandler(this.cmbActionType_DropDown);
             this.cmbActionType.TextChanged += new System.EventHandler(this.cmbActionType_TextChanged);
@@ -203,7 +207,7 @@ namespace LogReader
             // lblFrom
             // 
             this.lblFrom.BackColor = System.Drawing.Color.Transparent;
-            this.lblFrom.Location = new System.Drawing.Point(590, 30);
+            this.lblFrom.Location = new System.Drawing.Point(17, 161);
             this.lblFrom.Name = "lblFrom";
             this.lblFrom.Size = new System.Drawing.Size(25, 20);
             this.lblFrom.TabIndex = 10;
@@ -211,7 +215,7 @@ namespace LogReader
             // 
             // dtpBegin
             // 
-            this.dtpBegin.Location = new System.Drawing.Point(620, 30);
+            this.dtpBegin.Location = new System.Drawing.Point(45, 161);
             this.dtpBegin.Name = "dtpBegin";
             this.dtpBegin.Size = new System.Drawing.Size(100, 20);
             this.dtpBegin.TabIndex = 11;
@@ -220,7 +224,7 @@ namespace LogReader
             // lblTo
             // 
             this.lblTo.BackColor = System.Drawing.Color.Transparent;
-            this.lblTo.Location = new System.Drawing.Point(590, 57);
+            this.lblTo.Location = new System.Drawing.Point(160, 161);
             this.lblTo.Name = "lblTo";
             this.lblTo.Size = new System.Drawing.Size(25, 20);
             this.lblTo.TabIndex = 12;
@@ -228,7 +232,7 @@ namespace LogReader
             // 
             // dtpEnd
             // 
-            this.dtpEnd.Location = new System.Drawing.Point(620, 57);
+            this.dtpEnd.Location = new System.Drawing.Point(188, 161);
             this.dtpEnd.Name = "dtpEnd";
             this.dtpEnd.Size = new System.Drawing.Size(100, 20);
             this.dtpEnd.TabIndex = 13;
@@ -236,9 +240,10 @@ namespace LogReader
             // 
             // btnReset
             // 
-            this.btnReset.Location = new System.Drawing.Point(620, 83);
+            this.btnReset.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnReset.Location = new System.Drawing.Point(225, 188);
             this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(100, 23);
+            this.btnReset.Size = new System.Drawing.Size(75, 23);
             this.btnReset.TabIndex = 14;
             this.btnReset.Text = "Reset";
             this.btnReset.UseVisualStyleBackColor = true;
@@ -262,11 +267,11 @@ namespace LogReader
             // 
             // colDESCRIPTION
             // 
-            this.colDESCRIPTION.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.colDESCRIPTION.DataPropertyName = "DESCRIPTION";
             this.colDESCRIPTION.HeaderText = "Popis";
             this.colDESCRIPTION.Name = "colDESCRIPTION";
             this.colDESCRIPTION.ReadOnly = true;
+            this.colDESCRIPTION.Width = 250;
             // 
             // colMODULEGUID
             // 
@@ -298,7 +303,7 @@ namespace LogReader
             this.colFIRSTNAME.HeaderText = "Meno";
             this.colFIRSTNAME.Name = "colFIRSTNAME";
             this.colFIRSTNAME.ReadOnly = true;
-            this.colFIRSTNAME.Width = 80;
+            this.colFIRSTNAME.Visible = false;
             // 
             // colLASTNAME
             // 
@@ -306,13 +311,10 @@ namespace LogReader
             this.colLASTNAME.HeaderText = "Priezvisko";
             this.colLASTNAME.Name = "colLASTNAME";
             this.colLASTNAME.ReadOnly = true;
-            this.colLASTNAME.Width = 80;
+            this.colLASTNAME.Visible = false;
             // 
             // LogReaderForm
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1024, 600);
             this.Name = "LogReaderForm";
             this.Text = "LogReader";
             ((System.ComponentModel.ISupportInitialize)(this.grdMain)).EndInit();

@@ -247,6 +247,7 @@ namespace UserMgmt
             this.dataGridViewTextBoxColumn4.HeaderText = "User Name";
             this.dataGridViewTextBoxColumn4.Name = "UserName";
             this.dataGridViewTextBoxColumn4.ReadOnly = true;
+            this.dataGridViewTextBoxColumn4.Visible = false;
             // 
             // dataGridViewCheckBoxColumn1
             // 
@@ -254,6 +255,7 @@ namespace UserMgmt
             this.dataGridViewCheckBoxColumn1.HeaderText = "Active";
             this.dataGridViewCheckBoxColumn1.Name = "IsActive";
             this.dataGridViewCheckBoxColumn1.ReadOnly = true;
+            this.dataGridViewCheckBoxColumn1.Visible = false;
             this.dataGridViewCheckBoxColumn1.Width = 40;
             // 
             // ctxGridMain

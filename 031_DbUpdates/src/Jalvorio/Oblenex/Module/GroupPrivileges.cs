@@ -52,7 +52,7 @@ namespace Jalvorio.Oblenex.Module
         }
 
         /// <summary>
-        /// Registers the revision-based database update; nothing in this class calls it.
+        /// Registers the revision-based database update; the constructor calls it.
         /// </summary>
         private void setupDbChanges()
         {
