@@ -225,8 +225,8 @@ namespace Jalvorio.Oblenex
         private void miLogOut_Click(object sender, EventArgs e)
         {
             avilysManager.User.Logout();
-            tcModules.TabPages.Clear();
             Hide();
+            tcModules.TabPages.Clear();
             using (EnhLoginForm enhLogin = new EnhLoginForm(avilysManager))
             {
                 enhLogin.NoLoginNeeded = avilysManager.KeyInfoList.Items.Count == 0;
