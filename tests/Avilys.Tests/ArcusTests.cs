@@ -30,18 +30,7 @@ namespace Avilys.Tests
 
         public ArcusTests()
         {
-            manager = new AvilysManager(typeof(IAvilysModule), null, db.AppFolder, Path.Combine(TestPaths.AppFolder, "Modules"),
-                Path.Combine(db.AppFolder, "Languages"), () => true, () => true, msg => { });
-            manager.SelectDatabase(0);
-            Partner partner = new Partner(manager.AvilysDataManager);
-            partner.Name = "Arcus Archery Club";
-            User admin = new User(manager.AvilysDataManager);
-            admin.UserName_Value = "ADMIN";
-            admin.LastName_Value = "Admin";
-            admin.PasswordString = "secret";
-            manager.RegisterPartner(partner, admin);
-            Assert.True(manager.User.Login("ADMIN", "secret"));
-            manager.ModuleHost.LoadModules(manager.User);
+            manager = db.StartAsAdministrator("Arcus Archery Club");
         }
 
         public void Dispose()

@@ -34,19 +34,7 @@ namespace Avilys.Tests
 
         public BaseFormsTests()
         {
-            manager = new AvilysManager(typeof(IAvilysModule), null, db.AppFolder, Path.Combine(TestPaths.AppFolder, "Modules"),
-                Path.Combine(db.AppFolder, "Languages"), () => true, () => true, msg => { });
-            manager.SelectDatabase(0);
-            Partner partner = new Partner(manager.AvilysDataManager);
-            partner.Name = "Contoso Archery";
-            User admin = new User(manager.AvilysDataManager);
-            admin.UserName_Value = "admin";
-            admin.FirstName_Value = "Ada";
-            admin.LastName_Value = "Admin";
-            admin.PasswordString = "secret";
-            manager.RegisterPartner(partner, admin);
-            Assert.True(manager.User.Login("admin", "secret"));
-            manager.ModuleHost.LoadModules(manager.User);
+            manager = db.StartAsAdministrator("Contoso Archery");
             module = (AvilysModuleBase)manager.ModuleHost.Modules.First(c => c.Module.Id == new Guid(ArcusScoreId)).Module;
             manager.ExecuteModule(ArcusScoreId);
 

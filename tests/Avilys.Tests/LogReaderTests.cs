@@ -27,21 +27,7 @@ namespace Avilys.Tests
 
         public LogReaderTests()
         {
-            manager = new AvilysManager(typeof(IAvilysModule), null, db.AppFolder, Path.Combine(TestPaths.AppFolder, "Modules"),
-                Path.Combine(db.AppFolder, "Languages"), () => true, () => true, msg => { });
-            manager.SelectDatabase(0);
-            Partner partner = new Partner(manager.AvilysDataManager);
-            partner.Name = "Contoso";
-            partner.IsBusiness = true;
-            User admin = new User(manager.AvilysDataManager);
-            admin.UserName_Value = "ADMIN";
-            admin.FirstName_Value = "Ada";
-            admin.LastName_Value = "Lovelace";
-            admin.Email_Value = "ada@example.com";
-            admin.PasswordString = "secret";
-            manager.RegisterPartner(partner, admin);
-            Assert.True(manager.User.Login("ADMIN", "secret"));
-            manager.ModuleHost.LoadModules(manager.User);
+            manager = db.StartAsAdministrator("Contoso");
         }
 
         public void Dispose()

@@ -31,20 +31,8 @@ namespace Avilys.Tests
 
         public PrivilegeTests()
         {
-            manager = new AvilysManager(typeof(IAvilysModule), null, db.AppFolder, Path.Combine(TestPaths.AppFolder, "Modules"),
-                Path.Combine(db.AppFolder, "Languages"), () => true, () => true, msg => { });
-            manager.SelectDatabase(0);
-            Partner partner = new Partner(manager.AvilysDataManager);
-            partner.Name = "Contoso";
-            User admin = new User(manager.AvilysDataManager);
-            admin.UserName_Value = "ADMIN";
-            admin.LastName_Value = "Admin";
-            admin.Email_Value = "admin@example.com";
-            admin.PasswordString = "secret";
-            manager.RegisterPartner(partner, admin);
-            Assert.True(manager.User.Login("ADMIN", "secret"));
+            manager = db.StartAsAdministrator("Contoso");
             partnerId = manager.User.PartnerId_Value;
-            manager.ModuleHost.LoadModules(manager.User);
         }
 
         public void Dispose()

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using Jalvorio.Oblenex.Common;
+using Jalvorio.Oblenex.Common.Interfaces;
 using Jalvorio.Oblenex.Common.Types;
 using Jalvorio.Oblenex.Data;
 using Jalvorio.Oblenex.Licensing;
@@ -34,6 +36,32 @@ namespace Avilys.Tests
         public string ConnectionString
         {
             get { return AvilysDataManager.BuildConnectionString("MySQL", "127.0.0.1", Name, "avilys", "avilys", true, false); }
+        }
+
+        /// <summary>
+        /// Starts the manager over this database as the program does (modules from the built application's
+        /// Modules folder), registers the company with its administrator ADMIN / secret (Ada Admin), logs him
+        /// in and loads the modules.
+        /// </summary>
+        public AvilysManager StartAsAdministrator(string company)
+        {
+            var manager = new AvilysManager(typeof(IAvilysModule), null, AppFolder, Path.Combine(TestPaths.AppFolder, "Modules"),
+                Path.Combine(AppFolder, "Languages"), () => true, () => true, msg => { });
+            manager.SelectDatabase(0);
+            Partner partner = new Partner(manager.AvilysDataManager);
+            partner.Name = company;
+            partner.IsBusiness = true;
+            User admin = new User(manager.AvilysDataManager);
+            admin.UserName_Value = "ADMIN";
+            admin.FirstName_Value = "Ada";
+            admin.LastName_Value = "Admin";
+            admin.Email_Value = "admin@example.com";
+            admin.PasswordString = "secret";
+            manager.RegisterPartner(partner, admin);
+            if (!manager.User.Login("ADMIN", "secret"))
+                throw new InvalidOperationException("The administrator could not log in.");
+            manager.ModuleHost.LoadModules(manager.User);
+            return manager;
         }
 
         /// <summary>Runs SQL on the server (outside the test database when it is dropped).</summary>
