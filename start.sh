@@ -15,7 +15,7 @@ mariadb -e "CREATE DATABASE IF NOT EXISTS avilys;
   GRANT ALL PRIVILEGES ON *.* TO 'avilys'@'localhost'; GRANT ALL PRIVILEGES ON *.* TO 'avilys'@'127.0.0.1';"
 grep -q 'sms-device.example' /etc/hosts || echo '127.0.0.1 sms-device.example' >> /etc/hosts
 
-mkdir -p /var/tmp/avilys-mail /var/tmp/avilys-updates
+mkdir -p /var/tmp/avilys-mail/{tmp,new,cur} /var/tmp/avilys-updates
 /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox /var/tmp/avilys-mail &
 mono "$out/stubs/SmsModem/SmsModem.exe" 767 /var/tmp/avilys-sms.txt &
 mono "$out/stubs/KeyMakerService/KeyMakerService.exe" http://127.0.0.1:8732/KeyMaker /var/tmp/avilys-updates &

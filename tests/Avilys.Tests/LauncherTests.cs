@@ -94,7 +94,8 @@ namespace Avilys.Tests
             StartLauncher();
 
             Assert.True(WaitFor(() => File.Exists(Path.Combine(app, "Library", "Good.dll"))), "the good file was not copied");
-            Assert.True(WaitFor(() => ini.GetKeyNames("LibraryUpdate").Length == 0));
+            // The launcher rewrites the whole file; a read while it is being written finds no sections at all.
+            Assert.True(WaitFor(() => ini.GetKeyNames("LibraryUpdate").Length == 0 && ini.GetKeyNames("ModuleUpdate").Length > 0));
             Assert.Equal(new[] { "Missing" }, ini.GetKeyNames("ModuleUpdate"));
         }
 

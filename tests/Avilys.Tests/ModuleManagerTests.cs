@@ -60,6 +60,8 @@ namespace Avilys.Tests
                 Path.Combine(db.AppFolder, "Languages"), () => true, () => true, msg => { });
             manager.SelectDatabase(0);
             manager.ModuleHost.LoadModules();
+            // Downloads land in the app data folder, which the main window's start has made (its settings) before the manager opens.
+            Directory.CreateDirectory(AvilysGlobal.AppDataFolder);
         }
 
         public void Dispose()

@@ -64,7 +64,8 @@ namespace Avilys.Tests
             Assert.True(manager.User.Login("admin", "secret1"));
             Assert.True(manager.User.IsAdmin_Value);
             manager.ModuleHost.LoadModules(manager.User);
-            Assert.Contains(manager.ModuleHost.Modules, m => m.FileName == "ArcusScore.dll");
+            AvilysClientModule score = manager.ModuleHost.Modules.Single(m => m.FileName == "ArcusScore.dll");
+            Assert.NotNull(((IAvilysModule)score.Module).Placement.ButtonPlacement.ButtonImage);
         }
 
         [Fact]
