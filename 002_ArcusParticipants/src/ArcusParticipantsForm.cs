@@ -484,6 +484,10 @@ namespace ArcusParticipants
                 cbDivision.ValueMember = "ID";
                 cbDivision.DisplayMember = "NAME";
             }
+            else
+            {
+                cbDivision.DataSource = null;
+            }
 
             ////Fill Location dropdown
             dsLocation = dataManager.Execute("SELECT * FROM arcuslocation WHERE CONTESTID = @Contest;", DataCommandType.Query, currParams);
@@ -492,6 +496,10 @@ namespace ArcusParticipants
                 cbLocation.DataSource = dsLocation.Tables[0];
                 cbLocation.ValueMember = "ID";
                 cbLocation.DisplayMember = "LOCATION";
+            }
+            else
+            {
+                cbLocation.DataSource = null;
             }
         }
 

@@ -244,6 +244,30 @@ namespace Avilys.Tests
         }
 
         [Fact]
+        public void AContestWithoutDivisionsAndLocationsTakesNoArcher()
+        {
+            Form form = Start(ParticipantsId, "ArcusParticipantsForm");
+            Seed(manager.User.Id_Value);
+            Query("INSERT INTO arcuscontest (PARTNERID, NAME, ISACTIVE, ONLINE, ORGANISER, CONTESTSTART, CONTESTEND, REGSTART, REGEND, TYPEID, NRROUNDS, INTCAT, BANK, ICON) "
+                + "SELECT 1, 'Autumn Cup', 1, 0, 'Arcus Archery Club', NOW(), NOW() + INTERVAL 9 DAY, NOW() - INTERVAL 99 DAY, NOW(), ID, 3, 'Indoor', '-', '' FROM arcuscontesttype; "
+                + "INSERT INTO contestcategoryrelation (CONTESTID, CATEGORYID) SELECT C.ID, G.ID FROM arcuscontest C, arcuscategory G WHERE C.NAME = 'Autumn Cup'; SELECT 1");
+            Click(form, "btnRefresh");
+            ComboBox contest = Find<ComboBox>(form, "cbContest");
+            contest.SelectedIndex = contest.FindStringExact("Autumn Cup");
+            Pump();
+
+            Menu(form, "addToolStripMenuItem");
+            Fill(form, "Ana Popescu", "0740123456", "ana@example.com");
+            using (Answer answer = new Answer("OK"))
+            {
+                Click(form, "btnSave");
+                Pump();
+                Assert.Single(answer.Seen);
+            }
+            Assert.Equal(0L, Convert.ToInt64(Query("SELECT COUNT(*) FROM arcusarchers").Rows[0][0]));
+        }
+
+        [Fact]
         public void SummaryCountsTheArchersOfTheContestPerDivisionCategoryAndStatus()
         {
             Start(SummaryId, "ParticipantsSummaryForm").Close();
