@@ -33,6 +33,7 @@ namespace AvilysLauncher
         private string LibraryFolder = "Library";
         private string ModulesFolder = "Modules";
         private bool WantRestore = false;
+        private bool RestoreFailed = false;
         string[] mainArgs;
         private string mtError = "Error";
         private string msg_StartupProblemDetected_AsfForRestart = "Ultima lansare al aplicatiei pare sa fi esuat. Doriti re-incercarea lansarii programului? Pentru a incerca inca o data apasati tasta Yes. Pentru a renunta, apasati tasta Cancel. Pentru a restaura ultima versiune functionala apasati tasta No.";
@@ -283,8 +284,9 @@ namespace AvilysLauncher
                 if (!success)
                 {
                     MessageBox.Show(msg_LastKnownGoodConfigNotFound, mtError);
-                    // Application.Exit does not stop this thread, so the copy steps below still
-                    // run after this message.
+                    RestoreFailed = true;
+                    // Application.Exit does not stop this thread, so the caller stops on
+                    // RestoreFailed.
                     Application.Exit();
                 }
             }
@@ -587,7 +589,7 @@ namespace AvilysLauncher
                         case "clear":
                             // module folder
                             folder = IncludeTrailingPathDelimiter(Path.GetDirectoryName(runpath)) + ModulesFolder;
-                            ClearFolder(folder);
+                            if (Directory.Exists(folder)) ClearFolder(folder);
                             break;
                         default:
                             mystartup = mystartup + " " + a;
@@ -628,6 +630,7 @@ namespace AvilysLauncher
             if (WantRestore)
             {
                 RestoreLastKnownGoodConfig();
+                if (RestoreFailed) return;
             }
 
 
