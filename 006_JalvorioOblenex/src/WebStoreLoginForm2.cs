@@ -459,6 +459,10 @@ namespace Jalvorio.Oblenex
                 case WebStoreLoginFormMode.ChangePassword:
                     {
                         this.CheckUser();
+                        if (this.formMode == WebStoreLoginFormMode.Login)
+                        {
+                            this.FormMode = WebStoreLoginFormMode.ChangePassword;
+                        }
 
                         // The Change, Reset, Activate and Register helpers always return false and
                         // move pages themselves on success, so these branches take no further
