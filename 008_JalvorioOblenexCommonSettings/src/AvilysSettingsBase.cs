@@ -169,7 +169,11 @@ namespace Jalvorio.Oblenex.Common.Settings
                     {
                         if (prop.CanWrite)
                         {
-                            DataRow[] rows = ds.Tables[0].Select("MODULEID = '" + myModuleId + "' AND Name = '" + prop.Name + "' AND USERID = '" + UserId + "'");
+                            DataRow[] rows;
+                            lock (ds)
+                            {
+                                rows = ds.Tables[0].Select("MODULEID = '" + myModuleId + "' AND Name = '" + prop.Name + "' AND USERID = '" + UserId + "'");
+                            }
                             string value;
                             if ((rows != null) && (rows.Length > 0))
                             {
@@ -300,6 +304,8 @@ namespace Jalvorio.Oblenex.Common.Settings
                         XmlSerializer serializer = new XmlSerializer(t);
                         serializer.Serialize(writer, this, ns);
                     }
+                    IsModified = false;
+                    return true;
                 }
                 catch { }
             }
