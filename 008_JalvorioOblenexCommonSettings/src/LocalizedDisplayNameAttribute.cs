@@ -46,7 +46,7 @@ namespace Jalvorio.Oblenex.Common.Settings
 			{
 				string result = null;
 				if (translations != null)
-					result = translations.Find(sloc => sloc.key == myKey).value;
+					result = translations.Find(sloc => sloc.key == myKey)?.value;
 
 				if (result == null)
 					result = this.myKey;
