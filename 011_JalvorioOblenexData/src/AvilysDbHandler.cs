@@ -110,6 +110,7 @@ namespace Jalvorio.Oblenex.Data
         private bool useTransactions;
         private string clientTimeZoneId;
         private TimeZoneInfo clientTimeZone;
+        private int userId;
         public static volatile int UserID = -1;
 
         public AvilysDbHandler(string connStr, int userid, string timeZoneId)
@@ -117,6 +118,7 @@ namespace Jalvorio.Oblenex.Data
             this.connStr = connStr;
             this.connection = new UniConnection();
             UserID = userid;
+            this.userId = userid;
             GetProvider();
             this.useTransactions = true;
             this.clientTimeZoneId = timeZoneId;
@@ -422,7 +424,7 @@ namespace Jalvorio.Oblenex.Data
                     {
                         if (parm.ParameterName.ToUpper().Contains("CREATE_BY"))
                         {
-                            parm.Value = UserID;
+                            parm.Value = this.userId;
                             break;
                         }
                     }
@@ -462,7 +464,7 @@ namespace Jalvorio.Oblenex.Data
             {
                 if (parm.ParameterName.ToUpper().Contains("MODIF_BY"))
                 {
-                    parm.Value = UserID;
+                    parm.Value = this.userId;
                     break;
                 }
             }
@@ -481,8 +483,8 @@ namespace Jalvorio.Oblenex.Data
             {
                 if ((((parm.ParameterName.ToUpper().StartsWith("UTC_")) ||
                      (parm.ParameterName.ToUpper().StartsWith("@UTC_"))) &&
-                     (parm.ParameterName.ToUpper().CompareTo("UTC_CREATE_AT") != 0)) ||
-                     (parm.ParameterName.ToUpper().CompareTo("UTC_MODIF_AT") == 0))
+                     (parm.ParameterName.ToUpper().TrimStart('@').CompareTo("UTC_CREATE_AT") != 0)) &&
+                     (parm.ParameterName.ToUpper().TrimStart('@').CompareTo("UTC_MODIF_AT") != 0))
                 {
                     try
                     {
@@ -1051,6 +1053,7 @@ namespace Jalvorio.Oblenex.Data
             }
             catch
             {
+                if (ssl) throw;
                 try { b.Provider = provider; } catch { }
                 try { b.Add("Server", server); } catch { }
                 try { b.Add("Database", database); } catch { }

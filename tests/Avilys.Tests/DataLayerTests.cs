@@ -104,5 +104,26 @@ namespace Avilys.Tests
             long newId = Convert.ToInt64(dm.NewId);
             Assert.Equal(Convert.ToInt64(Scalar(dm, "SELECT MAX(ID) FROM avilyspartners")), newId);
         }
+
+        [Fact]
+        public void TheCreatorAndCreationTimeAreStoredInUtcForAClientInAnotherZone()
+        {
+            IAvilysDataMgr dm = SelectDatabase().AvilysDataManager;
+            var code = AvilysDataResultCode.None;
+            string error = "";
+            // Off the window thread, as the data manager runs its handlers.
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var handler = new AvilysDbHandler(db.ConnectionString, 7, "Asia/Tokyo"))
+                {
+                    object newId = null;
+                    int rows = 0;
+                    handler.Execute(DataCommandType.NonQuery, "INSERT INTO avilyspartners (NAME, ISBUSINESS, ISACTIVE, PARTNERID, ISMAILINGADDRESS, CREATE_BY, UTC_CREATE_AT) VALUES ('Tokyo Trading', 1, 1, 0, 0, @CREATE_BY, @UTC_CREATE_AT)",
+                        new List<AvilysDbParam>(), ref code, ref error, false, ref newId, ref rows, 0);
+                }
+            }).Wait();
+            Assert.True(code == AvilysDataResultCode.Success, error);
+            Assert.Equal("7 0", Convert.ToString(Scalar(dm, "SELECT CONCAT(CREATE_BY, ' ', ABS(TIMESTAMPDIFF(HOUR, UTC_CREATE_AT, UTC_TIMESTAMP()))) FROM avilyspartners WHERE NAME = 'Tokyo Trading'")));
+        }
     }
 }
