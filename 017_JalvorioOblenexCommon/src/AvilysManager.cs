@@ -158,8 +158,8 @@ namespace Jalvorio.Oblenex.Common
 		/// <summary>
 		/// Pending copies are read from numbered settings keys starting at 1, for example
 		/// ModuleUpdate1 and ModuleUpdate2. Reading stops at the first key that is missing or
-		/// empty. An entry is deleted only after its file was copied, so an access error stops the
-		/// loop and leaves that entry and all later ones to be tried again.
+		/// empty. An entry is deleted only after its file was copied; an access error stops the
+		/// loop and renumbers that entry and all later ones from 1, to be tried again.
 		/// </summary>
 		private void CopyDownloadedUpdates()
 		{
@@ -180,6 +180,15 @@ namespace Jalvorio.Oblenex.Common
 					}
 					catch (UnauthorizedAccessException u)
 					{
+						int keep = 1;
+						while (tmpStr != "")
+						{
+							avilysGlobal.AvilysSettings.DeleteValue("ModuleUpdate", "ModuleUpdate" + Convert.ToString(cnt));
+							avilysGlobal.AvilysSettings.WriteValue("ModuleUpdate", "ModuleUpdate" + Convert.ToString(keep), tmpStr);
+							keep++;
+							cnt++;
+							tmpStr = avilysGlobal.AvilysSettings.ReadValue("ModuleUpdate", "ModuleUpdate" + Convert.ToString(cnt), "");
+						}
 						if (updateCopyError != null)
 						{
 							updateCopyError(u.Message);
@@ -202,6 +211,15 @@ namespace Jalvorio.Oblenex.Common
 					}
 					catch (UnauthorizedAccessException u)
 					{
+						int keep = 1;
+						while (libTmpStr != "")
+						{
+							avilysGlobal.AvilysSettings.DeleteValue("LibraryUpdate", "LibraryUpdate" + Convert.ToString(libCnt));
+							avilysGlobal.AvilysSettings.WriteValue("LibraryUpdate", "LibraryUpdate" + Convert.ToString(keep), libTmpStr);
+							keep++;
+							libCnt++;
+							libTmpStr = avilysGlobal.AvilysSettings.ReadValue("LibraryUpdate", "LibraryUpdate" + Convert.ToString(libCnt), "");
+						}
 						updateCopyError(u.Message);
 						break;
 					}
