@@ -113,9 +113,9 @@ namespace Jalvorio.Oblenex.Common
             // The user update and insert commands now carry UTC_TEMPPASSEXPIRES and OLDPASS. Those
             // columns are required on avilysusers above, so they exist before this text is stored.
             u.MiscDbUpdateScriptMsSql = @"DELETE FROM avilysdbcommands WHERE ID='526F39D3-5F46-4E56-9AD5-68B972E0DDCC'; INSERT INTO avilysdbcommands (ID, COMMANDTEXT) VALUES ('526F39D3-5F46-4E56-9AD5-68B972E0DDCC', 'UPDATE avilysusers SET USERNAME = @UserName, PWD = @Pwd, ISACTIVE = @IsActive, TITLE = @Title,  FIRSTNAME = @FirstName, LASTNAME = @LastName, EMAIL = @Email, ISADMIN = @IsAdmin, LOCATIONPARTNERID = @LocationPartnerId, UTC_TEMPPASSEXPIRES = @UTC_Temppassexpires, OLDPASS = @Oldpass WHERE ID = @Id');DELETE FROM avilysdbcommands WHERE ID='862B45C0-67C8-47B5-B356-66DD7B8573B0'; INSERT INTO avilysdbcommands (ID, COMMANDTEXT) VALUES ('862B45C0-67C8-47B5-B356-66DD7B8573B0', 'INSERT INTO avilysusers (USERNAME, PWD, ISACTIVE, TITLE,  FIRSTNAME, LASTNAME, EMAIL, ISADMIN, UTC_REGISTERED, PARTNERID, LOCATIONPARTNERID, UTC_TEMPPASSEXPIRES, OLDPASS) VALUES (@UserName, @Pwd, @IsActive, @Title,  @FirstName, @LastName, @Email, @IsAdmin, GETUTCDATE(), @PartnerId, @LocationPartnerId, @UTC_Temppassexpires, @Oldpass)');";
-            // Shared user commands are copied before the dialect-specific partner command is
-            // appended to each script.
-            u.MiscDbUpdateScriptMySql = u.MiscDbUpdateScriptMsSql;
+            // Shared user commands are copied, with UTC_TIMESTAMP in place of GETUTCDATE(), before
+            // the dialect-specific partner command is appended to each script.
+            u.MiscDbUpdateScriptMySql = u.MiscDbUpdateScriptMsSql.Replace("GETUTCDATE()", "UTC_TIMESTAMP");
             // The MySQL admin-registration command now also writes UTC_TEMPPASSEXPIRES and
             // OLDPASS. It uses UTC_TIMESTAMP and LAST_INSERT_ID() in place of the SQL Server
             // functions.
