@@ -1412,18 +1412,15 @@ namespace Jalvorio.Oblenex.Module
                 pnlButtonsRight.Enabled = false;
 
                 RefreshData();
-
-                // enable again to allow drop downs's elements to be selectable
+            }
+            finally
+            {
+                // enable again to allow drop downs's elements to be selectable. The finally block
+                // restores the panels, the cursor and the button states even if RefreshData throws.
                 pnlRight.Enabled = true;
                 pnlLeft.Enabled = true;
                 pnlButtonsRight.Enabled = true;
                 pnlDataListContainer.Visible = true;
-            }
-            finally
-            {
-                // The finally block restores the cursor and the button states even if RefreshData
-                // throws. The panels disabled above are re-enabled only on success, or later by
-                // EnableControls.
                 this.Enabled = true;
                 SetIdleCursor();
                 EnableControls();
