@@ -154,10 +154,11 @@ namespace Jalvorio.Oblenex.Module
 
 		private void btnSave_Click_1(object sender, EventArgs e)
 		{
-			// Export runs synchronously and the dialog closes whether or not errors were reported;
-			// the outcome stays only in the action log.
+			// Export runs synchronously and the dialog closes only when no errors were reported;
+			// otherwise it stays open with the error text shown.
 			LoadData(true);
-			Close();
+			if (string.IsNullOrWhiteSpace(lblErrors.Text))
+				Close();
 		}
 
 		private void btnCancel_Click_1(object sender, EventArgs e)
