@@ -52,6 +52,9 @@ namespace Jalvorio.Oblenex.Module
         public string Msg_Confirm_Clear3 = "Are you sure you want to delete all of your original data from table {0}? <br/>If you agree, all your data will be deleted.";
 
         [Translatable]
+        public string Msg_Error_DuplicateMapping = "Each destination field can be chosen for one column only.";
+
+        [Translatable]
         public string Msg_Agree ="Agree";
 
         [Translatable]
@@ -181,6 +184,13 @@ namespace Jalvorio.Oblenex.Module
             #region
             base.btnSave_Click(sender, e);
 
+            var mappedNames = ComboList.Take(grdPreview.Columns.Count).Select(c => c.Text).Where(t => t.Trim().Length > 0).ToList();
+            if (mappedNames.Count != mappedNames.Distinct(StringComparer.OrdinalIgnoreCase).Count())
+            {
+                MessageBoxAvilys.Show(Msg_Error_DuplicateMapping, string.Empty, MessageBoxButtons.OK);
+                return;
+            }
+
             grdPreview.Visible = false;
             // This lets the grid disappear on screen before the full read, which may be long,
             // blocks the UI thread.
@@ -189,6 +199,8 @@ namespace Jalvorio.Oblenex.Module
                 // With true, the whole file is read into dsImport without preview or separator
                 // detection.
                 LoadData(true);                
+                if (dsImport.Tables.Count == 0 || !string.IsNullOrWhiteSpace(lblErrors.Text))
+                    return;
                 //give the columns temporary names
                 Random rnd = new Random(DateTime.Now.Millisecond);
                 // Every column is first given a unique temporary name, so restoring mapped names
