@@ -40,8 +40,8 @@ namespace Jalvorio.Oblenex.Common
 
         /// <summary>
         /// Copies the language entries one by one, so the copy owns its own list. The source's
-        /// AvailableLanguages must not be null. The text form of the date is not copied, so the
-        /// copy's PublishDate returns the copied DateTime.
+        /// AvailableLanguages must not be null. The text form of the date is copied as well, so
+        /// the copy's PublishDate and written XML match the source's.
         /// </summary>
         public AvilysLibraryVersion(AvilysLibraryVersion libraryVersion)
         {
@@ -52,7 +52,8 @@ namespace Jalvorio.Oblenex.Common
             filePath = libraryVersion.filePath;
             fileURL = libraryVersion.fileURL;
             size = libraryVersion.size;
-            publishDate = libraryVersion.publishDate;
+            publishDate = libraryVersion.PublishDate;
+            publishDateXmlValue = libraryVersion.publishDateXmlValue;
 
             availableLanguages = new List<AvilysAvailableModuleVersionLanguage>();
             foreach (AvilysAvailableModuleVersionLanguage avilysAvailableModuleVersionLanguage in libraryVersion.AvailableLanguages)
