@@ -2003,6 +2003,7 @@ namespace Jalvorio.Oblenex.Common
                                 }
                             }
                         }
+                        modInSystem.Versions.Add(module.Versions[0]);
                     }
                 }
                 return true;
