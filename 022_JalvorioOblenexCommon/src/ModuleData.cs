@@ -129,6 +129,15 @@ namespace Jalvorio.Oblenex.Common
                 changeLogURLTranslations.Add(valueTranslationTemp);
             }
 
+            // copy grouptitle
+            groupTitle = availableModule.groupTitle;
+
+            // copy localversion
+            if (availableModule.localVersion != null)
+            {
+                localVersion = new AvilysAvailableModuleVersion(availableModule.localVersion);
+            }
+
             // copy moduleicon
             if (availableModule.moduleIcon != null)
             {
@@ -221,13 +230,13 @@ namespace Jalvorio.Oblenex.Common
                 if (versions.Count > 0)
                 {
                     int latestVersionIndex = 0;
-                    // Only with exactly two entries are they compared; with one entry, or three or
-                    // more, the first entry is taken as the latest.
-                    if (versions.Count == 2)
+                    // All entries are compared and the highest is taken as the latest; with equal
+                    // versions the earlier entry is kept.
+                    for (int i = 1; i < versions.Count; i++)
                     {
-                        if (versions[0].CompareToVersion(Versions[1]) < 0)
+                        if (versions[latestVersionIndex].CompareToVersion(versions[i]) < 0)
                         {
-                            latestVersionIndex = 1;
+                            latestVersionIndex = i;
                         }
                     }
 
@@ -407,8 +416,9 @@ namespace Jalvorio.Oblenex.Common
         }
 
         /// <summary>
-        /// Language and library lists are rebuilt with copied elements. The raw XML text fields are
-        /// not copied, so the copy's typed properties return the copied field values.
+        /// Language and library lists are rebuilt with copied elements. The typed values are read
+        /// through their properties, so text read from XML is parsed first; the raw XML text fields
+        /// are not copied, so the copy's typed properties return the copied values.
         /// </summary>
         public AvilysAvailableModuleVersion(AvilysAvailableModuleVersion version) 
         {
@@ -421,10 +431,10 @@ namespace Jalvorio.Oblenex.Common
 	        iconURL = version.iconURL;
             size = version.size;
 
-            isJalvorioCertified = version.isJalvorioCertified;
-            isCriticalUpdate = version.isCriticalUpdate;
-            publishDate = version.publishDate;
-            isDisContinued = version.isDisContinued;
+            isJalvorioCertified = version.IsJalvorioCertified;
+            isCriticalUpdate = version.IsCriticalUpdate;
+            publishDate = version.PublishDate;
+            isDisContinued = version.IsDiscontinued;
 
             // available languages
             availableLanguages = new List<AvilysAvailableModuleVersionLanguage>();
@@ -884,7 +894,7 @@ namespace Jalvorio.Oblenex.Common
             fileURL = icoLibraryVersion.fileURL;
             size = icoLibraryVersion.size;
 
-            publishDate = icoLibraryVersion.publishDate;
+            publishDate = icoLibraryVersion.PublishDate;
 
         }
 
