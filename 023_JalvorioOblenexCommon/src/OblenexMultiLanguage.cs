@@ -553,12 +553,9 @@ namespace Jalvorio.Oblenex.Common
             // marked fields and its descendants are.
             TranslateWebFields(assemblyName, owner, language);
 
-            foreach (System.Web.UI.Control ctrl in owner.Controls)
-            {
-                // Every descendant is keyed under the owner's type name, whichever nested control
-                // holds it.
-                TranslateWebChildControls(assemblyName, owner.GetType().FullName, ctrl, language);
-            }
+            // Every descendant is keyed under the owner's type name, whichever nested control
+            // holds it.
+            TranslateWebChildControls(assemblyName, owner.GetType().FullName, owner, language);
         }
 
         private void TranslateWebChildControls(string assemblyName, string ownerClassName, System.Web.UI.Control parent, string language)
