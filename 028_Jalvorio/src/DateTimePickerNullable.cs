@@ -162,16 +162,13 @@ namespace Jalvorio
 		{
 			if(this.DesignMode) return;
 
-			// Restoring only when no mouse button is down leaves the blank state alone while the
-			// popup is still being clicked.
+			// Acting only when no mouse button is down leaves the blank state alone while the
+			// popup is still being clicked; a close without a pick keeps the field blank.
 			if(MouseButtons == MouseButtons.None)
 			{
 				if(bIsNull)
 				{
-					base.Format = oldFormat;
-					base.CustomFormat = oldCustomFormat;
-
-					bIsNull = false;
+					this.Value = base.MinDate;
 				}
 			}
 		}
