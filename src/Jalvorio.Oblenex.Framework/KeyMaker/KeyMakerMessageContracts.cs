@@ -1,7 +1,7 @@
 // Message contracts of the KeyMaker web service (KeyMakerWSSoap, Reference.cs) that the proxy
-// fragments in 016 (KeyMaker.cs, KmWSICProxies.cs) do not hold. Same shape and XML namespace as
+// fragments KeyMakerDataTypes.cs and KmWSICProxies.cs do not hold. Same shape and XML namespace as
 // those: the AvilysWSHeader SOAP header and the operation's parameters as wrapped body members,
-// ref/out parameters of KeyMaker.2.cs's calls coming back in the response.
+// ref/out parameters of KeyMaker.cs's calls coming back in the response.
 namespace Jalvorio.Oblenex.KeyMaker
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
