@@ -1,5 +1,5 @@
 // Stand-in for the vendor's data web service (AvilysServiceSoap), written from the client's calls
-// (014 AvilysServiceSoapClient / AvilysDataManager). Execute checks the request header with the
+// (AvilysServiceSoapClient / AvilysDataManager). Execute checks the request header with the
 // framework's OblenexWSCommHelper.HeaderOk, runs the command through AvilysDbHandler on the
 // connection string in Field1, and answers with a signed header carrying the result code (Field4)
 // and the error text (Field5), the result DataSet and initParams with NewId and RowsAffected.

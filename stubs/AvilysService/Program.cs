@@ -1,5 +1,5 @@
 // Stand-in for the vendor's data web service (AvilysServiceSoap), which cannot be had. It is a small
-// WCF self-host (BasicHttpBinding, 127.0.0.1) written from the client's calls in 014
+// WCF self-host (BasicHttpBinding, 127.0.0.1) written from the client's calls in
 // AvilysServiceSoapClient / AvilysDataManager; each command runs through the framework's own
 // AvilysDbHandler on the connection the request header carries.
 //

@@ -1,5 +1,5 @@
 // Stand-in for Devart.Data.Universal (dotConnect Universal), written from its only caller,
-// Jalvorio.Oblenex.Data.AvilysDbHandler (011). Not the vendor's library: "Provider=MySQL" hands on
+// Jalvorio.Oblenex.Data.AvilysDbHandler. Not the vendor's library: "Provider=MySQL" hands on
 // to MySqlConnector, "Provider=SQL Server" to System.Data.SqlClient.
 using System;
 using System.Data;

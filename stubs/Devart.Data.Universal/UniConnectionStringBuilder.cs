@@ -1,5 +1,5 @@
 // Stand-in for Devart.Data.Universal (dotConnect Universal), written from its only caller,
-// Jalvorio.Oblenex.Data.AvilysDbHandler (011). Not the vendor's library.
+// Jalvorio.Oblenex.Data.AvilysDbHandler. Not the vendor's library.
 using System.Data.Common;
 
 namespace Devart.Data.Universal

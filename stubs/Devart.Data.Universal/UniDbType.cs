@@ -1,5 +1,5 @@
 // Stand-in for Devart.Data.Universal (dotConnect Universal), written from its only caller,
-// Jalvorio.Oblenex.Data.AvilysDbHandler (011). Not the vendor's library: it hands on to
+// Jalvorio.Oblenex.Data.AvilysDbHandler. Not the vendor's library: it hands on to
 // MySqlConnector (provider MySQL) and System.Data.SqlClient (provider SQL Server).
 using System.Data;
 
@@ -7,7 +7,7 @@ namespace Devart.Data.Universal
 {
     /// <summary>
     /// Parameter types. The handler passes VarChar, Int and DateTime itself and casts every
-    /// AvilysDbType to this enum, so the members stand in the same order as AvilysDbType (009).
+    /// AvilysDbType to this enum, so the members stand in the same order as AvilysDbType.
     /// </summary>
     public enum UniDbType
     {

@@ -1,5 +1,5 @@
-// Stand-in for the FastReport .NET report engine, written from its callers (019 ModuleBaseX2ReportForm,
-// ModuleBaseX2ReportSettingsForm, 002 ArcusParticipantsForm). Not the vendor's library and no renderer:
+// Stand-in for the FastReport .NET report engine, written from its callers (ModuleBaseX2ReportForm,
+// ModuleBaseX2ReportSettingsForm, ArcusParticipantsForm). Not the vendor's library and no renderer:
 // it keeps the .frx template, the registered data and the parameters, and prepares plain text pages
 // (one line per data row) that its own preview control shows, prints, saves and exports.
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the GSM modem that the messenger reaches over TCP (sms-device.example:767), written from
-// its caller, 018 OblenexSMSSender. Not a device driver: it answers the AT commands the caller sends
+// its caller, OblenexSMSSender. Not a device driver: it answers the AT commands the caller sends
 // (AT+CMGF to pick text mode, AT+CMGS="<number>" followed by the text and Ctrl-Z) and keeps every
 // SMS it was given, one line "<number><TAB><text>" (line breaks of the text written as \n), in the
 // given file and on standard output.

@@ -14,7 +14,7 @@ using Xunit;
 namespace Avilys.Tests
 {
     /// <summary>
-    /// J9-J11: the Arcus modules loaded from the app's Modules folder and started through
+    /// The Arcus modules loaded from the app's Modules folder and started through
     /// AvilysManager after a login, as the program starts them; their forms are driven through
     /// their own controls and menus. Contests, divisions, categories and locations have no screen,
     /// so they are put into the database with SQL after the first module start created the tables.

@@ -16,7 +16,7 @@ using Xunit;
 namespace Avilys.Tests
 {
     /// <summary>
-    /// The base forms (019) as a module reaches them: the ArcusScore module is loaded from the app's
+    /// The base forms as a module reaches them: the ArcusScore module is loaded from the app's
     /// Modules folder and started through AvilysManager by a logged-in admin, so it holds the exec
     /// params the host builds; its report settings form (a ModuleBaseDataGridViewX2Form2 on
     /// avilysreportsettings) is the data form, driven through its own buttons and menus, and the

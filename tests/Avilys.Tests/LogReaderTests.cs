@@ -14,7 +14,7 @@ using Xunit;
 namespace Avilys.Tests
 {
     /// <summary>
-    /// J12: the users' activity log as the LogReader module shows it, started through the host
+    /// The users' activity log as the LogReader module shows it, started through the host
     /// (AvilysManager.ExecuteModule) after a login, as the program starts it.
     /// </summary>
     public class LogReaderTests : IDisposable

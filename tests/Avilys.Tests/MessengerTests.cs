@@ -18,7 +18,7 @@ using Xunit;
 namespace Avilys.Tests
 {
     /// <summary>
-    /// The mail and SMS queue (018) on a fresh database. Mail goes to an SMTP sink started here
+    /// The mail and SMS queue on a fresh database. Mail goes to an SMTP sink started here
     /// (Debian's python3-aiosmtpd keeping what it receives in a Maildir), SMS to the modem stand-in
     /// (stubs/SmsModem) on 127.0.0.1:767, reached under the name the code uses, sms-device.example,
     /// which a hosts entry points at 127.0.0.1.

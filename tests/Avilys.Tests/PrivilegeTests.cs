@@ -15,7 +15,7 @@ using Xunit;
 namespace Avilys.Tests
 {
     /// <summary>
-    /// J13-J15: user management, user privileges and group privileges, loaded from the app's
+    /// User management, user privileges and group privileges, loaded from the app's
     /// Modules folder and started through AvilysManager after a login, as the program starts them;
     /// their forms are driven through their own controls. And the effect of the levels set there.
     /// </summary>

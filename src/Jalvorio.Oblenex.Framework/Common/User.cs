@@ -9,8 +9,8 @@ namespace Jalvorio.Oblenex.Common
 {
     /// <summary>
     /// This class represents a record in table avilysusers and the user logged in to the
-    /// application. Its commands are the ones stored by the core database updates (017
-    /// AvilysVersionDbUpdate): select by upper-cased user name, insert, update, and delete
+    /// application. Its commands are the ones stored by the core database updates
+    /// (AvilysVersionDbUpdate): select by upper-cased user name, insert, update, and delete
     /// (which first copies the user into avilysuserhistory).
     /// </summary>
     [UsingDbTable("avilysusers")]
