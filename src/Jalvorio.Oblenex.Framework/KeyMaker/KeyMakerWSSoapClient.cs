@@ -1,4 +1,4 @@
-// WCF client of the KeyMaker web service (svcutil shape): KeyMaker.2.cs builds one per call with a
+// WCF client of the KeyMaker web service (svcutil shape): KeyMaker.cs builds one per call with a
 // BasicHttpBinding and the KeyMakerURL endpoint and calls the operations below with the
 // AvilysWSHeader passed by ref; ref/out parameters come back from the response message.
 namespace Jalvorio.Oblenex.KeyMaker
