@@ -53,7 +53,7 @@ namespace Arcus.BusinessObjects
       insertSql.CommandText = "51C2BAF6-188F-4380-86E0-0335A046ACF6";
       updateSql.CommandText = "F4821951-7131-420C-AFCD-BC9F328A138E";
       deleteSql.CommandText = "39C824B3-1AD7-4D1F-81A2-DF9203D59F8C";
-      // Select is plain text; insert, update and delete are stored commands looked up by ID.
+      // All four are stored commands looked up by ID.
       selectSql.CommandType = DataCommandType.QueryByGuid;
       insertSql.CommandType = DataCommandType.NonQueryByGuid;
       updateSql.CommandType = DataCommandType.NonQueryByGuid;

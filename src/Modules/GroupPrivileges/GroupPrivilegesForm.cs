@@ -279,7 +279,8 @@ namespace GroupPrivileges
             if (!newRecord)
             {
                 // bookMark holds the group id here, not a row index. It is read before the base
-                // save because that save may rebind the grid. For a new record it stays 0.
+                // save because that save may rebind the grid. For a new record the base save sets
+                // it to the new id.
                 bookMark = Convert.ToInt32( grdMain.CurrentRow.Cells[ "UserGroupId" ].Value  );
             }
             base.btnSave_Click(sender, e);
