@@ -402,7 +402,7 @@ namespace Jalvorio.Oblenex.Common
 				this.avilysDatabaseName = keyInfoList.Items[idx].DatabaseInfo.DatabaseName;
 				KeyInfo = keyInfoList.Items[idx];
 
-				bool useWindowsAuth = keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType == DatabaseConnectionType.DirectWithSsl || keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType == DatabaseConnectionType.UseWebServiceWithSsl;
+				bool useSsl = keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType == DatabaseConnectionType.DirectWithSsl || keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType == DatabaseConnectionType.UseWebServiceWithSsl;
 
 				newconn = Data.AvilysDataManager.BuildConnectionString(
 					Data.AvilysDataManager.GetDatabaseProviderString(keyInfoList.Items[idx].DatabaseInfo.DbProvider),
@@ -411,7 +411,7 @@ namespace Jalvorio.Oblenex.Common
 					keyInfoList.Items[idx].DatabaseInfo.DbUsername,
 					keyInfoList.Items[idx].DatabaseInfo.DbPassword,
 					keyInfoList.Items[idx].DatabaseInfo.Unicode,
-					useWindowsAuth);
+					useSsl);
 
 				avilysDataManager = new AvilysDataManager(
 					keyInfoList.Items[idx].DatabaseInfo.DatabaseConnectionType,
@@ -436,7 +436,7 @@ namespace Jalvorio.Oblenex.Common
 					keyInfoList.Items [idx].DatabaseInfo.DbUsername, 
 					keyInfoList.Items [idx].DatabaseInfo.DbPassword, 
 					keyInfoList.Items [idx].DatabaseInfo.Unicode,
-                    useWindowsAuth);
+                    useSsl);
 				KeyInfo = keyInfoList.Items[idx];
 				
 				avilysMasterDataManager = new AvilysDataManager(keyInfoList.Items [idx].DatabaseInfo.DatabaseConnectionType, 

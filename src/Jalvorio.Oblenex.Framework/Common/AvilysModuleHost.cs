@@ -631,7 +631,7 @@ namespace Jalvorio.Oblenex.Common
             Dictionary<string, object> globalVarList, string databaseName, AvilysModuleStartupMode startUpMode, bool InstantHelpAsTooltip)
         {
             string connectionString = "";
-            bool useOleDb =
+            bool useSsl =
                 (keyInfoList.Items[dbIdx].DatabaseInfo.DatabaseConnectionType ==
                 DatabaseConnectionType.DirectWithSsl)
                 || (keyInfoList.Items[dbIdx].DatabaseInfo.DatabaseConnectionType ==
@@ -641,7 +641,7 @@ namespace Jalvorio.Oblenex.Common
                 AvilysDataManager.GetDatabaseProviderString(keyInfoList.Items[dbIdx].DatabaseInfo.DbProvider),
                 keyInfoList.Items[dbIdx].DatabaseInfo.Server, keyInfoList.Items[dbIdx].DatabaseInfo.DatabaseName,
                 keyInfoList.Items[dbIdx].DatabaseInfo.DbUsername, keyInfoList.Items[dbIdx].DatabaseInfo.DbPassword,
-                keyInfoList.Items[dbIdx].DatabaseInfo.Unicode, useOleDb);
+                keyInfoList.Items[dbIdx].DatabaseInfo.Unicode, useSsl);
 
             IAvilysDataMgr dataManager = new AvilysDataManager(
                 keyInfoList.Items[dbIdx].DatabaseInfo.DatabaseConnectionType, connectionString,
