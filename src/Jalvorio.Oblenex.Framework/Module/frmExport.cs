@@ -166,7 +166,7 @@ namespace Jalvorio.Oblenex.Module
 			this.Close();
 		}
 
-		#region Cool stuff
+		#region Option, file and layout handlers
 
 		private void cmbCharSet_SelectionChangeCommitted(object sender, EventArgs e)
 		{
