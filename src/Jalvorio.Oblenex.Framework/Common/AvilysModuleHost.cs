@@ -1431,8 +1431,7 @@ namespace Jalvorio.Oblenex.Common
 
         private string ConvertIdToResourceName(string id)
         {
-            string idd = "R" + id.Replace("-", "");
-            return idd;
+            return "R" + id.Replace("-", "");
         }
 
         public static Icon IconFromResource(string iconPack, string ResourceName)

@@ -473,7 +473,7 @@ namespace GroupPrivileges
                 p.ArrowToolTip = TT_PrivArrow;
                 p.MeterToolTip = TT_PrivMeter;
 
-                pnlPrivileges.Controls.Add((Control) p);
+                pnlPrivileges.Controls.Add(p);
                 p.Dock = DockStyle.Top;
             }
 

@@ -201,7 +201,7 @@ namespace LogReader
             if (dsMain == null || dsMain.Tables.Count <= 0)
             {
                 if (!IsBlankText(GetErrorMessage(dataManager)))
-                    lblLastRefreshDate.Text = (string)GetErrorMessage(dataManager);
+                    lblLastRefreshDate.Text = GetErrorMessage(dataManager);
             }
             else
             {
