@@ -17,7 +17,7 @@ namespace Jalvorio.Oblenex.Common
     {
         private string fileName;
         private string modulePath;
-        private AssemblyName asseblyInfo;
+        private AssemblyName assemblyInfo;
 
 
         private JalvorioCertification jalvorioCertified;
@@ -127,8 +127,8 @@ namespace Jalvorio.Oblenex.Common
         /// </summary>
         public AssemblyName AssemblyInfo
         {
-            get { return asseblyInfo; }
-            set { asseblyInfo = value; }
+            get { return assemblyInfo; }
+            set { assemblyInfo = value; }
         }
 
         /// <summary>

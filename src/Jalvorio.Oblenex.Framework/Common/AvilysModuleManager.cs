@@ -1734,7 +1734,7 @@ namespace Jalvorio.Oblenex.Common
             }
 
             // Check for all finished downloads
-            bool z = true;
+            bool allFinished = true;
 
             if (downloadList == null)
             {
@@ -1743,10 +1743,10 @@ namespace Jalvorio.Oblenex.Common
 
             foreach (DownloadListItem myDLL in downloadList)
             {
-                z = z && myDLL.Finished;
+                allFinished = allFinished && myDLL.Finished;
             }
 
-            if (z)
+            if (allFinished)
             {
                 AllDownloadsFinished();
             }

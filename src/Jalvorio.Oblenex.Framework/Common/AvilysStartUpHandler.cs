@@ -84,7 +84,7 @@ namespace Jalvorio.Oblenex.Common
                 }
             }
 
-            #region load imageNew
+            #region Load application icon
 
             string imageFileName;
             try

@@ -1275,7 +1275,7 @@ namespace Jalvorio.Oblenex.Common
                 languageExportingEventHandler();
 
             bool containsModule;
-            string ass = string.Empty;
+            string assemblyFileName = string.Empty;
             // Every item of the source language is written to the destination with the to-file
             // flag set.
             foreach (KeyValuePair<string, Language.OwnerAssembly> ownerAssembly in languages[sourceLanguage].OwnerAssemblies)
@@ -1304,8 +1304,8 @@ namespace Jalvorio.Oblenex.Common
                             // path, at the position of the lowercase key. For example, key
                             // "sales.dll" in a path containing "Sales.dll" gives "Sales.dll". If
                             // the key is not in the path, IndexOf returns -1 and Substring throws.
-                            ass = ownerAssembly.Value.FilePath.Substring(ownerAssembly.Value.FilePath.ToLower().IndexOf(ownerAssembly.Key.ToLower()), ownerAssembly.Key.Length);
-                            languages[destinationLanguage].Save(ass, section.Key, item.Key, item.Value, true);
+                            assemblyFileName = ownerAssembly.Value.FilePath.Substring(ownerAssembly.Value.FilePath.ToLower().IndexOf(ownerAssembly.Key.ToLower()), ownerAssembly.Key.Length);
+                            languages[destinationLanguage].Save(assemblyFileName, section.Key, item.Key, item.Value, true);
                         }
                     }
                 }
