@@ -180,15 +180,7 @@ namespace Jalvorio.Oblenex.Common
 					}
 					catch (UnauthorizedAccessException u)
 					{
-						int keep = 1;
-						while (tmpStr != "")
-						{
-							avilysGlobal.AvilysSettings.DeleteValue("ModuleUpdate", "ModuleUpdate" + Convert.ToString(cnt));
-							avilysGlobal.AvilysSettings.WriteValue("ModuleUpdate", "ModuleUpdate" + Convert.ToString(keep), tmpStr);
-							keep++;
-							cnt++;
-							tmpStr = avilysGlobal.AvilysSettings.ReadValue("ModuleUpdate", "ModuleUpdate" + Convert.ToString(cnt), "");
-						}
+						RenumberPendingUpdates("ModuleUpdate", cnt, tmpStr);
 						if (updateCopyError != null)
 						{
 							updateCopyError(u.Message);
@@ -211,15 +203,7 @@ namespace Jalvorio.Oblenex.Common
 					}
 					catch (UnauthorizedAccessException u)
 					{
-						int keep = 1;
-						while (libTmpStr != "")
-						{
-							avilysGlobal.AvilysSettings.DeleteValue("LibraryUpdate", "LibraryUpdate" + Convert.ToString(libCnt));
-							avilysGlobal.AvilysSettings.WriteValue("LibraryUpdate", "LibraryUpdate" + Convert.ToString(keep), libTmpStr);
-							keep++;
-							libCnt++;
-							libTmpStr = avilysGlobal.AvilysSettings.ReadValue("LibraryUpdate", "LibraryUpdate" + Convert.ToString(libCnt), "");
-						}
+						RenumberPendingUpdates("LibraryUpdate", libCnt, libTmpStr);
 						updateCopyError(u.Message);
 						break;
 					}
@@ -230,6 +214,23 @@ namespace Jalvorio.Oblenex.Common
 			catch (Exception e)
 			{
 				updateCopyError(e.Message);
+			}
+		}
+
+		/// <summary>
+		/// Moves the pending entry at key number first, and every later one, to the keys numbered
+		/// from 1, so the next run finds them again.
+		/// </summary>
+		private void RenumberPendingUpdates(string section, int first, string value)
+		{
+			int keep = 1;
+			while (value != "")
+			{
+				avilysGlobal.AvilysSettings.DeleteValue(section, section + Convert.ToString(first));
+				avilysGlobal.AvilysSettings.WriteValue(section, section + Convert.ToString(keep), value);
+				keep++;
+				first++;
+				value = avilysGlobal.AvilysSettings.ReadValue(section, section + Convert.ToString(first), "");
 			}
 		}
 
