@@ -462,5 +462,22 @@ namespace Avilys.Tests
             }
             Assert.Equal(new[] { report.Msg_Error }, dialogs.Seen);
         }
+
+        [Fact]
+        public void ATreeSelectorPickIsDroppedWhenTypedOverAndTextWithoutACodeIsSearchedWhole()
+        {
+            var selector = new Jalvorio.ComboTreeSelector.ComboTreeSelector();
+            selector.BindingName = "Bolt";
+            selector.BindingCode = "B-12";
+            selector.Modified = true;
+            selector.Text = "Nut";
+            Assert.Equal("", selector.BindingName + selector.BindingCode);
+
+            var searched = new List<string>();
+            selector.OnGetControlTree += text => searched.Add(text);
+            selector.SelectIfThereIsOnlyOne("Bolt (B-12)");
+            selector.SelectIfThereIsOnlyOne("M8) nut (zinc");
+            Assert.Equal(new[] { "B-12", "M8) nut (zinc" }, searched);
+        }
     }
 }

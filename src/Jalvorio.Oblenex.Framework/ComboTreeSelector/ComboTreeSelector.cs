@@ -267,9 +267,9 @@ namespace Jalvorio.ComboTreeSelector
 
                 // A search text such as "Name (Code)", the form SetControlText builds, is cut down
                 // to the part between the first '(' and the first ')' after it, so the handler
-                // receives only the code. "Bolt (B-12)" gives "B-12". If ')' appears only before
-                // '(', IndexOf returns -1 after the first removal and Remove throws.
-                if (pSearchText.Contains('(') && pSearchText.Contains(')'))
+                // receives only the code. "Bolt (B-12)" gives "B-12". Text with no ')' after its
+                // first '(' is passed whole.
+                if (pSearchText.Contains('(') && pSearchText.IndexOf(')', pSearchText.IndexOf('(')) >= 0)
                 {
 
                     pSearchText = pSearchText.Remove(0, pSearchText.IndexOf('(') + 1);
@@ -498,14 +498,16 @@ namespace Jalvorio.ComboTreeSelector
         private void ClearSelection()
         {
             cbtree.SelectedIndex = -1;
+            // The fields are cleared directly: the setters ignore values while Modified is set,
+            // which a pick and any typing do.
             if (!String.IsNullOrEmpty(this.BindingCode))
             {
-                BindingCode = string.Empty;
+                bindingCode = string.Empty;
             }
 
             if (!String.IsNullOrEmpty(BindingName))
             {
-                BindingName = string.Empty;
+                bindingName = string.Empty;
             }
 
             if (OnItemSelected != null)
