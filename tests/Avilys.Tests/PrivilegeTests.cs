@@ -334,6 +334,23 @@ namespace Avilys.Tests
         }
 
         [Fact]
+        public void ALevelGrantedAgainForTheSameModuleIsTheOneThatCounts()
+        {
+            User user = new User(manager.AvilysDataManager);
+            user.Id = AddBob();
+            var privileges = new AvilysUserPrivilegeMgr(manager.AvilysDataManager, user, true);
+            foreach (PrivilegeLevel level in new[] { PrivilegeLevel.ReadOnly, PrivilegeLevel.InsertEdit })
+            {
+                var privilege = new Privilege(manager.AvilysDataManager);
+                privilege.UserId_Value = user.Id_Value;
+                privilege.ModuleId_Value = UserMgmtId;
+                privilege.PrivilegeLevel_Value = level;
+                privileges.GrantPrivilege(privilege);
+            }
+            Assert.Equal(PrivilegeLevel.InsertEdit, privileges.GetPrivilege(UserMgmtId));
+        }
+
+        [Fact]
         public void AModuleWithoutPrivilegeDoesNotRunAndAReadOnlyOneCannotBeEdited()
         {
             int bob = AddBob();

@@ -271,10 +271,11 @@ namespace Jalvorio.Oblenex.Privileges
         {
             privilege.Save();
 
-            // Only privileges for the managed user are cached. Adding one for a module already in
-            // the list creates a second entry, and GetPrivilege then uses the first one.
+            // Only privileges for the managed user are cached. One for a module already in the
+            // list replaces the cached entry, so GetPrivilege returns the new level.
             if (privilege.UserId_Value == user.Id_Value)
             {
+                privilegeList.RemoveAll(delegate(IPrivilege p) { return (p.UserId_Value == privilege.UserId_Value && p.ModuleId_Value == privilege.ModuleId_Value); });
                 privilegeList.Add(privilege);
             }
         }
