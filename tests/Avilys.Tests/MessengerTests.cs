@@ -166,6 +166,23 @@ namespace Avilys.Tests
         }
 
         [Fact]
+        public void AnSmsToTwoNumbersReachesTheModemOverOneConnection()
+        {
+            string received = Path.Combine(work, "sms.txt");
+            string modem = Path.Combine(TestPaths.AppFolder, "..", "stubs", "SmsModem", "SmsModem.exe");
+            Start("mono", "\"" + modem + "\" 767 \"" + received + "\"", 767);
+            int id = messenger.AddToQueue(0, MessageDeliveryMethod.TextSms, MailView.Text, "", "Meeting at six",
+                DateTime.Now.AddMinutes(-1), DateTime.Now.AddDays(1), 0, "+37060000001;+37060000002", "", "");
+
+            messenger.SendMessages(MessageDeliveryStatus.Ready);
+
+            AssertSent(id);
+            Assert.Equal(2, File.ReadAllLines(received).Length);
+            Assert.Single(System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+                c => c.RemoteEndPoint.Port == 767 && c.State == System.Net.NetworkInformation.TcpState.Established);
+        }
+
+        [Fact]
         public void ExpiredMessagesMoveToTheArchivePerPartnerOrAll()
         {
             int expired = Queue("Old news", DateTime.Now.AddDays(-2));

@@ -381,12 +381,12 @@ namespace Jalvorio.Oblenex.Messenger
 
             if (toNumber.Count == 1)
             {
-                result = this.SendSMS(myClient, toNumber[0], textBody, ref errMsg);
+                result = this.SendSMS(ref myClient, toNumber[0], textBody, ref errMsg);
             }
             else
             {
                 // Multiple recipients count as success when at least one message went through.
-                result = this.SendMultipleSMS(myClient, toNumber, textBody, ref errMsg) > 0;
+                result = this.SendMultipleSMS(ref myClient, toNumber, textBody, ref errMsg) > 0;
             }
 
             return result;
@@ -468,7 +468,7 @@ namespace Jalvorio.Oblenex.Messenger
             return result;
         }
 
-        private bool SendSMS(System.Net.Sockets.TcpClient myClient, string destination, string message, ref string errorMsg)
+        private bool SendSMS(ref System.Net.Sockets.TcpClient myClient, string destination, string message, ref string errorMsg)
         {
             bool result = true;
 
@@ -577,7 +577,7 @@ namespace Jalvorio.Oblenex.Messenger
         /// </summary>
         /// <param name="destination">Phone numbers of the recipients</param>
         /// <param name="message">Message to send</param>
-        int SendMultipleSMS(System.Net.Sockets.TcpClient myClient, List<string> destination, string message, ref string errorMsg)
+        int SendMultipleSMS(ref System.Net.Sockets.TcpClient myClient, List<string> destination, string message, ref string errorMsg)
         {
             errorMsg = string.Empty;
             string localErrorMsg = string.Empty;
@@ -622,7 +622,7 @@ namespace Jalvorio.Oblenex.Messenger
                     int tryIndex = 0;
                     // Retries write into errorMsg directly, while only the first attempt's error
                     // is gathered through localErrorMsg below.
-                    if (this.SendSMS(myClient, toNumber, ourMessage, ref localErrorMsg))
+                    if (this.SendSMS(ref myClient, toNumber, ourMessage, ref localErrorMsg))
                     {
                         messageSentCount++;
                         this.WriteLog("Message " + messageSentCount + " of " + (mySendCount * destination.Count) + " sent to '" + toNumber + "' (message '" + ourMessage + "')");
@@ -639,7 +639,7 @@ namespace Jalvorio.Oblenex.Messenger
                                 System.Threading.Thread.Sleep(50);
                             }
 
-                            if (this.SendSMS(myClient, toNumber, ourMessage, ref errorMsg))
+                            if (this.SendSMS(ref myClient, toNumber, ourMessage, ref errorMsg))
                             {
                                 messageSentCount++;
                                 sent = true;
