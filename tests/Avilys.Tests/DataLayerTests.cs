@@ -103,6 +103,13 @@ namespace Avilys.Tests
             Assert.True(dm.Result, dm.ErrMsg);
             long newId = Convert.ToInt64(dm.NewId);
             Assert.Equal(Convert.ToInt64(Scalar(dm, "SELECT MAX(ID) FROM avilyspartners")), newId);
+
+            dm.Execute("CREATE TABLE counters (SMALL SMALLINT, TINY TINYINT); INSERT INTO counters VALUES (300, 7)", DataCommandType.NonQuery);
+            Assert.True(dm.Result, dm.ErrMsg);
+            DataTableReader reader = dm.Execute("SELECT SMALL, TINY FROM counters", DataCommandType.Query).CreateDataReader();
+            Assert.True(reader.Read());
+            Assert.Equal(300, ((AvilysDataManager)dm).GetSmallInt(reader, "SMALL"));
+            Assert.Equal((short)7, ((AvilysDataManager)dm).GetTinyInt(reader, "TINY"));
         }
 
         [Fact]

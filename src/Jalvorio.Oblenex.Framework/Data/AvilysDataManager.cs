@@ -617,24 +617,24 @@ namespace Jalvorio.Oblenex.Data
                 return 0;
         }
         /// <summary>
-        /// Unboxes to short, so the stored value must be an Int16; a byte or int throws
-        /// InvalidCastException.
+        /// The value is converted, so the byte the provider returns for a tinyint column reads as
+        /// well.
         /// </summary>
         public short GetTinyInt(System.Data.DataTableReader reader, string fieldName)
         {
             if (reader[fieldName] != DBNull.Value)
-                return (short)reader[fieldName];
+                return Convert.ToInt16(reader[fieldName]);
             else
                 return 0;
         }
         /// <summary>
-        /// The cast unboxes, so the value must already be an Int32; a boxed Int16 throws
-        /// InvalidCastException.
+        /// The value is converted, so the Int16 the provider returns for a smallint column reads
+        /// as well.
         /// </summary>
         public int GetSmallInt(System.Data.DataTableReader reader, string fieldName)
         {
             if (reader[fieldName] != DBNull.Value)
-                return (int)reader[fieldName];
+                return Convert.ToInt32(reader[fieldName]);
             else
                 return 0;
         }
