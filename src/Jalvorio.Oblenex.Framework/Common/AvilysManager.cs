@@ -601,9 +601,8 @@ namespace Jalvorio.Oblenex.Common
 		}
 
 		/// <summary>
-		/// Both flags start true and stay true when no data manager exists. Any returned table
-		/// clears them, even one with no rows. A failed query throws instead of leaving the
-		/// defaults.
+		/// Both flags start true and stay true when no data manager exists or no company is
+		/// found. A failed query throws instead of leaving the defaults.
 		/// </summary>
 		private void SetIsSharedDb()
 		{
@@ -620,7 +619,7 @@ namespace Jalvorio.Oblenex.Common
 			}
 			if (result != null)
 			{
-				if (result.Tables.Count > 0)
+				if (result.Tables.Count > 0 && result.Tables[0].Rows.Count > 0)
 				{
 					noCompaniesRegistered = false;
 					isSharedDb = false;
