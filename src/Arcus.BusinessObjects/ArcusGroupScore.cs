@@ -57,8 +57,7 @@ namespace Arcus.BusinessObjects
             deleteSql.CommandText = "13A2150B-7817-4EBA-AF86-69ED7CCB513C";
             //assign command type of each command
             selectSql.CommandType = DataCommandType.QueryByGuid;
-            // Misc marks these ids as stored command lookups, while the select reads the table
-            // directly.
+            // All four ids are stored command lookups; BuildDbUpdate1 writes their rows.
             insertSql.CommandType = DataCommandType.NonQueryByGuid;
             updateSql.CommandType = DataCommandType.NonQueryByGuid;
             deleteSql.CommandType = DataCommandType.NonQueryByGuid;
