@@ -110,6 +110,22 @@ namespace Avilys.Tests
             Assert.True(reader.Read());
             Assert.Equal(300, ((AvilysDataManager)dm).GetSmallInt(reader, "SMALL"));
             Assert.Equal((short)7, ((AvilysDataManager)dm).GetTinyInt(reader, "TINY"));
+
+            // A command started from a window event while another one runs keeps each its own result.
+            bool nestedFailed = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    timer.Stop();
+                    dm.Execute("SELECT SLEEP(1); SELECT * FROM no_such_table", DataCommandType.Query);
+                    nestedFailed = !dm.Result;
+                };
+                timer.Start();
+                dm.Execute("SELECT SLEEP(0.3)", DataCommandType.Query);
+            }
+            Assert.True(nestedFailed);
+            Assert.True(dm.Result, dm.ErrMsg);
         }
 
         [Fact]

@@ -129,6 +129,10 @@ namespace Jalvorio.Oblenex.Data
         #endregion
 
         private static volatile System.Threading.Mutex mutex;
+        // The worker of the call running on this instance, and that call's status while a call
+        // made during its wait holds the fields.
+        private Thread worker;
+        private object[] workerStatus;
 
         private void ExecuteThread(Object dataExecParam)
         {
@@ -367,12 +371,29 @@ namespace Jalvorio.Oblenex.Data
         public DataSet Execute(string commandText, DataCommandType commandType, System.Collections.Generic.List<AvilysDbParam> dataParams, int resultLimit, bool returnNewId)
         {
             DataSet dataSet = null;
+            Thread outerWorker = null;
+            object[] outerStatus = null;
 
             try
             {
                 // The mutex is static, so calls from all instances in this process run one at a
                 // time; the shared status fields and UserID are read and written under it.
                 mutex.WaitOne();
+
+                // A call made from a UI event pumped below enters the mutex again on this thread.
+                // It lets the running call's worker finish and keeps that call's status, which the
+                // running call takes back when its wait ends.
+                outerWorker = worker;
+                if (outerWorker != null)
+                {
+                    while (outerWorker.IsAlive)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    outerStatus = workerStatus ?? new object[] { resultCode, errMsg, newId, rowsAffected };
+                    workerStatus = null;
+                }
 
                 this.RaiseBeforeExecute();
 
@@ -394,6 +415,7 @@ namespace Jalvorio.Oblenex.Data
                 {
                     // Start the thread
                     Thread t = new Thread(new ParameterizedThreadStart(ExecuteThread));
+                    worker = t;
                     t.SetApartmentState(ApartmentState.STA);
                     t.Start(param);
 
@@ -404,6 +426,15 @@ namespace Jalvorio.Oblenex.Data
                         // The 10 ms sleep keeps the wait loop from spinning a core while it polls
                         // the worker's state.
                         Thread.Sleep(10);
+                    }
+
+                    if (workerStatus != null)
+                    {
+                        this.resultCode = (AvilysDataResultCode)workerStatus[0];
+                        this.errMsg = (string)workerStatus[1];
+                        this.newId = workerStatus[2];
+                        this.rowsAffected = (int)workerStatus[3];
+                        workerStatus = null;
                     }
                 }
 
@@ -420,6 +451,8 @@ namespace Jalvorio.Oblenex.Data
             }
             finally
             {
+                worker = outerWorker;
+                workerStatus = outerStatus;
                 mutex.ReleaseMutex();
             }
 
