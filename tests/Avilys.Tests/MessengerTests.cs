@@ -96,6 +96,15 @@ namespace Avilys.Tests
             return maildir;
         }
 
+        /// <summary>Starts the SMS modem stand-in on 767; returns the file it writes each SMS to.</summary>
+        private string StartModem()
+        {
+            string received = Path.Combine(work, "sms.txt");
+            string modem = Path.Combine(TestPaths.AppFolder, "..", "stubs", "SmsModem", "SmsModem.exe");
+            Start("mono", "\"" + modem + "\" 767 \"" + received + "\"", 767);
+            return received;
+        }
+
         private void SetMailServer(int port)
         {
             var settings = new AvilysGeneralSettings();
@@ -153,9 +162,7 @@ namespace Avilys.Tests
         [Fact]
         public void QueuedSmsReachesTheModem()
         {
-            string received = Path.Combine(work, "sms.txt");
-            string modem = Path.Combine(TestPaths.AppFolder, "..", "stubs", "SmsModem", "SmsModem.exe");
-            Start("mono", "\"" + modem + "\" 767 \"" + received + "\"", 767);
+            string received = StartModem();
             int id = messenger.AddToQueue(0, MessageDeliveryMethod.TextSms, MailView.Text, "", "Your parcel is here",
                 DateTime.Now.AddMinutes(-1), DateTime.Now.AddDays(1), 0, "+37060000001", "", "");
 
@@ -168,9 +175,7 @@ namespace Avilys.Tests
         [Fact]
         public void AnSmsToTwoNumbersReachesTheModemOverOneConnection()
         {
-            string received = Path.Combine(work, "sms.txt");
-            string modem = Path.Combine(TestPaths.AppFolder, "..", "stubs", "SmsModem", "SmsModem.exe");
-            Start("mono", "\"" + modem + "\" 767 \"" + received + "\"", 767);
+            string received = StartModem();
             int id = messenger.AddToQueue(0, MessageDeliveryMethod.TextSms, MailView.Text, "", "Meeting at six",
                 DateTime.Now.AddMinutes(-1), DateTime.Now.AddDays(1), 0, "+37060000001;+37060000002", "", "");
 
